@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// One server entry parsed from a comma-separated "server,port,name,languageSign" string.
+/// </summary>
+public class ChooseServerItem
+{
+    public string Server;
+    public short Port;
+    string mName;
+
+    public string Name
+    {
+        get
+        {
+            // Chinese languages show the stored name; all others show the language sign field.
+            if(LocalizationManager.LanguageSign == LocalizationManager.LanguageType.chinese|| LocalizationManager.LanguageSign == LocalizationManager.LanguageType.chinese_Tranditional)                
+                return mName;
+                            
+            return LanguageSign;
+        }
+        private set
+        {
+            mName = value;
+        }
+    }
+    public string OrginalData;
+    public string LanguageSign;
+
+    public bool IsCurChoice
+    {
+        get
+        {
+            // Compared by server address only, so two entries with the same address both count as
+            // chosen.
+            return NativeDataManager.TypeGetServerChoice()==Server;
+        }
+    }
+
+    static Dictionary<string, int> DEFAULT_SERVER_INDEX=new Dictionary<string,int>();
+    static List<ChooseServerItem> ServerList = new List<ChooseServerItem>();
+
+    /// <summary>
+    /// Parses "key:index" pairs separated by '|', such as "cn:0|en:2"; every malformed pair shows
+    /// an error message, and later pairs overwrite earlier ones with the same key.
+    /// </summary>
+    public static void SetGameServerDefaultSelectOptions(string result)
+    {
+        string[] temp = result.Split('|');
+        for (int i = 0; i < temp.Length; i++)
+        {
+            string[] ss = temp[i].Split(':');
+            if (ss.Length == 2)
+            {
+                int v = 0;
+                if (int.TryParse(ss[1], out v))
+                {
+                    DEFAULT_SERVER_INDEX[ss[0]] = v;
+                    continue;
+                }               
+            }
+            MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
+        }
+    }
+
+    public static ChooseServerItem CurChooseServerItem
+    {
+        get
+        {
+            for (int i = 0; i < ServerList.Count; i++)
+            {
+                if (ServerList[i].Server == NativeDataManager.TypeGetServerChoice())
+                {
+                    return ServerList[i];
+                }
+            }
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Keeps an existing valid choice; otherwise picks the per-language default index, so "cn:5"
+    /// with three servers falls back to the last server.
+    /// </summary>
+    public static void SetNewerstServer(System.Object data)
+    {
+        GetChooseServerList(data);
+        if (CurChooseServerItem!=null)
+        {
+            return;
+        }
+        if (ServerList.Count > 0)
+        {
+            int index = 0;
+            if (LocalizationManager.LanguageSign == LocalizationManager.LanguageType.chinese || LocalizationManager.LanguageSign == LocalizationManager.LanguageType.chinese_Tranditional)
+            {
+                if (DEFAULT_SERVER_INDEX.ContainsKey("cn"))
+                {
+                    index = DEFAULT_SERVER_INDEX["cn"];
+                }
+            }
+            else
+            {
+                if (DEFAULT_SERVER_INDEX.ContainsKey("en"))
+                {
+                    index = DEFAULT_SERVER_INDEX["en"];
+                }
+            }
+
+            // Out-of-range or negative indexes select the last entry.
+            if (index + 1 > ServerList.Count || index < 0)
+            {
+                index = ServerList.Count-1;
+            }
+            NativeDataManager.SetServerChoice(ServerList[index].Server);
+        }
+
+    }
+    public static ChooseServerItem ConvertChooseServerItem(System.Object mood)
+    {
+        // A non-string argument throws on the cast.
+        string data = (string)mood;
+        Debuger.Log(" info "+data);
+        string[] ls = data.Split(',');
+        ChooseServerItem temp = new ChooseServerItem();
+        // Entries without exactly four fields are dropped by returning null.
+        if (ls.Length == 4)
+        {
+            temp.Server = ls[0];
+            // Non-numeric ports throw; values above 32767 wrap when cast to short.
+            temp.Port = (short)(int.Parse(ls[1]));
+            temp.Name = ls[2];
+            temp.LanguageSign = ls[3];
+            temp.OrginalData = data;
+            return temp;
+        }
+        return null;
+    }
+
+    public static List<ChooseServerItem> GetChooseServerList(System.Object info)
+    {
+        // A null string returns null and leaves the previous list in place.
+        string data = (string)info;        
+        if (data!=null)
+        {
+            // The shared list is cleared and refilled, so lists returned earlier change too.
+            ServerList.Clear();
+            string[]  datas = data.Split('|');
+            for (int i = 0; i < datas.Length; i++ )
+            {
+                ChooseServerItem temp = ConvertChooseServerItem(datas[i]);
+                if (temp != null)
+                    ServerList.Add(temp);
+            }
+            return ServerList;
+        }
+        return null;
+    }
+    public static string GetServerItemName()
+    {
+        // A single space, not empty, when no server is chosen.
+        if (CurChooseServerItem == null)
+            return " ";
+        if (LocalizationManager.LanguageSign == LocalizationManager.LanguageType.chinese || LocalizationManager.LanguageSign == LocalizationManager.LanguageType.chinese_Tranditional)
+            return CurChooseServerItem.mName;
+        return CurChooseServerItem.LanguageSign;
+    }
+}
