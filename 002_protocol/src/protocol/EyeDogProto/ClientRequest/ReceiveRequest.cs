@@ -33,7 +33,7 @@ namespace protocol.EyeDogProto.ClientRequest
 			// The failure result is read first, ahead of the type and version strings, matching
 			// the order the sender wrote them.
 			protocol.PtKeyValueInfo m_res;
-			PROTOCO_IO.PtKeyValueInfo_Read(os, out m_res);
+			METHODS.PtKeyValueInfo_Read(os, out m_res);
 			System.String m_cnttype = os.ReadString();
 			System.String m_cntversion = os.ReadString();
 

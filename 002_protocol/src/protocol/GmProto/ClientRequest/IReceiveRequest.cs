@@ -1,7 +1,3 @@
-using EvratorNet;
-using LaserFrameWork.Net;
-using LaserFrameWork.Debuger;
-
 namespace protocol.GmProto.ClientRequest
 {
     /***********************************************************************

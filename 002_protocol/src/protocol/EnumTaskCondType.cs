@@ -1,0 +1,58 @@
+namespace protocol
+{
+	/// <summary>
+	/// Values equal the Int32 wire codes of METHODS.EnumTaskCondType_Read/_Write.
+	/// </summary>
+	public enum EnumTaskCondType
+	{
+		ETCT_Unknown = 0,
+		ETCT_VisitFriend = 1,
+		ETCT_PraiseHouse = 2,
+		ETCT_PraiseDog = 3,
+		ETCT_DogPropReach = 4,
+		ETCT_UseGoods = 5,
+		ETCT_ToyInteract = 6,
+		ETCT_LbsExplore = 7,
+		ETCT_FurnitureInteract = 8,
+		ETCT_BuyGoods = 9,
+		ETCT_ChangeRoleName = 10,
+		ETCT_MotionLevel = 11,
+		ETCT_MotionMastery = 12,
+		ETCT_ModifyRoleInfo = 13,
+		ETCT_CallDog = 14,
+		ETCT_WalkDog = 15,
+		ETCT_WearDog = 16,
+		ETCT_RoomSet = 17,
+		ETCT_RoleLevel = 18,
+		ETCT_DogNum = 19,
+		ETCT_DogInteractive = 20,
+		ETCT_AskPremier = 21,
+		ETCT_PremierWin = 22,
+		ETCT_TriggerStreetEvent = 23,
+		ETCT_RelationShip = 24,
+		ETCT_FurnitureInteractSpeed = 25,
+		ETCT_FriendNum = 26,
+		ETCT_StealFurnitureDrop = 27,
+		ETCT_CaptureSmallAnimalInHome = 28,
+		ETCT_CollectSmallAnimalNum = 29,
+		ETCT_RoomSetNum = 30,
+		ETCT_SpecialStreetEvent = 31,
+		ETCT_CollectGoods = 32,
+		ETCT_GetGoldFromSelfFurniture = 33,
+		ETCT_SharePhoto = 34,
+		ETCT_GiveAppScore = 35,
+		ETCT_GameScore = 36,
+		ETCT_StreetFightWin = 37,
+		ETCT_MessageInvite = 38,
+		ETCT_UploadRolePhoto = 39,
+		ETCT_BindAccount = 40,
+		ETCT_DogIll = 41,
+		ETCT_Rob = 42,
+		ETCT_TaskFinish = 43,
+		ETCT_Marray = 44,
+		ETCT_MarrayTimes = 45,
+		ETCT_Fetation = 46,
+		ETCT_FetationTimes = 47,
+		ETCT_ClientNotify = 48
+	};
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace protocol
+{
+	/// <summary>
+	/// The fields the client uses, in the wire order of its codec in METHODS.5.cs.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack=1)]
+	public struct PtAdScoreInfo
+	{
+		public string AdID;
+		public int ConvertRate;
+		public int LeftAdScore;
+	};
+}

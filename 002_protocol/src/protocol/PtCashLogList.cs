@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCashLogInfo.
+	/// </summary>
+	public class PtCashLogList : System.Collections.ArrayList
+	{
+		public PtCashLogList()
+		{
+		}
+	}
+}

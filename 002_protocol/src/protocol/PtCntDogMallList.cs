@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntDogMallInfo.
+	/// </summary>
+	public class PtCntDogMallList : System.Collections.ArrayList
+	{
+		public PtCntDogMallList()
+		{
+		}
+	}
+}

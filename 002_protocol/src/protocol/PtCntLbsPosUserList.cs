@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntLbsPosUserInfo.
+	/// </summary>
+	public class PtCntLbsPosUserList : System.Collections.ArrayList
+	{
+		public PtCntLbsPosUserList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntMailAttachSendInfo.
+	/// </summary>
+	public class PtCntMailAttachSendList : System.Collections.ArrayList
+	{
+		public PtCntMailAttachSendList()
+		{
+		}
+	}
+}

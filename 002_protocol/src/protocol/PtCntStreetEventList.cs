@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntStreetEventInfo.
+	/// </summary>
+	public class PtCntStreetEventList : System.Collections.ArrayList
+	{
+		public PtCntStreetEventList()
+		{
+		}
+	}
+}

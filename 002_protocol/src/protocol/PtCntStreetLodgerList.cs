@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntStreetLodgerInfo.
+	/// </summary>
+	public class PtCntStreetLodgerList : System.Collections.ArrayList
+	{
+		public PtCntStreetLodgerList()
+		{
+		}
+	}
+}

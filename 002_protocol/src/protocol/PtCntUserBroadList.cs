@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntUserBroadInfo.
+	/// </summary>
+	public class PtCntUserBroadList : System.Collections.ArrayList
+	{
+		public PtCntUserBroadList()
+		{
+		}
+	}
+}

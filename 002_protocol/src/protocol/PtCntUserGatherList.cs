@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntUserGatherInfo.
+	/// </summary>
+	public class PtCntUserGatherList : System.Collections.ArrayList
+	{
+		public PtCntUserGatherList()
+		{
+		}
+	}
+}

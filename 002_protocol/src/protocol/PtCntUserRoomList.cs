@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntUserRoomInfo.
+	/// </summary>
+	public class PtCntUserRoomList : System.Collections.ArrayList
+	{
+		public PtCntUserRoomList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntUserTaskInfo.
+	/// </summary>
+	public class PtCntUserTaskList : System.Collections.ArrayList
+	{
+		public PtCntUserTaskList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtCntUserVisitedLogInfo.
+	/// </summary>
+	public class PtCntUserVisitedLogList : System.Collections.ArrayList
+	{
+		public PtCntUserVisitedLogList()
+		{
+		}
+	}
+}

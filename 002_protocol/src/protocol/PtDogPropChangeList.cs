@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtDogPropChangeInfo.
+	/// </summary>
+	public class PtDogPropChangeList : System.Collections.ArrayList
+	{
+		public PtDogPropChangeList()
+		{
+		}
+	}
+}

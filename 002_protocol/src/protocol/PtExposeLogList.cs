@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtExposeLogInfo.
+	/// </summary>
+	public class PtExposeLogList : System.Collections.ArrayList
+	{
+		public PtExposeLogList()
+		{
+		}
+	}
+}

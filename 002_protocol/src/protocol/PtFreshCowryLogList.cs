@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtFreshCowryLogInfo.
+	/// </summary>
+	public class PtFreshCowryLogList : System.Collections.ArrayList
+	{
+		public PtFreshCowryLogList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGameRankInfo.
+	/// </summary>
+	public class PtGameRankList : System.Collections.ArrayList
+	{
+		public PtGameRankList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGmUserDogPatternInfo.
+	/// </summary>
+	public class PtGmUserDogPatternList : System.Collections.ArrayList
+	{
+		public PtGmUserDogPatternList()
+		{
+		}
+	}
+}

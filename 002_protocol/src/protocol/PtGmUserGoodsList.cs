@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGmUserGoodsInfo.
+	/// </summary>
+	public class PtGmUserGoodsList : System.Collections.ArrayList
+	{
+		public PtGmUserGoodsList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGmUserRoomSetInfo.
+	/// </summary>
+	public class PtGmUserRoomSetList : System.Collections.ArrayList
+	{
+		public PtGmUserRoomSetList()
+		{
+		}
+	}
+}

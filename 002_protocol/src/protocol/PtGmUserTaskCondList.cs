@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGmUserTaskCondInfo.
+	/// </summary>
+	public class PtGmUserTaskCondList : System.Collections.ArrayList
+	{
+		public PtGmUserTaskCondList()
+		{
+		}
+	}
+}

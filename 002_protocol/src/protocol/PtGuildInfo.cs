@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace protocol
+{
+	/// <summary>
+	/// The fields the client uses, in the wire order of its codec in METHODS.5.cs.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack=1)]
+	public struct PtGuildInfo
+	{
+		public int GuildID;
+		public string GuildName;
+		public int GuildFlag;
+		public int C_ChairUserID;
+	};
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGuildJoinApplyInfo.
+	/// </summary>
+	public class PtGuildJoinApplyList : System.Collections.ArrayList
+	{
+		public PtGuildJoinApplyList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtGuildInfo.
+	/// </summary>
+	public class PtGuildList : System.Collections.ArrayList
+	{
+		public PtGuildList()
+		{
+		}
+	}
+}

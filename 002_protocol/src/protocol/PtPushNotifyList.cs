@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtPushNotifyInfo.
+	/// </summary>
+	public class PtPushNotifyList : System.Collections.ArrayList
+	{
+		public PtPushNotifyList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtRolePropChangeInfo.
+	/// </summary>
+	public class PtRolePropChangeList : System.Collections.ArrayList
+	{
+		public PtRolePropChangeList()
+		{
+		}
+	}
+}

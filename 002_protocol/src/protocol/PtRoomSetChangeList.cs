@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtRoomSetChangeInfo.
+	/// </summary>
+	public class PtRoomSetChangeList : System.Collections.ArrayList
+	{
+		public PtRoomSetChangeList()
+		{
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace protocol
+{
+	/// <summary>
+	/// The fields the client uses, in the wire order of its codec in METHODS.5.cs.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Pack=1)]
+	public struct PtSearchedUserInfo
+	{
+		public int UserID;
+		public string RoleName;
+		public byte Gender;
+		public string Icon;
+		public byte Level;
+	};
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtSpointOccupyGuildInfo.
+	/// </summary>
+	public class PtSpointOccupyGuildList : System.Collections.ArrayList
+	{
+		public PtSpointOccupyGuildList()
+		{
+		}
+	}
+}

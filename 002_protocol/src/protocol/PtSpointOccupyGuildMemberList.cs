@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtSpointOccupyGuildMemberInfo.
+	/// </summary>
+	public class PtSpointOccupyGuildMemberList : System.Collections.ArrayList
+	{
+		public PtSpointOccupyGuildMemberList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtSpointOccupyInfo.
+	/// </summary>
+	public class PtSpointOccupyList : System.Collections.ArrayList
+	{
+		public PtSpointOccupyList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtSpointVieInfo.
+	/// </summary>
+	public class PtSpointVieList : System.Collections.ArrayList
+	{
+		public PtSpointVieList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtStreetFightRankInfo.
+	/// </summary>
+	public class PtStreetFightRankList : System.Collections.ArrayList
+	{
+		public PtStreetFightRankList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtUserAddBuffInfo.
+	/// </summary>
+	public class PtUserAddBuffList : System.Collections.ArrayList
+	{
+		public PtUserAddBuffList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtUserGatherInfo.
+	/// </summary>
+	public class PtUserGatherList : System.Collections.ArrayList
+	{
+		public PtUserGatherList()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtUserRankInfo.
+	/// </summary>
+	public class PtUserRankList : System.Collections.ArrayList
+	{
+		public PtUserRankList()
+		{
+		}
+	}
+}

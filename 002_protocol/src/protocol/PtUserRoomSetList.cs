@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtUserRoomSetInfo.
+	/// </summary>
+	public class PtUserRoomSetList : System.Collections.ArrayList
+	{
+		public PtUserRoomSetList()
+		{
+		}
+	}
+}

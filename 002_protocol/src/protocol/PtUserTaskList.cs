@@ -1,0 +1,12 @@
+namespace protocol
+{
+	/// <summary>
+	/// List of PtUserTaskInfo.
+	/// </summary>
+	public class PtUserTaskList : System.Collections.ArrayList
+	{
+		public PtUserTaskList()
+		{
+		}
+	}
+}
