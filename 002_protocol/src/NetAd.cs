@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using protocol;
 
-public class NetAd : AdProto.ClientRequest.IReceiveRequest
+public class NetAd : protocol.AdProto.ClientRequest.IReceiveRequest
 {
     private static NetAd sInstance;
     private static readonly object lockHelper = new object();

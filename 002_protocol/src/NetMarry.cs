@@ -8,7 +8,7 @@ using UnityEngine;
 /// Receives marriage, mating, pregnancy, birth and baby pet replies and mirrors them into local
 /// data, scene pets and messages.
 /// </summary>
-public class NetMarry : MarryProto.ClientRequest.IReceiveRequest
+public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
 {
     /// <summary>
     /// Created on first access and kept for the rest of the run.

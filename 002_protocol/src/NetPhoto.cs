@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// Handles photo upload replies; the profile photo goes through apply, upload and save.
 /// </summary>
-public class NetPhoto : PhotoProto.ClientRequest.IReceiveRequest
+public class NetPhoto : protocol.PhotoProto.ClientRequest.IReceiveRequest
 {
     /// <summary>
     /// Created on first access and kept for the rest of the run.
