@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LitJson;
 using UnityEngine;
 using SolroTor;
 using SolroTor.Widget;
@@ -244,6 +243,10 @@ public class AdsManager : MonoBehaviour
             UIKennel.instance.OPCloseConectingWaiting(false, false);
         }
         string reward = string.Empty;
+        if (countAward > 0)
+        {
+            reward = CatsGameDefines.GAME_WORD_YOUGET + countAward + " " + CatsGameDefines.GAME_WORD_POINT;
+        }
         EChannelType t = FreeStrengthInfoConfig.GetChannelEnumWithString(adFlag);
         if (adsWatchTime.ContainsKey(t))//添加判断，避免出错
         {

@@ -5,6 +5,27 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
+/// 游戏的日志输出，交给引擎的 Debug。
+/// </summary>
+public static class Debuger
+{
+    public static void Log(object message)
+    {
+        Debug.Log(message);
+    }
+
+    public static void LogWarning(object message)
+    {
+        Debug.LogWarning(message);
+    }
+
+    public static void LogError(object message)
+    {
+        Debug.LogError(message);
+    }
+}
+
+/// <summary>
 /// Scene-level debug helper that keeps the on-screen log text and schedules delayed tool calls. The
 /// instance is looked up by the object name "Doraemon" only on first access.
 /// </summary>

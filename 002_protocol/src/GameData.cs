@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using protocol;
-using NetLibrary;
 
 public class GameData
 {
@@ -359,7 +358,7 @@ public class GameData
     //玩家升到下一级后，将宠物的体力值设为满的
     public void LevelUpdateDogEnergy()
     {
-        foreach (PtCntUserDogInfo doginfo in RoleInfo.DogList)
+        foreach (PtCntUserDogInfo doginfo in RoleInfo.DogList.ToArray())
         {
             // Only dogs in the common state are refilled to their maximum bones.
             if (doginfo.State == (byte)protocol.EnumDogState.EDS_Common)
@@ -388,8 +387,8 @@ public class GameData
         if (newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE
             && GetDropManager.instance != null)
         {
-            // Level and experience are recomputed in place, adding the experience that the house
-            // drop manager still holds, so uncollected drops stay visible.
+            // Level and experience are recomputed in place, less the experience that the house
+            // drop manager still holds, so uncollected drops add it when they are picked up.
             DataAnalysis.ExpForChange(false, ref RoleInfo.Level, ref RoleInfo.Exp, GetDropManager.instance.Get_NormalExp_AllValue);
         }
         InfoExChange.instance.SetPlayerInfoForPropertyUpdate();
@@ -1476,7 +1475,7 @@ public class GameData
             break;
         }
 
-        return newone;
+        return CurCountName;
     }
 
     string CalAllCountInfoKey()
@@ -2311,7 +2310,7 @@ public class GameData
         if (FinishTaskList != null
             && UIHouse.instance != null
             && FinishTaskList.Count > 0
-            && UIHouse.instance.task_state == Global.Game_Data_State.Not_UnLoaded)
+            && UIHouse.instance.task_state == UIHouse.UI_TASK_STATE.Empty_State)
         {
             // One finished task is reported per call, newest first, and only while the house task
             // panel is idle.
@@ -2326,7 +2325,7 @@ public class GameData
     {
         int tempTaskNum=0;
 
-        if (TaskManager.TaskAwardInfo_List != null)
+        if (TaskManager.TaskInfo_List != null)
         {
             foreach (PtCntUserTaskInfo ptuser in tasklist)
             {

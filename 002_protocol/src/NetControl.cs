@@ -207,20 +207,24 @@ public class NetControl : MonoBehaviour
         ServerAddAdptionSetting(CatsGameDefines.LAST_GAME_NETWORK_IP);
     }
 
+    // The URL templates, kept before the first formatting overwrites them.
+    private static readonly string[] UrlTemplates = { CatsGameDefines.LAST_GAME_FINDPASSWORD_PATH, CatsGameDefines.GAME_PAYPAL_BUY_URL,
+        CatsGameDefines.GOOGLE_PAY_VERIFY_URL, CatsGameDefines.GOOGLE_PAY_URL, CatsGameDefines.ALI_PAY_URL, CatsGameDefines.IAPP_PAY_URL };
+
     /// <summary>
-    /// Each URL template is overwritten with its formatted result, so a second call has no
-    /// placeholders left and keeps the first server's addresses.
+    /// Each URL is formatted from its kept template, so a later server change gets that server's
+    /// addresses.
     /// </summary>
     private void ServerAddAdptionSetting(string serverpath)
     {
         string serverName = CatsGameDefines.ProtocolName(serverpath);
 
-        CatsGameDefines.LAST_GAME_FINDPASSWORD_PATH = string.Format(CatsGameDefines.LAST_GAME_FINDPASSWORD_PATH, serverpath, serverName);
-        CatsGameDefines.GAME_PAYPAL_BUY_URL = string.Format(CatsGameDefines.GAME_PAYPAL_BUY_URL, serverpath, serverName);
-        CatsGameDefines.GOOGLE_PAY_VERIFY_URL = string.Format(CatsGameDefines.GOOGLE_PAY_VERIFY_URL, serverpath, serverName);
-        CatsGameDefines.GOOGLE_PAY_URL = string.Format(CatsGameDefines.GOOGLE_PAY_URL, serverpath, serverName);
-        CatsGameDefines.ALI_PAY_URL = string.Format(CatsGameDefines.ALI_PAY_URL, serverpath, serverName);
-        CatsGameDefines.IAPP_PAY_URL = string.Format(CatsGameDefines.IAPP_PAY_URL, serverpath, serverName);
+        CatsGameDefines.LAST_GAME_FINDPASSWORD_PATH = string.Format(UrlTemplates[0], serverpath, serverName);
+        CatsGameDefines.GAME_PAYPAL_BUY_URL = string.Format(UrlTemplates[1], serverpath, serverName);
+        CatsGameDefines.GOOGLE_PAY_VERIFY_URL = string.Format(UrlTemplates[2], serverpath, serverName);
+        CatsGameDefines.GOOGLE_PAY_URL = string.Format(UrlTemplates[3], serverpath, serverName);
+        CatsGameDefines.ALI_PAY_URL = string.Format(UrlTemplates[4], serverpath, serverName);
+        CatsGameDefines.IAPP_PAY_URL = string.Format(UrlTemplates[5], serverpath, serverName);
     }
 
 
@@ -285,11 +289,11 @@ public class NetControl : MonoBehaviour
 			string response = WWW.UnEscapeURL(www.text);
 			var result = Json.Deserialize(response) as Dictionary<string, System.Object>;
 			
-			// With no exception manager a null result gets past this check, and the lookup of
-			// "Result" then fails on null.
-			if(result == null && MyExceptionManager.instance != null)
+			// A reply that is not JSON ends here, with a message when there is an exception manager.
+			if(result == null)
 			{
-                MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
+                if (MyExceptionManager.instance != null)
+                    MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
 				yield break;
 			}
 

@@ -11,6 +11,7 @@ using protocol.GameLogProto.ClientCallback;
 public class NetGameLog : IReceiveRequest
 {
 	private static NetGameLog sInstance; 
+	private int mFailRetry;
 	
 	public static NetGameLog instance 
 	{
@@ -28,6 +29,7 @@ public class NetGameLog : IReceiveRequest
 	{
 		// Pages are compared as sent. For example, pageno 3 with totalpage 3 marks the last page.
 		bool isLastPage = pageno == totalpage;
+		mFailRetry = 0;
 		Debuger.Log("pageno: " +pageno+ " totalpage: "+totalpage);
 		if(logtype == EnumGameLogType.EGLT_FriendApply){
 			// While HasOffLineFriendApply is 0 the reply is only a probe for pending applications.
@@ -69,8 +71,9 @@ public class NetGameLog : IReceiveRequest
 		if(UIHouse.instance != null){
 			UIHouse.instance.OPCloseConectingWaiting(false, true);
 		}
-		// On failure the same page is requested again right away, with no limit on retries.
-		NetControl.instance.netbase.GetMyGameLogList(logtype,pageno);
+		// On failure the same page is requested again right away, at most three times in a row.
+		if(mFailRetry++ < 3)
+			NetControl.instance.netbase.GetMyGameLogList(logtype,pageno);
 		Debuger.Log("On_BS2C_GetMyGameLogListFail");
 	}
 

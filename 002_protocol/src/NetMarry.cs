@@ -427,10 +427,10 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
             {
                 if (dogInfo.UserDogID == myuserdogid)
                 {
-                    // A message is shown only for a gender 2 pet.
-                    if (dogInfo.Gender == 2)
+                    // A gender 2 pet lost her own pregnancy; for any other pet the text names its mate.
+                    if (MyExceptionManager.instance != null)
                     {
-                        if (MyExceptionManager.instance != null)
+                        if (dogInfo.Gender == 2)
                         {
                             string Word = CatsGameDefines.DOG_ME_Abortion.Replace("{0}", dogInfo.NickName.ToString());
                             MyExceptionManager.instance.ShowOneMessageToScreen(Word);
@@ -615,9 +615,9 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
         {
             if (dogInfo.UserDogID == myuserdogid)
             {
-                if (dogInfo.Gender == 2)
+                if (MyExceptionManager.instance != null)
                 {
-                    if (MyExceptionManager.instance != null)
+                    if (dogInfo.Gender == 2)
                     {
                         string Word = CatsGameDefines.DOG_ME_Abortion.Replace("{0}", dogInfo.NickName.ToString());
                         MyExceptionManager.instance.ShowOneMessageToScreen(Word);
@@ -652,7 +652,8 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
         {
             GameData.instance.BabyDogInfo = (PtUserBabyDogInfo)babydoglist[0];
         }
-        UINursery.HintNotTakeInBabyFunction();
+        if (UINursery.HintNotTakeInBabyFunction != null)
+            UINursery.HintNotTakeInBabyFunction();
 
         // The scene switch only happens when the nursery has allowed it.
         if (UINursery.CanChangeScene)

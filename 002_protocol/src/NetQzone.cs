@@ -1,8 +1,5 @@
 using UnityEngine;
 
-using protocol.VarProtocol;
-using protocol.RequestCenter;
-
 using protocol;
 using protocol.QzoneProto;
 using protocol.QzoneProto.ClientCallback;

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 
-using protocol.VarProtocol;
-using protocol.RequestCenter;
-
 using protocol;
 using protocol.RankProto;
 using protocol.RankProto.ClientCallback;

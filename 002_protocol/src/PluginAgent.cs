@@ -95,18 +95,23 @@ public class PluginAgent : MonoBehaviour
         AndroidPayIAP.PaySuccessEvent += HandlePurchaseSuccess;
         AndroidPayIAP.PayFailEvent += HandlePayFail;
         AndroidPayIAP.PayCancelEvent += HandlePayCancel;
+
+        IOSPay.PaySuccessEvent += HandleIOSPaySuccess;
+        IOSPay.PayFailEvent += HandlePayFail;
+        IOSPay.PayCancelEvent += HandlePayCancel;
+        IOSPay.ValidateOrderOKEvent += HandlePurchaseSuccess;
     }
 
     public void HandleUserEnterGame()
     {
-        // Only Android builds outside Chinese localization go through Google Play, so only they
-        // look for missed Google orders.
+        // Every Android build can pay through Google Play (Chinese players pick it in the channel
+        // dialog), so every one looks for missed Google orders.
         ProcessMissedOrder();
     }
 
     private void ProcessMissedOrder()
     {
-        if (Application.platform == RuntimePlatform.Android && LocalizationManager.LanguageSign != LocalizationManager.LanguageType.Chinese)
+        if (Application.platform == RuntimePlatform.Android)
         {
             GooglePayIAP.Instance.ProcessMissedOrder();
         }
@@ -176,7 +181,7 @@ public class PluginAgent : MonoBehaviour
         // Kept because the channel choice comes back later through OnSelectPayView from the native
         // dialog, which has no product argument.
         mDiamond = info;
-        // Only Android starts a payment here; on every other platform GoPay does nothing.
+        // Only Android and iPhone start a payment here; on every other platform GoPay does nothing.
         if (Application.platform == RuntimePlatform.Android)
         {
             if (LocalizationManager.LanguageSign == LocalizationManager.LanguageType.Chinese)
@@ -187,6 +192,10 @@ public class PluginAgent : MonoBehaviour
             {
                 StartPay(PayMode.IAPGooglePay, info);
             }
+        }
+        else if (Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            StartPay(PayMode.IAPIOS, info);
         }
     }
 
@@ -302,7 +311,7 @@ public class PluginAgent : MonoBehaviour
     {
         UIHouse.instance.ExceptionWindowShow(CatsGameDefines.BUY_DIAMOND_SUCCESS, true);
         
-        CloseConnectingView(RuntimePlatform.Android);
+        CloseConnectingView(Application.platform);
     }
 
     private void HandlePayCancel()

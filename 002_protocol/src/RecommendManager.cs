@@ -239,6 +239,12 @@ public class RecommendManager : MonoBehaviour {
 		
 		yield return null;
 		
+		// A failed download is not cached, so the next start downloads again.
+		if(!string.IsNullOrEmpty(p.error))
+		{
+			yield break;
+		}
+		
 		//cache the pic
 		string CachePath=GetCacheRecommendPhotoPath();
 		if(!Directory.Exists(CachePath))
@@ -253,7 +259,6 @@ public class RecommendManager : MonoBehaviour {
 		
 		try
 		{
-			// A failed download is still written as whatever bytes it returned.
 			File.WriteAllBytes(cachePatFilehName,p.bytes);
 			Debuger.Log(CachePath+"/"+GetRecommendCacheName(path)+"  Save Succeed");
 		}

@@ -111,7 +111,7 @@ public class SelectectionBar : MonoBehaviour
 
     void CreatChatSelectFriendList(int state)
     {
-        Dictionary<int, protocol.PtCntUserFriendInfo>.ValueCollection dict = GameData.instance.FriendList.Values;
+        SortedDictionary<int, protocol.PtCntUserFriendInfo>.ValueCollection dict = GameData.instance.FriendList.Values;
         foreach (protocol.PtCntUserFriendInfo data in dict)
         {
             // State 2 lists only online friends; any other state lists them all.

@@ -70,6 +70,7 @@ public class UIDogsMateContent : BaseUIContent
         // The reply can arrive after the tab has closed; then nothing is drawn.
         if (!IsON)
             return;
+        HelperTool.EnableGameObj(HasMateObj, true);
         DogsMateUI.ShowInfo(MateShowInfo);
         DogsUI.ShowInfo(MateShowInfo);
         protocol.PtCntUserDogInfo mydogInfo = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id);

@@ -383,7 +383,7 @@ public partial class UIHouse : UIBase
         shareBySMSButton.Text = CatsGameDefines.SHARE_BY_SMS;
         todayRewardKeyText.Text = CatsGameDefines.TODAY_REWARD;
         weekRewardKeyText.Text = CatsGameDefines.WEEK_REWARD;
-        todayRewardKeyText.Text = CatsGameDefines.TODAY_REWARD;
+        totalRewardKeyText.Text = CatsGameDefines.TOTAL_REWARD;
     }
 
     private void HideShareWindow()
@@ -408,7 +408,8 @@ public partial class UIHouse : UIBase
         string content = GetShareContent();
         WeiboBehavior.Instance.ShareLink(content,
                                             CatsGameDefines.SHARE_LINK_TITLE,
-                                            CatsGameDefines.SHARE_LINK_DESC);
+                                            CatsGameDefines.SHARE_LINK_DESC,
+                                            0);
 
     }
 

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LaserFrameWork;
-using Debuger;
 using protocol;
 
 public partial class UIHouse : UIBase
@@ -655,8 +654,9 @@ public partial class UIHouse : UIBase
     public void DogCopulationToServer()
     {
         // The diamond flag is frozen into a byte before the request is queued, so the request
-        // sends the value at queue time.
+        // sends the value at queue time; the flag is cleared for the next breeding.
         usedDiamond = UsedDiamondCompulation ? (byte)1 : (byte)0;
+        isUsedDiamond = false;
         MyRequestChecker.AddOneRequest(DogCopulation);
     }
 

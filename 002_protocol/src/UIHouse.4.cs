@@ -109,7 +109,7 @@ public partial class UIHouse : UIBase
     {
         get
         {
-            return (CatsGameDefines.GameVersion == EGameVersion.KAKAO);
+            return (CatsGameDefines.GameVersion == EGameVersion.Kakao);
         }
     }
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using protocol;
-using LitJson;
 using Debug = UnityEngine.Debug;
 
 public partial class UIHouse : UIBase
@@ -644,6 +643,7 @@ public partial class UIHouse : UIBase
 
         if (awardmaturity + addedhealth + awardexp == 0)
             str = CatsGameDefines.GAME_WORD_YOUGETNOTHING;
+        note.note1 = str;
 
         note.AddAnItemToNoteList(9, awardexp);	//经验
         note.AddAnItemToNoteList(8, awardmaturity);//成熟

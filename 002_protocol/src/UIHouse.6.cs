@@ -6,15 +6,9 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Net.Sockets;
 
-using Ghost.Network;
-using Ghost.Threading;
 
-using LaserFrameWork.Json;
-using LaserFrameWork.Net;
 
-using gprotocol;
 using protocol;
-using RennoVio.GSNetwork;
 
 //商店界面
 public partial class UIHouse : UIBase {
@@ -223,10 +217,10 @@ public partial class UIHouse : UIBase {
     /// Builds the gold packs tab using the same 8-per-page, 4-per-row layout as the diamond tab.
     /// </summary>
     private void CreateGoldItem() {
-        const int SHOP_ROWS = 2;
         int index = 0;
         Vector3 pos = new Vector3(0, 0, 0);
-        UIListItemContainer[] listitem = new UIListItemContainer[SHOP_ROWS];
+        // One container per page of 8 packs.
+        UIListItemContainer[] listitem = new UIListItemContainer[MallGoldInfoConfig.MallGoldInfoList.Count / 8 + 1];
         if (shopdiamond_isload[(int)shopdiamond_state] <= 0) {
             IEnumerator enu = MallGoldInfoConfig.MallGoldInfoList.GetEnumerator();
             while (enu.MoveNext()) {
@@ -285,6 +279,11 @@ public partial class UIHouse : UIBase {
                 // Counted per item, so after the loop this equals the number of packs.
                 shopdiamond_isload[(int)shopdiamond_state]++;
             }
+            // The last page, when not full, is added after the loop.
+            if (index % 8 != 0) {
+                shopitem_list.AddItem(listitem[index / 8]);
+                shopdiamond_list[(int)shopdiamond_state].Add(listitem[index / 8]);
+            }
 
         }
         else {
@@ -302,14 +301,12 @@ public partial class UIHouse : UIBase {
     }
 
     /// <summary>
-    /// Builds the free-stamina ad entries. There is a single page container, because SHOP_ROWS is
-    /// 1.
+    /// Builds the free-stamina ad entries, 8 to a page container.
     /// </summary>
     private void CreateFreeStrengthItem() {
-        const int SHOP_ROWS = 1;
         int index = 0;
         Vector3 pos = Vector3.zero;
-        UIListItemContainer[] listitem = new UIListItemContainer[SHOP_ROWS];
+        UIListItemContainer[] listitem = new UIListItemContainer[FreeStrengthInfoList.Count / 8 + 1];
         if (shopdiamond_isload[(int)shopdiamond_state] <= 0) {
             // The collection is rebuilt from scratch, so each channel type is added once per
             // build.
@@ -364,11 +361,10 @@ public partial class UIHouse : UIBase {
                 index++;
             }
 
-            // Adds the page only when it is partial. With exactly 8 channels, index / 8 would
-            // point past the one-element array.
-            if (index % 8 != 0) {
-                shopitem_list.AddItem(listitem[(index) / 8]);
-                shopdiamond_list[(int)shopdiamond_state].Add(listitem[(index) / 8]);
+            // Adds every page built, the last one full or not.
+            for (int page = 0; page * 8 < index; page++) {
+                shopitem_list.AddItem(listitem[page]);
+                shopdiamond_list[(int)shopdiamond_state].Add(listitem[page]);
             }
             shopdiamond_isload[(int)shopdiamond_state] = index;
 

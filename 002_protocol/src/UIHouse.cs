@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using Holoville.HOTween;
 
 
 public partial class UIHouse:UIBase {
@@ -111,7 +110,7 @@ public partial class UIHouse:UIBase {
 
         // While any other panel is open, the view button stays hidden even after ShowHideButtons
         // has shown it.
-        if (cur_showstate != SHOW_STATE.NONE)
+        if (cur_showstate != SHOW_STATE.Empty_State)
         {
             Friend_Note_ViewBtn.Hide(true);
         }
@@ -142,7 +141,7 @@ public partial class UIHouse:UIBase {
     public void TapToPlayerInfo(UIButton btn)
     {
         // Viewing and visiting from a notice are blocked while another panel is open.
-        if (cur_showstate != SHOW_STATE.NONE)
+        if (cur_showstate != SHOW_STATE.Empty_State)
             return;
         
         CheckUIFocus();//处理在房间查看其他玩家
@@ -151,7 +150,7 @@ public partial class UIHouse:UIBase {
 
     public void NoteTapToVisit(UIButton btn)
     {
-        if (cur_showstate != SHOW_STATE.NONE)
+        if (cur_showstate != SHOW_STATE.Empty_State)
             return;
 
         EnterVisitFriendFun(player_id);
@@ -576,10 +575,10 @@ public partial class UIHouse:UIBase {
         if (isnext == false) //上一页
         {
             // Going back from the first page wraps to the last page, e.g. 25 entries gives offset
-            // 20. With exactly 20 entries it gives offset 20, an empty page.
+            // 20, and exactly 20 entries give offset 10.
             if (FriendListIndex < 10)
             {
-                FriendListIndex = (My_Friends_List.Count / 10) * 10;
+                FriendListIndex = ((My_Friends_List.Count - 1) / 10) * 10;
             }
             else
             {
@@ -598,8 +597,8 @@ public partial class UIHouse:UIBase {
         else //下一页
         {
             // Next wraps to 0 from the last page, e.g. 25 entries: offset 20 wraps; with 20
-            // entries offset 10 moves on to 20, an empty page, before wrapping.
-            if (FriendListIndex >= (My_Friends_List.Count - My_Friends_List.Count % 10))
+            // entries offset 10 wraps.
+            if (FriendListIndex + 10 >= My_Friends_List.Count)
             {
                 FriendListIndex = 0;
             }
@@ -708,9 +707,8 @@ public partial class UIHouse:UIBase {
                 {
                     SimpleSprite headface =
                         HelperTool.FindChildGameObject(c_item.gameObject, "CareFriendImage").GetComponent<SimpleSprite>();
-                    // Both branches are reversed from their names: a logout sets full white and a
-                    // login sets the grey used for offline friends.
-                    if (!islogin)
+                    // A login sets full white and a logout the grey used for offline friends.
+                    if (islogin)
                     {
                         headface.SetColor(Color.white);
                     }
@@ -873,8 +871,6 @@ public partial class UIHouse:UIBase {
     {
         if (friends_state == FRIENDS_STATE.Friends)
         {
-            // The count text is refreshed before the entry is removed, so it shows the old total.
-            ShowHideFriendNumStateText(true);
             for (int i = 0; i < My_Friends_List.Count; i++)
             {
                 protocol.PtCntUserFriendInfo player_info_del = (protocol.PtCntUserFriendInfo) My_Friends_List[i];
@@ -884,6 +880,7 @@ public partial class UIHouse:UIBase {
                     break;
                 }
             }
+            ShowHideFriendNumStateText(true);
 
             for (int i = 0; i < good_list.Count; i++)
             {
@@ -1030,8 +1027,7 @@ public partial class UIHouse:UIBase {
 	}
 	private void ClanbyLastNextPage(bool isnext)
 	{
-		// When next is pressed on the last page, this falls through to the previous-page branch
-		// and moves back a page.
+		// Next on the last page and previous on the first page do nothing.
 		if(isnext&&FriendClanPageNum<TotalPage)
 		{
             IsFriendListCreatFin = false;
@@ -1040,7 +1036,7 @@ public partial class UIHouse:UIBase {
 			ShowCurPageNumText();
 			ApplyClanMember(FriendClanPageNum,GameData.instance.RoleInfo.InGuildID);
 		}else
-		if(FriendClanPageNum>1)
+		if(!isnext&&FriendClanPageNum>1)
 		{
             IsFriendListCreatFin = false;
             good_list.ClearList(true);

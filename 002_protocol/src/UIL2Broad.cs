@@ -16,8 +16,8 @@ public class UIL2Broad : BaseUIContent
             return;
         base.Show(mood);
         string note = mood as string;
-        // false keeps the old row objects instead of destroying them.
-        NoteScroller.ClearList(false);
+        // true destroys the old rows, so they do not pile up.
+        NoteScroller.ClearList(true);
         GameObject mPrefag =  HelperTool.NewGameObject("New Prefab/MainHouseUI/SettingDetailText");
 
         // Each line becomes one row, so "a\nb" gives two rows.
@@ -30,6 +30,8 @@ public class UIL2Broad : BaseUIContent
             go.transform.FindChild("SettingText1").GetComponent<SpriteText>().Text = str;
             NoteScroller.AddItem(go.GetComponent<UIListItemContainer>());
         }
+        // The template itself is no row.
+        Destroy(mPrefag);
         L2_Setting();
     }
     protected virtual void L2_Setting()

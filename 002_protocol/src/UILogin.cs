@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DataTable;
 
 public class UILogin : UIBase
 {
@@ -457,6 +456,20 @@ private UIStateToggleBtn _GameStartTitle;
 
     }
 
+    // Facebook 登录: 没有登录上时和其他登录失败一样提示
+    public void RequestLoginWithFacebook(UIButton btn)
+    {
+        SignInService.SignIn(OnFacebookSignIn);
+    }
+
+    void OnFacebookSignIn(bool isSignedIn)
+    {
+        if (!isSignedIn)
+        {
+            OpenCloseReturnInfoWindow(true, false, CatsGameDefines.FacebookLoginFail);
+        }
+    }
+
     void OPAccoutCenter()
     {
         CloseGameStart();
@@ -693,6 +706,19 @@ private UIStateToggleBtn _GameStartTitle;
         }
     }
 
+    // 登录设置按钮: 打开或收起保存的账号列表
+    public void LoginSettingClick(UIButton btn)
+    {
+        if (IsChangeAccount)
+        {
+            Fun_BackToLoginBtn();
+        }
+        else
+        {
+            Click_ChangeAccountBtn(btn);
+        }
+    }
+
     public void Click_SelectAccountInfo(UIButton btn)
     {
         string CurKey = (string)btn.Data;
@@ -816,6 +842,19 @@ private UIStateToggleBtn _GameStartTitle;
         NetControl.instance.netbase.SetUserAccount(Reg_Account, Reg_Password, Reg_InviteCode);
         MyExceptionManager.instance.OPCloseConectingWaiting(true);
         NetControl.instance.ConnectAgent();
+    }
+
+    // 输入框旁的清除按钮: 清空它那一栏
+    public void CloseInputClick(UIButton btn)
+    {
+        if (btn.name == "InputAccountColseBtn")
+        {
+            InputAccount.Text = string.Empty;
+        }
+        else
+        {
+            InputPassWord.Text = string.Empty;
+        }
     }
 
     //Clear Input Text

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using DataAnalysis4Unity3D;
 using protocol;
 using UnityEngine;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using protocol;
 //cat wash
 public class WashDogGame : MonoBehaviour {
 	//goods things

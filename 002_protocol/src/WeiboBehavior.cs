@@ -99,9 +99,9 @@ public class WeiboBehavior : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike WeiXinBehavior, type is a raw int and is passed through unchanged.
+    /// Unlike WeiXinBehavior, type is a raw int (0 when left out) and is passed through unchanged.
     /// </summary>
-    public void ShareLink(string url, string title, string desc, int type)
+    public void ShareLink(string url, string title, string desc, int type = 0)
     {
         if (mShare != null)
         {

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (written from the game's calls): the Java bridge. There is no Java
-// side here, so objects answer nothing: calls do nothing and return default values, and nothing
-// calls back.
+// side here, so objects answer nothing: calls do nothing and return default values (a Java object
+// asked for is another such object), and nothing calls back.
 using System;
 
 namespace UnityEngine
@@ -17,12 +17,17 @@ namespace UnityEngine
 
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
-            return default(ReturnType);
+            return Answer<ReturnType>(methodName);
         }
 
         public FieldType GetStatic<FieldType>(string fieldName)
         {
-            return default(FieldType);
+            return Answer<FieldType>(fieldName);
+        }
+
+        static T Answer<T>(string name)
+        {
+            return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default(T);
         }
 
         public void Dispose()

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (written from the game's calls): renderers, materials, shaders,
-// textures and meshes as plain holders of their values; nothing is drawn.
+// textures and meshes as plain holders of their values; nothing is drawn (a texture read from the
+// screen keeps only its size).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -162,10 +163,19 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        internal Texture2D(int width, int height)
+        public Texture2D(int width, int height)
         {
             this.width = width;
             this.height = height;
+        }
+
+        // 没有帧缓冲：截屏读不到像素，也没有要上传的像素
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+        }
+
+        public void Apply()
+        {
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using CalneTia.MiniJSON;
 using UnityEngine;
 
@@ -48,14 +49,14 @@ namespace CalneTia
         }
 
         /// <summary>
-        /// Unlike the other payment paths, the price is sent in yuan as float.ToString(). The
-        /// notify URL may be null here.
+        /// Unlike the other payment paths, the price is sent in yuan as the float's string form
+        /// (with a dot). The notify URL may be null here.
         /// </summary>
         protected override void ConfirmPay(OrderInfo order)
         {
             Dictionary<string, string> param = new Dictionary<string, string>();
 
-            param["productPrice"] = order.Purchase.Product.ProductPrice.ToString();
+            param["productPrice"] = order.Purchase.Product.ProductPrice.ToString(CultureInfo.InvariantCulture);
             param["productID"] = order.Purchase.Product.ProductID;
             param["orderID"] = order.OrderID;
             param["notifyUrl"] = order.NotifyURL ;

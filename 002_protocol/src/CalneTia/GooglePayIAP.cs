@@ -1,6 +1,7 @@
 using CalneTia.MiniJSON;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace CalneTia
@@ -72,8 +73,8 @@ namespace CalneTia
             param["BuyerIdForFinance"] = string.Empty;
             param["BuyNum"] = order.Purchase.Count.ToString();
             // The total is the float price times the count. For example, 1.5 × 3 gives "4.5", in
-            // yuan and not converted to fen.
-            param["TotalFee"] = (order.Purchase.Product.ProductPrice * order.Purchase.Count).ToString();
+            // yuan and not converted to fen, with a dot whatever the device's language.
+            param["TotalFee"] = (order.Purchase.Product.ProductPrice * order.Purchase.Count).ToString(CultureInfo.InvariantCulture);
             param["OrderID"] = order.OrderID;
 
             // NotifyURL is left out of the JSON entirely when it is empty, rather than sent blank.

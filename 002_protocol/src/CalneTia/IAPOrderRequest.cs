@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using CalneTia.MiniJSON;
 using UnityEngine;
 
@@ -48,10 +49,10 @@ namespace CalneTia
             param.AddField("GoodsID", mPurchase.Product.ProductID);
             param.AddField("BuyerIdForFinance", string.Empty);
             param.AddField("BuyNum", mPurchase.Count.ToString());
-            param.AddField("Price", mPurchase.Product.ProductPrice.ToString());
+            param.AddField("Price", mPurchase.Product.ProductPrice.ToString(CultureInfo.InvariantCulture));
             // The total is computed in yuan from the float price. For example, 0.99 × 3 is sent as
-            // the float's string form.
-            param.AddField("TotalFee", (mPurchase.Product.ProductPrice * mPurchase.Count).ToString());
+            // the float's string form, with a dot whatever the device's language.
+            param.AddField("TotalFee", (mPurchase.Product.ProductPrice * mPurchase.Count).ToString(CultureInfo.InvariantCulture));
             if (!String.IsNullOrEmpty(mVersionFlag)) {
                 param.AddField("VerFlag", mVersionFlag);
             }
@@ -76,13 +77,18 @@ namespace CalneTia
         }
 
         /// <summary>
-        /// An empty response returns without any callback, which leaves the payer stuck in the
-        /// paying state.
+        /// An empty response is a failed request, so the payer leaves the paying state.
         /// </summary>
         private void ResolveResult(string response)
         {
             if (string.IsNullOrEmpty(response))
+            {
+                if (mCallback != null)
+                {
+                    mCallback.RequestFail("order response is empty");
+                }
                 return;
+            }
             try
             {
                 // Missing keys, wrong types or JSON that is not an object all throw here. The

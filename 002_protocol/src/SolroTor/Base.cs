@@ -58,6 +58,6 @@ namespace SolroTor
             __Disposed = true;
         }
 
-        private Boolean __Disposed = true;
+        private Boolean __Disposed = false;
     }
 }

@@ -51,7 +51,7 @@ namespace SolroTor
                 if (C.size.x == 0 && C.size.y == 0 && C.size.z == 0)
                 {
                     C.enabled = false;
-                    return;
+                    continue;
                 }
                 if (C == null)
                     continue;

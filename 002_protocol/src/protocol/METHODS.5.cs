@@ -97,6 +97,26 @@ namespace protocol
 			}
 		}
 		
+		public static void EnumMoneyType_Write(InStream ins, EnumMoneyType v)
+		{
+			switch ( v )
+			{
+				case EnumMoneyType.EMT_Cash: ins.WriteInt(0); break;
+				case EnumMoneyType.EMT_Gold: ins.WriteInt(1); break;
+			}
+		}
+		
+		public static void EnumMoneyType_Read(OutStream os, out EnumMoneyType v)
+		{
+			int tmp = os.ReadInt();
+			switch ( tmp )
+			{
+				case 0: v = EnumMoneyType.EMT_Cash; break;
+				case 1: v = EnumMoneyType.EMT_Gold; break;
+				default: throw new Exception("unknown enumeration member!");
+			}
+		}
+		
 		public static void EnumUserRankType_Write(InStream ins, EnumUserRankType v)
 		{
 			switch ( v )
@@ -965,6 +985,10 @@ namespace protocol
 		public static void PtOnlineUserInfo_Write(InStream ins, PtOnlineUserInfo v)
 		{
 			ins.WriteInt( v.UserID);
+			ins.WriteString( v.RoleName);
+			ins.WriteByte( v.Gender);
+			ins.WriteString( v.Icon);
+			ins.WriteByte( v.Level);
 		}
 		
 		public static void PtOnlineUserInfo_Read(OutStream os, out PtOnlineUserInfo v)
@@ -972,6 +996,10 @@ namespace protocol
 			v = new PtOnlineUserInfo();
 			
 			v.UserID = os.ReadInt();
+			v.RoleName = os.ReadString();
+			v.Gender = os.ReadByte();
+			v.Icon = os.ReadString();
+			v.Level = os.ReadByte();
 		}
 		
 		public static void PtPushNotifyInfo_Write(InStream ins, PtPushNotifyInfo v)

@@ -9,5 +9,9 @@ namespace protocol
 	public struct PtOnlineUserInfo
 	{
 		public int UserID;
+		public string RoleName;
+		public byte Gender;
+		public string Icon;
+		public byte Level;
 	};
 }

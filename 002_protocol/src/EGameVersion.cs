@@ -1,0 +1,9 @@
+/// <summary>
+/// 游戏的发行版本（CatsGameDefines.GameVersion）
+/// </summary>
+public enum EGameVersion
+{
+    Normal,
+    Kakao,
+    Korea,
+}

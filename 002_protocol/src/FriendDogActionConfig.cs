@@ -1,0 +1,85 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml;
+
+/// <summary>
+/// 好友宠物互动: the interactions two dogs play together. Each action has a group (the relation
+/// level it needs, or the breeding group), the partner's action played with it, and its animations
+/// in order, each with how many times it plays.
+/// </summary>
+public static class FriendDogActionConfig
+{
+    public class AnimationCell
+    {
+        public string animationName;
+        public int loopTime;
+    }
+
+    class ActionInfo
+    {
+        public int Group;
+        public string Relative;
+        public ArrayList AnimList = new ArrayList();
+    }
+
+    static Dictionary<string, ActionInfo> actionDict = new Dictionary<string, ActionInfo>();
+
+    private static bool isload = false;
+
+    // Anims: "animation:times;animation:times"
+    public static void LoadConfig(string configFile)
+    {
+        if (isload)
+        {
+            return;
+        }
+        isload = true;
+
+        XmlDocument doc = new XmlDocument();
+        doc.XmlResolver = null;
+        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
+        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        {
+            if (node.Name != "Data")
+                continue;
+            XmlElement e = (XmlElement)node;
+            ActionInfo item = new ActionInfo();
+            item.Group = HelperTool.ParseInt(e.GetAttribute("Group"), 0);
+            item.Relative = e.GetAttribute("Relative");
+            foreach (string anim in e.GetAttribute("Anims").Split(';'))
+            {
+                string[] pair = anim.Split(':');
+                AnimationCell cell = new AnimationCell();
+                cell.animationName = pair[0];
+                cell.loopTime = HelperTool.ParseInt(pair[1], 1);
+                item.AnimList.Add(cell);
+            }
+            actionDict[e.GetAttribute("Name")] = item;
+        }
+    }
+
+    /// <summary>
+    /// A random action of the group; empty when the group has none.
+    /// </summary>
+    public static string GetRandomAction(int group)
+    {
+        List<string> names = new List<string>();
+        foreach (KeyValuePair<string, ActionInfo> pair in actionDict)
+        {
+            if (pair.Value.Group == group)
+                names.Add(pair.Key);
+        }
+        return names.Count == 0 ? string.Empty : names[UnityEngine.Random.Range(0, names.Count)];
+    }
+
+    // The action the partner dog plays with actname.
+    public static string GetRelativeAction(string actname)
+    {
+        return actionDict[actname].Relative;
+    }
+
+    public static ArrayList GetActionList(string actname)
+    {
+        return actionDict[actname].AnimList;
+    }
+}
