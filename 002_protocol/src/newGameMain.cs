@@ -73,6 +73,8 @@ public class newGameMain : MonoBehaviour
         LanguageInfo.LoadFromXml("Language/LanguageInfo");
         ServerLanguageInfoConfig.LoadConfig("Config/ServerLanguageInfo");
         MallGoldInfoConfig.LoadConfig("Config/MallGoldInfo");
+        TaskManager.LoadConfig("Config/TaskInfo");
+        PtPatternInfoConfig.LoadConfig("Config/PatternInfo");
 
         // 登录场景的常驻对象
         if (MyExceptionManager.instance == null)
@@ -193,7 +195,8 @@ public class newGameMain : MonoBehaviour
     // 托儿所里宝宝狗的模型, 不属于场景的狗
     public GameObject CreateNetPet(PtUserBabyDogInfo doginfo)
     {
-        return CreatePet(doginfo.DogItemID, 0, GameData.instance.RoleInfo.UserID);
+        // 返回控制点: 育婴室从它的第一个子物体取 AllPetManager
+        return CreatePet(doginfo.DogItemID, 0, GameData.instance.RoleInfo.UserID).transform.parent.gameObject;
     }
 
     // 玩家要操作的狗: 选中的狗, 没有时选中自己的第一只

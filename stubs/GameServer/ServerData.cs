@@ -152,7 +152,7 @@ namespace GameServer
             return obj;
         }
 
-        // 列表的元素类型: 带类型的索引器, 或 XxxList 对应的 XxxInfo, 或基本类型的列表
+        // 列表的元素类型: 带类型的索引器, 或 XxxList 对应的 XxxInfo, 或基本类型的列表 (PtAdList 的元素是 PtKeyValueInfo)
         static Type ItemType(Type list)
         {
             PropertyInfo indexer = list.GetProperty("Item", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
@@ -171,6 +171,7 @@ namespace GameServer
                 case "PtByteList": return typeof(byte);
                 case "PtStringList": return typeof(string);
                 case "PtLongList": return typeof(long);
+                case "PtAdList": return typeof(PtKeyValueInfo);
                 default: return typeof(int);
             }
         }

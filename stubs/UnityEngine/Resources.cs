@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine (written from the game's calls): Resources and TextAsset. Load reads
 // a text asset from EngineLoop.DataPath, trying the extensions .txt .xml .bytes .json .csv; the
-// path's letter case need not match (Unity's asset paths ignore it). Anything else is not found.
+// path's letter case need not match (Unity's asset paths ignore it). The engine's other assets
+// (prefabs) are not here: Add is the host's handle, which Unity does not have, to put an object it
+// builds (kept out of the live scene, e.g. under an inactive object) under a path for Load to
+// return. Anything else is not found.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,9 +14,21 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly string[] extensions = { ".txt", ".xml", ".bytes", ".json", ".csv" };
+        static readonly Dictionary<string, Object> added = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+        // 宿主的接口：把宿主做的物体放在 path 下
+        public static void Add(string path, Object asset)
+        {
+            added[path] = asset;
+        }
 
         public static Object Load(string path)
         {
+            Object asset;
+            if (added.TryGetValue(path, out asset) && asset != null)
+            {
+                return asset;
+            }
             foreach (string ext in extensions)
             {
                 string file = Resolve(path + ext, false);
