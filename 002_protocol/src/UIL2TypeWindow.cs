@@ -124,6 +124,8 @@ public class UIL2TypeWindow : UIRadionTypeWindow
         CurMood = L2WindowMood.Normal;
         CurShowWindow = null;
         CurContent = null;
+        // 下一个窗口的页签从未选中开始, 点哪个都会触发
+        ClearRBSelection();
     }
 
     public void ShowHideBackBtn(bool isshow)
