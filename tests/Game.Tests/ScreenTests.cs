@@ -155,7 +155,7 @@ namespace Game.Tests
                 Assert.Equal("newpass1", sent.ReadString());
                 EngineLoop.Frames(2);
                 Assert.Null(GameObject.Find("ChangePWPal"));
-                Assert.False(notes.NotePanel.gameObject.activeSelf);
+                Assert.False(notes.NotePanel.gameObject.active);
             }
         }
 
@@ -195,14 +195,14 @@ namespace Game.Tests
             Assert.Equal(new[] { false, false, false, true, true, true, false }, Array.ConvertAll(window.L2Type_rb, rb => rb.IsHidden()));
 
             window.L2Type_rb[0].Tap();
-            Assert.True(owner.IsON && owner.gameObject.activeSelf);
+            Assert.True(owner.IsON && owner.gameObject.active);
             Assert.False(window.ChangeBtn.IsHidden());
-            Assert.False(soul.activeSelf);
+            Assert.False(soul.active);
 
             window.L2Type_rb[1].Tap();
             Assert.True(action.IsON && !owner.IsON);
             Assert.True(window.ChangeBtn.IsHidden());
-            Assert.True(soul.activeSelf);
+            Assert.True(soul.active);
             Assert.Equal(CatsGameDefines.DogSoulTxt + 5, soul.GetComponent<SpriteText>().Text);
             Assert.Equal((int)UIDogsDetail.DogsDetailState.DogsAction_State, tutorial.mSecondaryState);
 
