@@ -100,7 +100,8 @@ public class newGameMain : MonoBehaviour
     #region 场景
     /// <summary>
     /// Leaves the current scene (its dog models are removed) and sets up the new one: the own
-    /// scenes show the player's dogs, a friend's scenes the selected dog and the visited dogs.
+    /// scenes show the player's dogs, a friend's scenes the selected dog and the visited dogs, the
+    /// nursery the selected dog.
     /// </summary>
     public void ChangeGameScene(GameScene scene)
     {
@@ -132,6 +133,8 @@ public class newGameMain : MonoBehaviour
                 break;
             case GameScene._FRIENDSHOUSE:
             case GameScene._FRIENDSBACKYARD:
+            case GameScene._GAMENURSERY:
+                // 选中的狗跟着去 (育婴室把它移到画面外)
                 foreach (PtCntUserDogInfo dog in GameData.instance.RoleInfo.DogList)
                 {
                     if (dog.UserDogID == selectdogid)
@@ -139,7 +142,10 @@ public class newGameMain : MonoBehaviour
                         AddDogInScene(dog.DogItemID, dog.UserDogID, GameData.instance.RoleInfo.UserID);
                     }
                 }
-                GameData.instance.AddVisitUserDogs();
+                if (scene != GameScene._GAMENURSERY)
+                {
+                    GameData.instance.AddVisitUserDogs();
+                }
                 break;
         }
         foreach (SceneDogs dog in dogList)

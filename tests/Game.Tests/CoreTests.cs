@@ -33,6 +33,7 @@ namespace Game.Tests
             }
             GameHarness h = new GameHarness(data.ToJsonString());
             GameHarness.StartGame();
+            EngineLoop.Frame();   // the start loads the texts that GameData is made with
             GameData.instance.ReSetGameDate();
             return h;
         }
@@ -155,9 +156,12 @@ namespace Game.Tests
         public void NetFriend_FriendListInSeveralPacketsFillsFriendListByUserId()
         {
             // After entering the game the list comes in two packets; Bob is in both.
-            using GameHarness h = Server($$"""{ "4000": [
-                { "msg": 3050, "args": [ { "byte": 0 }, { "byte": 0 }, { "PtCntUserFriendList": [ {{Friend(20001, "Amy", 5, 1)}}, {{Friend(20002, "Bob", 3, 0)}} ] } ] },
-                { "msg": 3050, "args": [ { "byte": 1 }, { "byte": 1 }, { "PtCntUserFriendList": [ {{Friend(20002, "Bob", 4, 1)}}, {{Friend(20003, "Cat", 2, 0)}} ] } ] } ] }""");
+            using GameHarness h = Server($$"""
+                {
+                "4000": [
+                    { "msg": 3050, "args": [ { "byte": 0 }, { "byte": 0 }, { "PtCntUserFriendList": [ {{Friend(20001, "Amy", 5, 1)}}, {{Friend(20002, "Bob", 3, 0)}} ] } ] },
+                    { "msg": 3050, "args": [ { "byte": 1 }, { "byte": 1 }, { "PtCntUserFriendList": [ {{Friend(20002, "Bob", 4, 1)}}, {{Friend(20003, "Cat", 2, 0)}} ] } ] } ] }
+                """);
             UIHouse house = House();
             GameObject waiting = Make(house.gameObject, "WaitConectingWindow:UIPanel");
             Login(h);
@@ -168,20 +172,22 @@ namespace Game.Tests
             Assert.Equal(4, GameData.instance.FriendList[20002].Level);
             Assert.Equal(1, GameData.instance.FriendList[20002].C_IsOnline);
             // the packet marked as the last closes the house screen's waiting window
-            Assert.False(waiting.activeInHierarchy);
+            Assert.False(waiting.active);
         }
 
         [Fact]
         public void NetFriend_DeleteBlacklistChangesAndApplyReachTheirHandlerAndTheHouseScreen()
         {
-            using GameHarness h = Server($$"""{
+            using GameHarness h = Server($$"""
+                {
                 "4000": [
                     { "msg": 3050, "args": [ { "byte": 0 }, { "byte": 1 }, { "PtCntUserFriendList": [ {{Friend(20001, "Amy", 5, 1)}}, {{Friend(20002, "Bob", 3, 0)}} ] } ] },
                     { "msg": 3085, "args": [ { "byte": 0 }, { "byte": 1 }, { "PtCntUserFriendList": [ {{Friend(20009, "Zed", 9, 0)}} ] } ] } ],
                 "3003": [ { "msg": 3060, "args": [ { "int": 20001 } ] } ],
                 "3012": [ { "msg": 3090, "args": [ { "PtCntUserFriendInfo": {{Friend(20002, "Bob", 3, 0)}} } ] } ],
                 "3013": [ { "msg": 3092, "args": [ { "int": 20009 } ] } ],
-                "3001": [ { "msg": 3053, "args": [ { "int": 20005 } ] } ] }""");
+                "3001": [ { "msg": 3053, "args": [ { "int": 20005 } ] } ] }
+                """);
             UIHouse house = House();
             FriendsPanel(house);
             UINoteWindow notes = Notes();
@@ -214,6 +220,7 @@ namespace Game.Tests
             Assert.Equal(20002, GameData.instance.BlackList[0].FriendUserID);
             Assert.Equal("Bob", Rows(list));
 
+            // An apply's answer is shown by the house screen in a note
             NetFriend.instance.ApplyFriend(20005);
             Assert.True(GameHarness.RunUntil(() => notes.NoteText1.Text == CatsGameDefines.ADD_FRIEND_APPLY_SUCCEED));
             Assert.Equal(20005, Sent(h, 3001).Single().ReadInt());
@@ -226,13 +233,16 @@ namespace Game.Tests
         {
             const string rival = """{ "UserID": 20002, "RoleName": "Rival", "Level": 3, "Gender": 2, "PremierCup": 5 }""";
             const string dogs = """[ { "UserID": 20002, "UserDogID": 9, "DogItemID": 1 } ]""";
-            using GameHarness h = Server($$"""{
+            using GameHarness h = Server($$"""
+                {
                 "4006": [ { "msg": 4139, "args": [ { "PtCntUserRoleInfo": {{rival}} }, { "PtCntUserDogList": {{dogs}} } ] } ],
                 "3500": [ { "msg": 3551, "args": [ { "PtIntList": [ 1 ] }, { "PtCntUserRoleInfo": {{rival}} }, { "PtCntUserDogList": {{dogs}} }, { "long": 77 } ] } ],
                 "3501": [ { "msg": 3553, "args": [ { "long": 77 }, { "byte": 1 }, { "byte": 3 }, { "PtIntKeyValueList": [] },
-                    { "int": 30 }, { "int": 5 }, { "int": 2 }, { "PtCntUserGoodsList": [] } ] } ] }""");
+                    { "int": 30 }, { "int": 5 }, { "int": 2 }, { "PtCntUserGoodsList": [] } ] } ] }
+                """);
             UIHouse house = House();
-            GameObject loading = Make(new GameObject("LoadingLevelControl").AddComponent<LoadingLevelControl>().gameObject, "LoadingWindow", LoadingLevelControl.instance);
+            LoadingLevelControl loader = new GameObject("LoadingLevelControl").AddComponent<LoadingLevelControl>();
+            GameObject loading = Make(loader.gameObject, "LoadingWindow", loader);
             loading.SetActive(false);
             Login(h);
 
@@ -249,7 +259,7 @@ namespace Game.Tests
             Assert.Equal(9, ((PtCntUserDogInfo)battle.DstDogList[0]).UserDogID);
             Assert.Equal(new[] { 1 }, battle.SrcDogList.Cast<int>());
             Assert.Equal(1, GameData.instance.DogContestType);
-            Assert.True(loading.activeInHierarchy);
+            Assert.True(loading.active);
 
             // The result reported twice before the answer, with a stale id: one report, of this battle
             NetPremier.instance.PremierOver(5, 1, 3);
@@ -325,6 +335,7 @@ namespace Game.Tests
             Assert.Equal(1, Find<UIStateToggleBtn>("BuyItemPayWay").StateNum);   // gold
             Assert.True(Find<UIButton>("ShopBuyCrownSign").IsHidden());
             house.ShopBuyGoods(Find<UIButton>("BackToShopBtn"));
+            EngineLoop.Frame();
 
             GameData.instance.RoleInfo.MemberExpireTime = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
             house.ShopBuyGoods(tile);
@@ -355,9 +366,11 @@ namespace Game.Tests
         [Fact]
         public void UIHouse_ClaimingATaskAwardSendsTakeTaskAwardThenClosesTheTaskAndAsksForTheList()
         {
-            using GameHarness h = Server("""{
+            using GameHarness h = Server("""
+                {
                 "4035": [ { "msg": 4148, "args": [ { "PtCntUserTaskList": [ { "TaskID": 2001 }, { "TaskID": 2002 } ] } ] } ],
-                "4036": [ { "msg": 4134, "args": [ { "int": 1500 } ] }, { "msg": 4155 } ] }""");
+                "4036": [ { "msg": 4134, "args": [ { "int": 1500 } ] }, { "msg": 4155 } ] }
+                """);
             UIHouse house = House();
             GameObject window = Make(house.gameObject, "TaskDetail Window:UIPanel");
             Make(house.gameObject, "TaskDetail Window/OneTaskDetail Window, TaskDetail Window/TaskDetailList:UIScrollList, TaskAlert:UIStateToggleBtn, "
@@ -375,7 +388,7 @@ namespace Game.Tests
             Assert.Equal(2001, Sent(h, 4036).Single().ReadInt());
             Assert.Equal(1500, GameData.instance.RoleInfo.Gold);
             Assert.Equal(Vector3.zero, award.transform.localScale);
-            Assert.False(window.activeInHierarchy);
+            Assert.False(window.active);
             Assert.Equal(new Vector3(0, 1657, -250), window.transform.localPosition);
             Assert.True(GameHarness.RunUntil(() => Sent(h, 4035).Count == 2));
         }
@@ -385,13 +398,15 @@ namespace Game.Tests
         [Fact]
         public void UINursery_AdoptingNeedsTheAdoptionCard_ElseItsBuyPromptBuysOne()
         {
-            using GameHarness h = Server("""{
+            using GameHarness h = Server("""
+                {
                 "4000": [ { "msg": 3372, "args": [ { "byte": 1 }, { "PtUserBabyDogList": [
                     { "BabyDogID": 500, "DogItemID": 1, "BirthTime": "2030-01-01 12:00:00", "HoldDays": 3, "ExchangeCode": "CODE5" } ] } ] } ],
                 "4031": [ { "msg": 4137, "args": [ { "PtCntUserGoodsInfo": { "GoodsID": 99009, "UniqueID": "card1", "Num": 1 } } ] } ],
                 "3306": [ { "msg": 3369, "args": [ { "long": 500 }, { "PtCntUserDogInfo": { "UserID": 10001, "UserDogID": 2, "DogItemID": 1 } },
                     { "string": "" }, { "short": 0 } ] } ],
-                "3307": [ { "msg": 3372, "args": [ { "byte": 0 }, { "PtUserBabyDogList": [] } ] } ] }""");
+                "3307": [ { "msg": 3372, "args": [ { "byte": 0 }, { "PtUserBabyDogList": [] } ] } ] }
+                """);
             UINoteWindow notes = Notes();
             L2Window();
             Login(h);
