@@ -11,9 +11,6 @@ public class CTBattleInfo
     //对手
     public int DstUserID;
     public PtCntUserDogList DstDogList;
-    public byte DstLevel;
-    public byte DstGender;
-    public string DstIcon;
     public string DstRoleName;
 
     public void Init(long premierID, int dstUserID, PtIntList srcUserDogList, PtCntUserDogList dstUserDogList,
@@ -23,9 +20,6 @@ public class CTBattleInfo
         DstUserID = dstUserID;
         SrcDogList = srcUserDogList;
         DstDogList = dstUserDogList;
-        DstLevel = dstLevel;
-        DstGender = dstGender;
-        DstIcon = dstIcon;
         DstRoleName = dstRoleName;
     }
 }

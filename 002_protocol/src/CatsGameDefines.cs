@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// 游戏常量: 服务器地址与网址, 数值设定, 以及界面文本.
-/// Hosts default to localhost; the environment variables GAME_HOST, GAME_WEB_PORT,
-/// GAME_POLICY_PORT and GAME_PORT point them elsewhere.
+/// Hosts default to localhost; the environment variables GAME_HOST, GAME_WEB_PORT
+/// and GAME_PORT point them elsewhere.
 /// The text fields are filled by LanguageInfo.LoadFromXml from the language file.
 /// </summary>
 public static class CatsGameDefines
@@ -19,8 +19,6 @@ public static class CatsGameDefines
     static readonly string GAME_HOST = Setting("GAME_HOST", "localhost");
     static readonly int GAME_WEB_PORT = int.Parse(Setting("GAME_WEB_PORT", "8080"));
     static readonly string WEB_ROOT = "http://" + GAME_HOST + ":" + GAME_WEB_PORT;
-    // socket policy port
-    public static int GAME_POLICY_PORT = int.Parse(Setting("GAME_POLICY_PORT", "843"));
     // the chosen game server; set by NetControl.SetIPPath from the server list
     public static string LAST_GAME_NETWORK_IP = GAME_HOST;
     public static short LAST_GAME_PORT = short.Parse(Setting("GAME_PORT", "18009"));
@@ -91,8 +89,6 @@ public static class CatsGameDefines
     public static int StarDogLevelLimited = 9;
     public static int RobProtectLevel = 10;
     public static float SameDogInteractTime = 3f;
-    public static float FRIENDDOG_INTERACT_TIME = 10f;
-    public static float Pos_Limit = 0.5f;
     public static float Big_Money_Limited = 50f;
     public static double BuyGiftBagDeltaDay = 7;
     public static float MEMBERSHIP_LEVEL_DISCOUNT = 0.8f;
@@ -103,7 +99,6 @@ public static class CatsGameDefines
     public static Color RANKING_TEST_COLOR = new Color(1f, 0.8f, 0f, 1f);
     public static Color WorldMesg_COLOR = new Color(1f, 1f, 1f, 1f);
     public static Color WorldMesg_RoleName_COLOR = new Color(1f, 0.8f, 0f, 1f);
-    public static Color XXOO_COLOR = new Color(1f, 0.4f, 0.6f, 1f);
     #endregion
 
     #region 文本 (LanguageInfo)

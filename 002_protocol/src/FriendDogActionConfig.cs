@@ -1,32 +1,22 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 
 /// <summary>
 /// 好友宠物互动: the interactions two dogs play together. Each action has a group (the relation
-/// level it needs, or the breeding group), the partner's action played with it, and its animations
-/// in order, each with how many times it plays.
+/// level it needs, or the breeding group) and the partner's action played with it.
 /// </summary>
 public static class FriendDogActionConfig
 {
-    public class AnimationCell
-    {
-        public string animationName;
-        public int loopTime;
-    }
-
     class ActionInfo
     {
         public int Group;
         public string Relative;
-        public ArrayList AnimList = new ArrayList();
     }
 
     static Dictionary<string, ActionInfo> actionDict = new Dictionary<string, ActionInfo>();
 
     private static bool isload = false;
 
-    // Anims: "animation:times;animation:times"
     public static void LoadConfig(string configFile)
     {
         if (isload)
@@ -46,14 +36,6 @@ public static class FriendDogActionConfig
             ActionInfo item = new ActionInfo();
             item.Group = HelperTool.ParseInt(e.GetAttribute("Group"), 0);
             item.Relative = e.GetAttribute("Relative");
-            foreach (string anim in e.GetAttribute("Anims").Split(';'))
-            {
-                string[] pair = anim.Split(':');
-                AnimationCell cell = new AnimationCell();
-                cell.animationName = pair[0];
-                cell.loopTime = HelperTool.ParseInt(pair[1], 1);
-                item.AnimList.Add(cell);
-            }
             actionDict[e.GetAttribute("Name")] = item;
         }
     }
@@ -76,10 +58,5 @@ public static class FriendDogActionConfig
     public static string GetRelativeAction(string actname)
     {
         return actionDict[actname].Relative;
-    }
-
-    public static ArrayList GetActionList(string actname)
-    {
-        return actionDict[actname].AnimList;
     }
 }

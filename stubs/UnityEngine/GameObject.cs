@@ -37,11 +37,6 @@ namespace UnityEngine
             get { return this; }
         }
 
-        internal bool activeSelf
-        {
-            get { return mActive; }
-        }
-
         internal bool activeInHierarchy
         {
             get { return mActive && (mTransform.parent == null || mTransform.parent.gameObject.activeInHierarchy); }
