@@ -32,6 +32,13 @@ namespace UnityEngine
             get { return states.Find(s => s.name == name); }
         }
 
+        // The host's handle (Unity gets the clips from the asset): gives this component a clip
+        // with a name and a length in seconds. The first clip is the default one.
+        public void AddClip(string name, float length)
+        {
+            states.Add(new AnimationState { name = name, length = length });
+        }
+
         public bool Play()
         {
             return states.Count > 0 && Play(states[0].name);

@@ -21,6 +21,8 @@ namespace Game.Tests
         {
             EngineLoop.Reset();
             Animation anim = new GameObject("dog").AddComponent<Animation>();
+            foreach (string clip in new[] { "idle", "run", "sit", "sleep" })
+                anim.AddClip(clip, 1f);
             AnimationManager am = AnimationManager.Instance;
 
             Assert.Equal(string.Empty, am.GetCurAnimationPlayName(anim));
