@@ -28,14 +28,8 @@ public static class ContinuousLoginAwardInfoConfig
         }
         isload = true;
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement e in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
-            XmlElement e = (XmlElement)node;
             ContinuousLoginAwardInfo item = new ContinuousLoginAwardInfo();
             item.ContinuousDay = HelperTool.ParseInt(e.GetAttribute("ContinuousDay"), 0);
             item.AwardGem = HelperTool.ParseInt(e.GetAttribute("AwardGem"), 0);

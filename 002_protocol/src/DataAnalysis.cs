@@ -19,13 +19,8 @@ public static class DataAnalysis
         if (RoleUpgradeExp != null)
             return;
         RoleUpgradeExp = new Dictionary<int, int>();
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(RoleLevelConfig));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement node in HelperTool.LoadConfigRows(RoleLevelConfig, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
             RoleUpgradeExp[Convert.ToInt32(node.Attributes.GetNamedItem("Level").Value)]
                 = Convert.ToInt32(node.Attributes.GetNamedItem("UpgradeExp").Value);
         }

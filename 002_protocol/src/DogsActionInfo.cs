@@ -20,14 +20,8 @@ public static class DogsActionInfo
         }
         isload = true;
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement e in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
-            XmlElement e = (XmlElement)node;
             levelExpDict[HelperTool.ParseInt(e.GetAttribute("Level"), 0)] = HelperTool.ParseInt(e.GetAttribute("Exp"), 0);
         }
     }

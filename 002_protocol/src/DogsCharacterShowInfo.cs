@@ -18,14 +18,8 @@ public static class DogsCharacterShowInfo
         if (characters == null)
         {
             characters = new Dictionary<int, XmlElement>();
-            XmlDocument doc = new XmlDocument();
-            doc.XmlResolver = null;
-            doc.LoadXml(HelperTool.LoadTextAsset(CharacterConfig));
-            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            foreach (XmlElement element in HelperTool.LoadConfigRows(CharacterConfig, "Data"))
             {
-                if (node.Name != "Data")
-                    continue;
-                XmlElement element = (XmlElement)node;
                 characters[Convert.ToInt32(element.GetAttribute("Traits"))] = element;
             }
         }

@@ -34,14 +34,8 @@ public class DogsInfoConfig
 
     void LoadConfig(string configFile)
     {
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement e in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
-            XmlElement e = (XmlElement)node;
             DogInfo item = new DogInfo();
             item.DogItemID = HelperTool.ParseInt(e.GetAttribute("DogItemID"), 0);
             item.Describe = e.GetAttribute("Describe");

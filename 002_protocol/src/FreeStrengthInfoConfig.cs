@@ -26,13 +26,8 @@ public static class FreeStrengthInfoConfig
         }
         isload = true;
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement node in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
             ChannelInfo item = new ChannelInfo();
             item.ChannelType = GetChannelEnumWithString(node.Attributes.GetNamedItem("Channel").Value);
             item.ChannelDesc = node.Attributes.GetNamedItem("Desc").Value;

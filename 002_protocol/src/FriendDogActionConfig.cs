@@ -25,14 +25,8 @@ public static class FriendDogActionConfig
         }
         isload = true;
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement e in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
-            XmlElement e = (XmlElement)node;
             ActionInfo item = new ActionInfo();
             item.Group = HelperTool.ParseInt(e.GetAttribute("Group"), 0);
             item.Relative = e.GetAttribute("Relative");

@@ -87,7 +87,7 @@ public class GoodsManager
 
     GoodsManager()
     {
-        foreach (XmlElement e in LoadRows("Config/GoodsInfo"))
+        foreach (XmlElement e in HelperTool.LoadConfigRows("Config/GoodsInfo", "Data"))
         {
             GoodItem item = new GoodItem();
             item.GoodsID = Convert.ToInt32(e.GetAttribute("GoodsID"));
@@ -109,7 +109,7 @@ public class GoodsManager
             GoodDict[item.GoodsID] = item;
         }
 
-        foreach (XmlElement e in LoadRows("Config/ClothInfo"))
+        foreach (XmlElement e in HelperTool.LoadConfigRows("Config/ClothInfo", "Data"))
         {
             ClothItem item = new ClothItem();
             item.GoodsID = Convert.ToInt32(e.GetAttribute("GoodsID"));
@@ -125,14 +125,14 @@ public class GoodsManager
             ClothDict[item.GoodsID] = item;
         }
 
-        foreach (XmlElement e in LoadRows("Config/FurniInfo"))
+        foreach (XmlElement e in HelperTool.LoadConfigRows("Config/FurniInfo", "Data"))
         {
             FurniItem item = new FurniItem();
             item.Icon = e.GetAttribute("Icon");
             FurniDict[Convert.ToInt32(e.GetAttribute("GoodsID"))] = item;
         }
 
-        foreach (XmlElement e in LoadRows("Config/CollectInfo"))
+        foreach (XmlElement e in HelperTool.LoadConfigRows("Config/CollectInfo", "Data"))
         {
             CollectItem item = new CollectItem();
             item.GoodsName = e.GetAttribute("GoodsName");
@@ -144,21 +144,6 @@ public class GoodsManager
         Array.Sort(Good_StortList);
         Cloth_StortList = new List<int>(ClothDict.Keys).ToArray();
         Array.Sort(Cloth_StortList);
-    }
-
-    //表中的 <Data/> 行
-    static List<XmlElement> LoadRows(string configFile)
-    {
-        List<XmlElement> rows = new List<XmlElement>();
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
-        {
-            if (node.Name == "Data")
-                rows.Add((XmlElement)node);
-        }
-        return rows;
     }
 
     public bool Good_IsExistDictInfo(int goodsid)

@@ -167,6 +167,21 @@ public static class HelperTool
         }
 		return "Unknown";
     }  
+    // 配置表 resfile 中名为 rowname 的行
+    public static List<System.Xml.XmlElement> LoadConfigRows(string resfile, string rowname)
+    {
+        List<System.Xml.XmlElement> rows = new List<System.Xml.XmlElement>();
+        System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+        doc.XmlResolver = null;
+        doc.LoadXml(LoadTextAsset(resfile));
+        foreach (System.Xml.XmlNode node in doc.DocumentElement.ChildNodes)
+        {
+            if (node.Name == rowname)
+                rows.Add((System.Xml.XmlElement)node);
+        }
+        return rows;
+    }
+
     // 按照资源路径读取TextAsset文件 resfile 资源路径
     public static string LoadTextAsset(string resfile)
     {

@@ -24,14 +24,8 @@ public static class PtDogMotionInfoConfig
         }
         isload = true;
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement e in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
-            XmlElement e = (XmlElement)node;
             MotionInfo item = new MotionInfo();
             item.Name = e.GetAttribute("Name");
             item.Describe = e.GetAttribute("Describe");

@@ -28,14 +28,8 @@ public static class PtPatternInfoConfig
             return;
         isload = true;
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement element in HelperTool.LoadConfigRows(configFile, "Data"))
         {
-            if (node.Name != "Data")
-                continue;
-            XmlElement element = (XmlElement)node;
             PatternInfo info = new PatternInfo();
             info.PatternID = Convert.ToInt32(element.GetAttribute("PatternID"));
             info.PatternName = element.GetAttribute("PatternName");

@@ -50,14 +50,8 @@ public static class TaskManager
         Dictionary<int, TaskCondInfo> conds = new Dictionary<int, TaskCondInfo>();
         Dictionary<int, ArrayList> awards = new Dictionary<int, ArrayList>();
 
-        XmlDocument doc = new XmlDocument();
-        doc.XmlResolver = null;
-        doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-        foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement element in HelperTool.LoadConfigRows(configFile, "Task"))
         {
-            if (node.Name != "Task")
-                continue;
-            XmlElement element = (XmlElement)node;
             int taskid = Convert.ToInt32(element.GetAttribute("TaskID"));
 
             TaskInfo task = new TaskInfo();

@@ -21,14 +21,8 @@ namespace DiamondInfoConfig
             }
             isload = true;
 
-            XmlDocument doc = new XmlDocument();
-            doc.XmlResolver = null;
-            doc.LoadXml(HelperTool.LoadTextAsset(configFile));
-            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            foreach (XmlElement e in HelperTool.LoadConfigRows(configFile, "Data"))
             {
-                if (node.Name != "Data")
-                    continue;
-                XmlElement e = (XmlElement)node;
                 DiamondInfo item = new DiamondInfo();
                 item.ItemName = e.GetAttribute("ItemName");
                 item.Type = (DiamondType)Enum.Parse(typeof(DiamondType), e.GetAttribute("Type"));
