@@ -1,27 +1,12 @@
-using UnityEngine;
-
 /// <summary>
-/// 猜杯: the guess-the-cup game, on its toy object. A round is scored by the server for the toy being
-/// played (GameData.GameToy_ID) and its award comes back to the house screen; ReplayTheGame asks
-/// for another round of the same toy and OverTheGame removes the toy.
+/// 猜杯: the guess-the-cup game (ToyGameManager).
 /// </summary>
-public class GuessCupManager : MonoBehaviour
+public class GuessCupManager : ToyGameManager
 {
     public static GuessCupManager instance;
 
     void Awake()
     {
         instance = this;
-    }
-
-    public void ReplayTheGame()
-    {
-        GoodsManager.GoodItem toy = GoodsManager.instance.Good_GetDictInfo(GameData.instance.GameToy_ID);
-        NetControl.instance.netbase.GetGameScore(0, short.Parse(toy.Data02), 0);
-    }
-
-    public void OverTheGame()
-    {
-        Destroy(gameObject);
     }
 }

@@ -1,38 +1,12 @@
-using UnityEngine;
-
 namespace CalneTia
 {
     /// <summary>
-    /// 微博分享的 Android 实现: 经 Java 插件 com.solrotor.plugin.WeiboShare 分享，结果由插件发消息
-    /// 回到 Init 给出名字的物体 (OnShareSuccess 等)。其他平台什么也不做。
+    /// 微博分享的 Android 实现: Java 插件 com.solrotor.plugin.WeiboShare。
     /// </summary>
-    public class WeiboAndroidShare : IShare
+    public class WeiboAndroidShare : AndroidShare
     {
-        private AndroidJavaObject mShare;
-
-        /// <param name="obj">当前的 Activity</param>
-        public void Init(string name, string json, object obj = null)
+        public WeiboAndroidShare() : base("com.solrotor.plugin.WeiboShare")
         {
-            if (Application.platform == RuntimePlatform.Android)
-            {
-                mShare = new AndroidJavaObject("com.solrotor.plugin.WeiboShare", obj);
-                PluginUtils.SafeCall(mShare, "init", new object[] { name, json });
-            }
-        }
-
-        public void ShareText(string text)
-        {
-            PluginUtils.SafeCall(mShare, "shareText", new object[] { text });
-        }
-
-        public void ShareImage(string imagePath, string text)
-        {
-            PluginUtils.SafeCall(mShare, "shareImage", new object[] { imagePath, text });
-        }
-
-        public void ShareLink(string url, string title, string desc, int type)
-        {
-            PluginUtils.SafeCall(mShare, "shareLink", new object[] { url, title, desc, type });
         }
     }
 }
