@@ -4,8 +4,9 @@ using protocol;
 
 /// <summary>
 /// The game's main object. Its start loads the texts and the tables the screens read and creates
-/// the persistent login objects (Net_Control with NetControl, MyExceptionManager). It keeps the
-/// current scene and the dogs in it, and which dog is selected.
+/// the persistent login objects (Net_Control with NetControl, MyExceptionManager, the plugin agent)
+/// and takes the device's id as the machine code. It keeps the current scene and the dogs in it,
+/// and which dog is selected.
 /// </summary>
 public class newGameMain : MonoBehaviour
 {
@@ -85,6 +86,8 @@ public class newGameMain : MonoBehaviour
         {
             new GameObject("Net_Control").AddComponent<NetControl>();
         }
+        PluginAgent.Instance.Init();
+        CatsGameDefines.CurMac_Code = SystemInfo.deviceUniqueIdentifier;
         curScene = GameScene.LOGIN_SCENE;
     }
 

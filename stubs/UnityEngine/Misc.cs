@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (written from the game's calls): Time (from EngineLoop), Ping (a real
-// ICMP echo), Space and the SerializeField attribute.
+// ICMP echo), SystemInfo (this machine's id), Space and the SerializeField attribute.
 using System;
+using System.IO;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -21,6 +22,18 @@ namespace UnityEngine
         public static float realtimeSinceStartup
         {
             get { return (float)EngineLoop.time; }
+        }
+    }
+
+    public static class SystemInfo
+    {
+        // 本机的 machine-id；没有这个文件时用机器名
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                return File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
+            }
         }
     }
 

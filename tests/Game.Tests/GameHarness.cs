@@ -34,11 +34,12 @@ namespace Game.Tests
             return File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "start.json"));
         }
 
-        /// <summary>A fresh scene holding the game's start object, run as the editor (which asks for the server list).</summary>
+        /// <summary>A fresh scene holding the game's start object and the host's assets, run as the editor (which asks for the server list).</summary>
         public static newGameMain StartGame()
         {
             EngineLoop.Reset();
             Application.isEditor = true;
+            Program.AddPluginAgentPrefab();
             return new GameObject("GameMain").AddComponent<newGameMain>();
         }
 

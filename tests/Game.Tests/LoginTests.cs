@@ -251,7 +251,7 @@ namespace Game.Tests
             LoginWith("player@local.test", "secret1");
             Assert.True(GameHarness.RunUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE));
 
-            Assert.Equal(new object[] { "player@local.test", "secret1", "null", (byte)0 }, LoginFields(Sent("game", 4000).Single()));
+            Assert.Equal(new object[] { "player@local.test", "secret1", SystemInfo.deviceUniqueIdentifier, (byte)0 }, LoginFields(Sent("game", 4000).Single()));
             Assert.Equal(10001, GameData.instance.RoleInfo.UserID);
             Assert.Equal(10001, GameData.instance.LastSucessID);
             Assert.Equal("player@local.test", GameData.instance.LastSucuessAccount);
@@ -305,24 +305,12 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GuestLogin_NeedsAMachineCode_ThenLogsInByItWithoutKeepingAnAccount()
+        public void GuestLogin_LogsInByTheDevicesIdWithoutKeepingAnAccount()
         {
             OpenLogin(GameHarness.StartData());
             Get<UIButton>("MacLoginBtn").Tap();
-            Assert.True(GameHarness.RunUntil(() => Shown(CatsGameDefines.NO_MACHINE_CODE)));
-            Assert.Equal(NetState.Disconnect, NetControl.instance.netbase.netstate);
-
-            CatsGameDefines.CurMac_Code = "MAC-0001";
-            try
-            {
-                Get<UIButton>("MacLoginBtn").Tap();
-                Assert.True(GameHarness.RunUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE));
-            }
-            finally
-            {
-                CatsGameDefines.CurMac_Code = "null";
-            }
-            Assert.Equal(new object[] { "", "", "MAC-0001", (byte)1 }, LoginFields(Sent("game", 4000).Single()));
+            Assert.True(GameHarness.RunUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE));
+            Assert.Equal(new object[] { "", "", SystemInfo.deviceUniqueIdentifier, (byte)1 }, LoginFields(Sent("game", 4000).Single()));
             Assert.Equal(string.Empty, GameData.instance.LastSucuessAccount);
             Assert.Empty(GameData.instance.AccounDict);
         }
@@ -446,7 +434,7 @@ namespace Game.Tests
             Assert.True(GameHarness.RunUntil(() => Sent("game", 4000).Length == 1));
 
             Assert.True(Time.realtimeSinceStartup - dropped >= 3f);
-            Assert.Equal(new object[] { "player@local.test", "secret1", "null", (byte)0 }, LoginFields(Sent("game", 4000)[0]));
+            Assert.Equal(new object[] { "player@local.test", "secret1", SystemInfo.deviceUniqueIdentifier, (byte)0 }, LoginFields(Sent("game", 4000)[0]));
         }
         #endregion
     }

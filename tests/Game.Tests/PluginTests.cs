@@ -11,25 +11,6 @@ namespace Game.Tests
     [Collection("Server")]
     public class PluginTests
     {
-        // The engine's asset Prefabs/PluginAgent: PluginAgent, and each channel on its own child
-        // (the native side answers one object by name). Kept under an inactive object so that, like
-        // an asset, it is not in the live scene.
-        static void PluginPrefab()
-        {
-            GameObject assets = new GameObject("Assets");
-            assets.SetActive(false);
-            GameObject prefab = new GameObject("PluginAgent");
-            prefab.transform.parent = assets.transform;
-            prefab.AddComponent<PluginAgent>();
-            foreach (Type channel in new[] { typeof(GooglePayIAP), typeof(AliPayIAP), typeof(AibeiPayIAP), typeof(IOSPay), typeof(WeiXinBehavior), typeof(WeiboBehavior) })
-            {
-                GameObject child = new GameObject(channel.Name);
-                child.transform.parent = prefab.transform;
-                child.AddComponent(channel);
-            }
-            Resources.Add("Prefabs/PluginAgent", prefab);
-        }
-
         // The house screen as the scene holds it, without its start (which looks up the whole
         // screen and sets instance), and the note window it shows notes in.
         static UIHouse House()
@@ -75,7 +56,6 @@ namespace Game.Tests
         {
             LogIn();
             Application.platform = RuntimePlatform.Android;
-            PluginPrefab();
             DiamondInfoTable.LoadConfig("Config/DiamondInfo");
             return Button(DiamondInfoTable.DiamondInfoList[0], House(), "BuyDimondCall");
         }
@@ -146,13 +126,10 @@ namespace Game.Tests
         [Fact]
         public void RewardedVideo_NotReadyShowsItsMessageAndReportsNothing()
         {
-            EngineLoop.Reset();
+            GameHarness.StartGame();
             Application.platform = RuntimePlatform.Android;
             Advertisement.SetReadyForTest(null);
-            LanguageInfo.LoadFromXml("Language/LanguageInfo");
-            new GameObject("MyExceptionManager").AddComponent<MyExceptionManager>();
-            PluginPrefab();
-            PluginAgent.Instance.Init();   // created as at start-up: its start loads the ad plugins
+            EngineLoop.Frame();
             UIButton watch = Button("Unity", House(), "WatchADCall");
             EngineLoop.Frame();
 
@@ -169,10 +146,7 @@ namespace Game.Tests
             using (GameHarness h = new GameHarness(GameHarness.StartData()))
             {
                 LogIn();
-                PluginPrefab();
                 House();
-                PluginAgent.Instance.Init();   // created as at start-up, with the share channels
-                EngineLoop.Frame();
 
                 // The share plugin's answer, as the native side sends it to the share object.
                 WeiXinBehavior.Instance.OnShareSuccess("");
