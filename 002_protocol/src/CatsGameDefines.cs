@@ -299,6 +299,7 @@ public static class CatsGameDefines
     public static string PREGNANCY_INFO;
     public static string PregnantCountDownValue;
     public static string PregnantHealthValue;
+    public static string PrivacyPolicyContent;
     public static string PROPOSE_MAKE_DOG;
     public static string PROPOSE_REQUEST_SUCCESS;
     public static string PROPOSE_SUCCESS;
@@ -370,6 +371,7 @@ public static class CatsGameDefines
     public static string UrgeToGetDog;
     public static string USE_GOODS_PROMPT;
     public static string UsePrivacyAgreement;
+    public static string UserAgreementContent;
     public static string UserAgreementText;
     public static string ViemWebSiteShowText;
     public static string Visit_Btn_Show_Text;

@@ -351,6 +351,36 @@ namespace Game.Tests
             Get<UIButton>("NoteComfirmBtn").Tap();
             Assert.True(GameHarness.RunUntil(() => Sent("web").Any(r => r.Path == "/versioninfo" && r.Body == "Cat")));
         }
+
+        [Fact]
+        public void AgreementButtons_EachShowsItsTextInTheL2Window_UnderTheButtonsText()
+        {
+            OpenLogin(GameHarness.StartData());
+            UIL2TypeWindow l2 = W<UIL2TypeWindow>("UIL2TypeWindow");
+            l2.L2Window = W<UIPanel>("L2Window", l2.gameObject);
+            l2.TitleText = W<SpriteText>("TitleText", l2.gameObject);
+            l2.BackBtn = W<UIButton>("BackBtn", l2.gameObject);
+            l2.ChangeBtn = W<UIButton>("ChangeBtn", l2.gameObject);
+            UIUserAgreeMent agree = W<UIPanel>("UIUserAgreeMent").gameObject.AddComponent<UIUserAgreeMent>();
+            agree.NoteScroller = W<UIScrollList>("NoteScroller", agree.gameObject);
+            // The row prefab, kept out of the scene.
+            GameObject prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+            GameObject row = W<UIListItemContainer>("SettingDetailText", prefabs).gameObject;
+            W<SpriteText>("SettingText1", row);
+            Resources.Add("New Prefab/MainHouseUI/SettingDetailText", row);
+            EngineLoop.Frame();
+
+            foreach (string[] b in new[] { new[] { "UserAgreementBtn", CatsGameDefines.UserAgreementContent }, new[] { "PrivacyAgreementBtn", CatsGameDefines.PrivacyPolicyContent } })
+            {
+                Get<UIButton>(b[0]).Tap();
+                Assert.Equal(Get<UIButton>(b[0]).Text, l2.Cur_Show_Name);
+                Assert.Equal(1, agree.NoteScroller.Count);
+                Assert.Equal(b[1], ((Component)agree.NoteScroller.GetItem(0)).transform.FindChild("SettingText1").GetComponent<SpriteText>().Text);
+            }
+            Assert.Equal(CatsGameDefines.UsePrivacyAgreement, l2.Cur_Show_Name);
+            Assert.True(l2.L2Window.gameObject.active);
+        }
         #endregion
 
         [Fact]
