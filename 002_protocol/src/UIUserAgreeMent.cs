@@ -1,6 +1,5 @@
 using UnityEngine;
 
-
 /// <summary>
 /// Shows the user agreement (mood "User") or the privacy policy (mood "Privacy") in the L2 window.
 /// </summary>
