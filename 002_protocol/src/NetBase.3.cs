@@ -281,6 +281,7 @@ public partial class NetBase
                     METHODS.PtCntUserDogList_Read(os, out doglist);
                     gd.VisitUserRoleInfo = roleinfo;
                     gd.GetVisitUserDogsList(doglist);
+                    newGameMain.instance.ChangeGameScene(newGameMain.GameScene._FRIENDSHOUSE);
                     return true;
                 }
             case 4140: // LS2C_GetGameScoreOK

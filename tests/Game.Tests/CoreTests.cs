@@ -276,6 +276,25 @@ namespace Game.Tests
 
         #region UIHouse
         [Fact]
+        public void UIHouse_VisitingAFriendEntersTheFriendsHouseWithTheSelectedDogAndTheFriendsDogs()
+        {
+            using GameHarness h = Server("""
+                {
+                "4006": [ { "msg": 4139, "args": [ { "PtCntUserRoleInfo": { "UserID": 20002, "RoleName": "Bob" } },
+                    { "PtCntUserDogList": [ { "UserID": 20002, "UserDogID": 7, "DogItemID": 1 }, { "UserID": 20002, "UserDogID": 8, "DogItemID": 1 } ] } ] } ] }
+                """);
+            UIHouse house = House();
+            Login(h);
+
+            house.VisitRoleInfoHouse(20002);
+            Assert.True(GameHarness.RunUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE));
+            OutStream visit = Sent(h, 4006).Single();
+            Assert.Equal(new[] { 1, 20002 }, new[] { visit.ReadInt(), visit.ReadInt() });
+            Assert.Equal(new[] { "10001/1", "20002/7", "20002/8" }, newGameMain.instance.dogList.Select(d => d.user_ID + "/" + d.dog_ID));
+            Assert.Equal(1, newGameMain.instance.selectDogManager.dog_id);
+        }
+
+        [Fact]
         public void UIHouse_FriendPagesShowTenFriendsOnlineFirstAndWrapAround()
         {
             EngineLoop.Reset();
