@@ -2351,6 +2351,10 @@ public class GameData
     public void ReSetPlayerTaskList(PtCntUserTaskList newtasklist)
     {
         PlayerTaskList = newtasklist;
+        if (UIHouse.instance != null)
+        {
+            UIHouse.instance.CreateTaskList();
+        }
         if (UITutorial.instance != null)
         {
             UITutorial.instance.ReSetCurTutorial(newtasklist);

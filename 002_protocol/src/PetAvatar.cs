@@ -141,9 +141,10 @@ public class PetAvatar
         return false;
     }
 
-    //合并网格
+    //合并网格：MeshCombine 只合并显示着的部分，先把上次合并时隐藏的部分重新显示
     public void CombineMesh()
     {
+        ShowPetPart();
         HelperTool.MeshCombine(mPet);
     }
 }

@@ -366,6 +366,14 @@ public partial class UIHouse : UIBase
         }
     }
 
+    // 设置按钮: 打开设置界面
+    public void SettingClick(UIButton btn)
+    {
+        CheckUIFocus();
+        ChangeShowState(SHOW_STATE.Setting_State);
+        BaseUIContent.SelectOne("UIGameSupport");
+    }
+
     private void ShowHideAllWindow(bool isshow)
     {
         foreach (Panel window in MainFrameWindows)

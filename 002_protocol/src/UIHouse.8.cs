@@ -167,6 +167,37 @@ public partial class UIHouse : UIBase
 		}
 	}
 
+	// 任务列表到了: 任务窗口要的才建列表, 每个任务一行, 两种底色交替
+	public void CreateTaskList()
+	{
+		if (TaskRecOnce == false)
+		{
+			return;
+		}
+		TaskRecOnce = false;
+		OPCloseConectingWaiting();
+
+		int i = 0;
+		foreach (protocol.PtCntUserTaskInfo task in GameData.instance.PlayerTaskList)
+		{
+			TaskInterInfo TaskInfo = new TaskInterInfo();
+			TaskInfo.taskid = task.TaskID;
+			TaskInfo.taskname = TaskManager.TaskInfo_List[task.TaskID].TaskName;
+			TaskInfo.taskdesc = TaskManager.TaskInfo_List[task.TaskID].TaskDesc;
+			TaskInfo.taskconddesc = TaskManager.TaskCondInfo_List[task.TaskID].CondDesc;
+			TaskInterInfoList[task.TaskID] = TaskInfo;
+
+			UIListItemContainer item = ((GameObject)Instantiate(i % 2 == 0 ? TaskItemBox1 : TaskItemBox2)).GetComponent<UIListItemContainer>();
+			item.Text = TaskInfo.taskname;
+			UIButton btn = (UIButton)item.GetComponentInChildren(typeof(UIButton));
+			btn.scriptWithMethodToInvoke = this;
+			btn.methodToInvoke = "OpenOneTaskDetailInfo";
+			btn.Data = task.TaskID;
+			TaskDetailList.AddItem(item);
+			++i;
+		}
+	}
+
 	public void OpenOneTaskDetailInfo(UIButton btn)
 	{
 		int taskid = ((int)btn.Data);

@@ -392,6 +392,46 @@ namespace Game.Tests
             Assert.Equal(new Vector3(0, 1657, -250), window.transform.localPosition);
             Assert.True(GameHarness.RunUntil(() => Sent(h, 4035).Count == 2));
         }
+
+        [Fact]
+        public void UIHouse_TheTaskWindowListsTheTasksAndATappedRowShowsItsDetail()
+        {
+            using GameHarness h = Server("""
+                { "4035": [ { "msg": 4148, "args": [ { "PtCntUserTaskList": [ { "TaskID": 2001 }, { "TaskID": 2002 } ] } ] } ] }
+                """);
+            UIHouse house = House();
+            Make(house.gameObject, "TaskDetail Window:UIPanel");
+            Make(house.gameObject, "TaskDetail Window/TaskDetailList:UIScrollList, TaskAlert:UIStateToggleBtn, TaskDetailProtectBG, TaskDetailCloseBtn:UIButton, "
+                + "OneTaskGetAwardBtn:UIButton, TaskNum:SpriteText, TaskDetailReturnBtn:UIButton");
+            GameObject detail = Make(house.gameObject, "TaskDetail Window/OneTaskDetail Window");
+            Make(detail, "OneTaskName:SpriteText, OneTaskDesc:SpriteText, OneTaskCondDesc:SpriteText, OneTaskcPreformance:SpriteText, "
+                + "OneTaskAward1:SpriteText, OneTaskAward2:SpriteText, OneTaskAward3:SpriteText, OneTaskUseCashBtn:UIButton");
+            typeof(UIHouse).GetField("MainFrameWindows", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, new UIBase.Panel[0]);
+            foreach (string box in new[] { "TaskItemBox1", "TaskItemBox2" })
+            {
+                GameObject row = Make(Prefabs(), box + ":UIListItemContainer");
+                Make(row, "Bg:UIButton");
+                Resources.Add("New Prefab/Goods/" + box, row);
+            }
+            Resources.Add("New Prefab/Goods/shampoo", Make(Prefabs(), "shampoo"));
+            Login(h);
+            house.LoadTaskInit();
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.PlayerTaskList.Count == 2));
+
+            // Opening the task window asks for the list again; its reply fills the list
+            Find<UIStateToggleBtn>("TaskAlert").Tap();
+            UIScrollList list = Find<UIScrollList>("TaskDetailList");
+            Assert.True(GameHarness.RunUntil(() => list.Count == 2));
+            Assert.Equal("Feed your dog Wash your dog", Rows(list));
+
+            ((Component)list.GetItem(1)).GetComponentInChildren<UIButton>().Tap();
+            Assert.Equal(UIHouse.UI_TASK_STATE.TaskDetail_State, house.task_state);
+            Assert.Equal("Wash your dog", Find<SpriteText>("OneTaskName").Text);
+            Assert.Equal("Give your dog a bath.", Find<SpriteText>("OneTaskDesc").Text);
+            Assert.Equal("Wash once", Find<SpriteText>("OneTaskCondDesc").Text);
+            Assert.Equal("+1", Find<SpriteText>("OneTaskAward1").Text);
+            Assert.Equal(new Vector3(0, 0, -30), detail.transform.localPosition);
+        }
         #endregion
 
         #region UINursery

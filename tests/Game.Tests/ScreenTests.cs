@@ -160,6 +160,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GameSupport_TheHouseSettingsButtonOpensItAndItsLogOutReturnsToTheLogin()
+        {
+            using (GameHarness h = InGame("{}", "{}"))
+            {
+                GameData.instance.CreatAcountInfo("player@localhost", "oldpass1");
+                // The house, not started, with its settings button.
+                UIHouse.instance = new GameObject("UIHouse").AddComponent<UIHouse>();
+                UIHouse.instance.enabled = false;
+                UIButton settings = Screen<UIButton>("SettingBtn");
+                settings.scriptWithMethodToInvoke = UIHouse.instance;
+                settings.methodToInvoke = "SettingClick";
+                Screen<UITutorial>("UITutorial");
+                Screen<UIL2TypeWindow>("UIL2TypeWindow");
+                UINoteWindow notes = Screen<UINoteWindow>("UINoteWindow");
+                notes.DiamondIcon = new GameObject("DiamondIcon");
+                UIGameSupport support = Screen<UIGameSupport>("UIGameSupport");
+                EngineLoop.Frame();
+
+                settings.Tap();
+                Assert.True(support.IsON && support.gameObject.active);
+                Assert.Equal(UIHouse.SHOW_STATE.Setting_State, UIHouse.cur_showstate);
+                Assert.Equal(CatsGameDefines.SettingDetailTitile, UIL2TypeWindow.instance.Cur_Show_Name);
+
+                support.LogOutBtn.Tap();
+                Assert.Equal(CatsGameDefines.LOG_OUT_COMFIRM_NOTE, notes.NoteText1.Text);
+                notes.ComfirmBtn.Tap();
+                Assert.Equal(newGameMain.GameScene.LOGIN_SCENE, newGameMain.instance.curScene);
+                Assert.Equal(NetState.Disconnect, NetControl.instance.netbase.netstate);
+                Assert.Equal(0, GameData.instance.RoleInfo.UserID);
+                Assert.Equal("player@localhost", GameData.instance.CurCountName.Account);
+            }
+        }
+
+        [Fact]
         public void DogsDetail_TabShowsItsContentWithTheChangeButtonOrTheDogSoulCount()
         {
             EngineLoop.Reset();
