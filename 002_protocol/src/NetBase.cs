@@ -420,6 +420,7 @@ public partial class NetBase : protocol.EyeDogProto.ClientRequest.IReceiveReques
         if (newGameMain.instance.curScene == newGameMain.GameScene.LOGIN_SCENE)
         {
             newGameMain.instance.ChangeGameScene(newGameMain.GameScene._GAMEHOUSE);
+            UINursery.HintNotTakeInBaby();
         }
     }
     #endregion

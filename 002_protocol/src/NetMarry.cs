@@ -652,8 +652,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
         {
             GameData.instance.BabyDogInfo = (PtUserBabyDogInfo)babydoglist[0];
         }
-        if (UINursery.HintNotTakeInBabyFunction != null)
-            UINursery.HintNotTakeInBabyFunction();
+        UINursery.HintNotTakeInBabyFunction();
 
         // The scene switch only happens when the nursery has allowed it.
         if (UINursery.CanChangeScene)

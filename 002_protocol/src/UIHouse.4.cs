@@ -55,6 +55,13 @@ public partial class UIHouse : UIBase
         base.StartCoroutine(this.MateMessageStartSlowly());
     }
 
+    // The nursery button: the baby list's reply opens the nursery.
+    public void NurseryClick(UIButton btn)
+    {
+        UINursery.CanChangeScene = true;
+        NetControl.instance.netbase.GetBabyDog();
+    }
+
     private IEnumerator MateMessageStartSlowly()
     {
         // Runs half a second after ProposalSignClick has switched to the message state.

@@ -3,13 +3,16 @@
 // transitions. The modes pair up as the game uses them, the first showing and the second hiding:
 // ACTIVE/INACTIVE, App_show/Left_Hide (and Right_Hide), BringInForward/BringInBack,
 // SHOW_TOP/DISAPPEARD_TOP, SHOWUP_ALPHA/DISAPPEAR_ALPHA, FLY_IN_LEFT_TO_RIGHT/FLY_OUT_RIGHT_TO_LEFT,
-// STM_BRING_FORWARD/STM_BRING_BACK; the two STM_ modes also move the panel to their vec.
+// STM_BRING_FORWARD/STM_BRING_BACK; the two STM_ modes also move the panel to their vec. A hidden
+// panel stays active unless its deactivateAllOnDismiss is on (off by default).
 using System;
 using UnityEngine;
 
 public class UIPanelBase : MonoBehaviour
 {
     UIPanelTransitions transitions;
+    bool hidden;
+    public bool deactivateAllOnDismiss;
 
     public UIPanelTransitions Transitions
     {
@@ -36,7 +39,15 @@ public class UIPanelBase : MonoBehaviour
         UIPanelTransition t = Transitions.list[(int)mode];
         foreach (UIPanelTransitionParams p in t.animParams)
             transform.localPosition = p.vec;
-        gameObject.SetActive(t.shows);
+        hidden = !t.shows;
+        if (t.shows || deactivateAllOnDismiss)
+            gameObject.SetActive(t.shows);
+    }
+
+    // For tests: the state the last transition left.
+    public bool IsHidden()
+    {
+        return hidden;
     }
 
     static bool Shows(UIPanelManager.SHOW_MODE mode)

@@ -172,7 +172,7 @@ namespace Game.Tests
             Assert.Equal(4, GameData.instance.FriendList[20002].Level);
             Assert.Equal(1, GameData.instance.FriendList[20002].C_IsOnline);
             // the packet marked as the last closes the house screen's waiting window
-            Assert.False(waiting.active);
+            Assert.True(waiting.GetComponent<UIPanel>().IsHidden());
         }
 
         [Fact]
@@ -388,7 +388,7 @@ namespace Game.Tests
             Assert.Equal(2001, Sent(h, 4036).Single().ReadInt());
             Assert.Equal(1500, GameData.instance.RoleInfo.Gold);
             Assert.Equal(Vector3.zero, award.transform.localScale);
-            Assert.False(window.active);
+            Assert.True(window.GetComponent<UIPanel>().IsHidden());
             Assert.Equal(new Vector3(0, 1657, -250), window.transform.localPosition);
             Assert.True(GameHarness.RunUntil(() => Sent(h, 4035).Count == 2));
         }
@@ -400,18 +400,23 @@ namespace Game.Tests
         {
             using GameHarness h = Server("""
                 {
-                "4000": [ { "msg": 3372, "args": [ { "byte": 1 }, { "PtUserBabyDogList": [
+                "3307": [ { "msg": 3372, "args": [ { "byte": 1 }, { "PtUserBabyDogList": [
                     { "BabyDogID": 500, "DogItemID": 1, "BirthTime": "2030-01-01 12:00:00", "HoldDays": 3, "ExchangeCode": "CODE5" } ] } ] } ],
                 "4031": [ { "msg": 4137, "args": [ { "PtCntUserGoodsInfo": { "GoodsID": 99009, "UniqueID": "card1", "Num": 1 } } ] } ],
                 "3306": [ { "msg": 3369, "args": [ { "long": 500 }, { "PtCntUserDogInfo": { "UserID": 10001, "UserDogID": 2, "DogItemID": 1 } },
-                    { "string": "" }, { "short": 0 } ] } ],
-                "3307": [ { "msg": 3372, "args": [ { "byte": 0 }, { "PtUserBabyDogList": [] } ] } ] }
+                    { "string": "" }, { "short": 0 } ] } ] }
                 """);
             UINoteWindow notes = Notes();
             L2Window();
+            UIHouse house = House();
             Login(h);
-            Assert.Equal(500, GameData.instance.BabyDogInfo.BabyDogID);
-            newGameMain.instance.ChangeGameScene(newGameMain.GameScene._GAMENURSERY);
+            // the baby list asked for on entering the game, then the house's nursery button
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.BabyDogInfo.BabyDogID == 500));
+            UIButton nurseryBtn = Make(house.gameObject, "NurseryBtn:UIButton").GetComponent<UIButton>();
+            nurseryBtn.scriptWithMethodToInvoke = house;
+            nurseryBtn.methodToInvoke = "NurseryClick";
+            nurseryBtn.Tap();
+            Assert.True(GameHarness.RunUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._GAMENURSERY));
             UINursery nursery = new GameObject("UI Container").AddComponent<UINursery>();
             Make(nursery.gameObject, "Photo Window:UIPanel, Photo Window/PhotoBG:UIButton, CameraBtn:UIStateToggleBtn, BabyDogTime, ChgSceneWindow/GoHome:UIButton, "
                 + "TakeInButton:UIButton, TakeInButtonTxt:SpriteText, ExchangeDogBt:UIButton+SpriteText, ExchangeDogConfigBtnTxt:SpriteText, ExChangeTxtContex:SpriteText, "
@@ -436,10 +441,9 @@ namespace Game.Tests
             // With it: the adoption goes to the server, the dog joins the player's and the baby list is asked for again
             adopt.Tap();
             notes.ComfirmBtn.Tap();
-            Assert.True(GameHarness.RunUntil(() => GameData.instance.BabyDogInfo.BabyDogID == -1));
+            Assert.True(GameHarness.RunUntil(() => Sent(h, 3307).Count == 3));
             Assert.Equal(500, Sent(h, 3306).Single().ReadLong());
             Assert.Contains(GameData.instance.RoleInfo.DogList.Cast<PtCntUserDogInfo>(), d => d.UserDogID == 2);
-            Assert.Single(Sent(h, 3307));
         }
         #endregion
     }

@@ -256,7 +256,7 @@ namespace Game.Tests
             Assert.Equal(10001, GameData.instance.LastSucessID);
             Assert.Equal("player@local.test", GameData.instance.LastSucuessAccount);
             Assert.Equal("player@local.test", GameData.instance.AccounDict.Values.Single().Account);
-            Assert.Null(GameObject.Find("Login Window"));
+            Assert.True(Get<UIPanel>("Login Window").IsHidden());
             Assert.Null(GameObject.Find("ConectingWaiting"));
             Assert.Equal(NetState.Connect, NetControl.instance.netbase.netstate);
         }
@@ -300,7 +300,7 @@ namespace Game.Tests
             Assert.Equal(new[] { "new@local.test", "secret2", "" }, new[] { os.ReadString(), os.ReadString(), os.ReadString() });
             Assert.Equal("new@local.test", Get<MyTextField>("AccountBox").Text);
             Assert.Equal("secret2", Get<MyTextField>("PassWordBox").Text);
-            Assert.Null(GameObject.Find("Registration Window"));
+            Assert.True(Get<UIPanel>("Registration Window").IsHidden());
             Assert.Equal(NetState.Disconnect, NetControl.instance.netbase.netstate);
         }
 
@@ -322,7 +322,7 @@ namespace Game.Tests
             Get<UIButton>("FindPasswordBtn").Tap();
             Get<MyTextField>("FindMyPwFld").Text = "player@local.test";
             Get<UIButton>("ComFirmFindBtn").Tap();
-            Assert.True(GameHarness.RunUntil(() => GameObject.Find("FindPwPal") == null));
+            Assert.True(GameHarness.RunUntil(() => Get<UIPanel>("FindPwPal").IsHidden()));
 
             Assert.Equal("Account=player%40local.test", Sent("web").Single(r => r.Path == "/findpassword").Body);
             Assert.Equal(CatsGameDefines.FindPWSucessText, Get<SpriteText>("NoteText1").Text);

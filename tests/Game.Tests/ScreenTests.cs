@@ -155,7 +155,7 @@ namespace Game.Tests
                 Assert.Equal("newpass1", sent.ReadString());
                 EngineLoop.Frames(2);
                 Assert.Null(GameObject.Find("ChangePWPal"));
-                Assert.False(notes.NotePanel.gameObject.active);
+                Assert.True(notes.NotePanel.IsHidden());
             }
         }
 
