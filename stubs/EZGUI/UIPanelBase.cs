@@ -44,7 +44,7 @@ public class UIPanelBase : MonoBehaviour
             gameObject.SetActive(t.shows);
     }
 
-    // For tests: the state the last transition left.
+    // 最后一次过渡是否把面板隐藏了
     public bool IsHidden()
     {
         return hidden;
