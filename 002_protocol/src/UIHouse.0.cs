@@ -97,7 +97,7 @@ public partial class UIHouse : UIBase
     private UIPanel SpecialRightWidow;
     private UIScrollList shopitem_list;
     private UIListItemContainer shop_mover;
-    private UnityEngine.Object Diamond_Item, empty_item, FreeStrength_Item, Gold_Item;
+    private UnityEngine.Object Care_Item, Diamond_Item, empty_item, FreeStrength_Item, Gold_Item;
     private int[] shopcare_isload = new int[10], shopcare_pageindex = new int[10], shopcare_PageNum = new int[10];
     private int[] shopcloth_isload = new int[10], shopfurni_isload = new int[10], shopdiamond_isload = new int[10];
     private List<List<UIListItemContainer>> shopcare_list = new List<List<UIListItemContainer>>(), shopcloth_list = new List<List<UIListItemContainer>>();
@@ -232,6 +232,7 @@ public partial class UIHouse : UIBase
         shop_mover = mover != null ? mover.GetComponent<UIListItemContainer>() : null;
         Diamond_Item = Resources.Load("New Prefab/LittleSquareItem/Diamond_Item");
         Gold_Item = Resources.Load("New Prefab/LittleSquareItem/Gold_Item");
+        Care_Item = Resources.Load("New Prefab/LittleSquareItem/Care_Item");
         FreeStrength_Item = Resources.Load("New Prefab/LittleSquareItem/FreeStrength_Item");
         empty_item = Resources.Load("New Prefab/LittleSquareItem/Empty_Item");
         BuyItemComfirmWindow = FindPanel("BuyItemComfirm Window");

@@ -384,6 +384,55 @@ public partial class UIHouse : UIBase {
         SetPagesShowNum(totalpages);
     }
 
+    /// <summary>
+    /// Builds the care shop's tab from the mall list got at login: the mall goods whose bag class
+    /// is the tab's name (shopshowname), 8 to a page as in the diamond tab. Later opens reuse the
+    /// cached pages in shopcare_list.
+    /// </summary>
+    private void CreateCareItem() {
+        if (shopcare_isload[(int)shopcare_state] <= 0) {
+            int[] ids = GameData.instance.MallInfoList.Keys.Where(id => GoodsManager.instance.Good_IsExistDictInfo(id)
+                && GoodsManager.instance.Good_GetDictInfo(id).BagClass == shopshowname).ToArray();
+            UIListItemContainer listitem = null;
+            Vector3 pos = Vector3.zero;
+            for (int index = 0; index < ids.Length; index++) {
+                GoodsManager.GoodItem item = GoodsManager.instance.Good_GetDictInfo(ids[index]);
+                GameObject careItem = (GameObject)Instantiate(Care_Item);
+                careItem.name = item.GoodsName;
+                GameObject iconItem = HelperTool.NewGameObject("New Prefab/Goods/" + item.Icon.ToLower());
+                iconItem.transform.parent = careItem.transform;
+                iconItem.transform.localPosition = new Vector3(0, 20, -5);
+                iconItem.layer = 8;
+                BufferSetting(item.Data03, "CareBufferIcon", "Item_Buffer_1", careItem);
+                // ShopBuyGoods takes the goods id from Data and the buff from the button's parent,
+                // the tile.
+                UIButton btn = HelperTool.FindChildGameObject(careItem, "ShopItemBuyBtn").GetComponent<UIButton>();
+                btn.Data = item.GoodsID;
+                btn.scriptWithMethodToInvoke = this;
+                btn.methodToInvoke = "ShopBuyGoods";
+                if (index % 8 == 0) {
+                    listitem = (UIListItemContainer)Instantiate(shop_mover);
+                    pos = new Vector3(-264, 101, -5);
+                    listitem.name = index.ToString();
+                    shopcare_list[(int)shopcare_state].Add(listitem);
+                }
+                else if (index % 4 == 0) {
+                    pos = new Vector3(-264, -101, -5);
+                }
+                careItem.transform.parent = listitem.transform;
+                careItem.layer = 8;
+                careItem.transform.localPosition = pos;
+                pos.x += 176;
+            }
+            shopcare_isload[(int)shopcare_state] = ids.Length;
+        }
+        foreach (UIListItemContainer listitem in shopcare_list[(int)shopcare_state]) {
+            shopitem_list.AddItem(listitem);
+        }
+        SetPointPageSlider(ShopPointerBtnS);
+        SetPagesShowNum(shopcare_list[(int)shopcare_state].Count);
+    }
+
     #endregion
     public void BuyGiftItemCall(UIButton button) {
 
@@ -749,6 +798,44 @@ public partial class UIHouse : UIBase {
             default:
                 return SHOP_DIAMOND_STATE.Empty_State;
         }
+    }
+
+    // 进护理商店: 页签名即物品的背包分类
+    public void OpenCareShopClick(UIButton btn) {
+        ShopSetUpL2(SHOP_STATE.Care_State, SHOW_STATE.CareShop_State, ChangeShopCareRadioFunction, "food|clean|medical|toy|other|chest");
+        OpenCloseCareShopWindow(true);
+    }
+
+    // 进钻石商店; 免费钻石页签是 freeDiamondRadioBtn
+    public void OpenDiamondShopClick(UIButton btn) {
+        ShopSetUpL2(SHOP_STATE.Diamond_State, SHOW_STATE.DiamondShop_State, ChangeShopDiamondRadioFunction, "diamond|gold|right");
+        OpenCloseDiamondShopWindow(true);
+    }
+
+    /// <summary>
+    /// Opens the shop window in the L2 window with the shop's tabs. The L2 close button closes it
+    /// through ShopWindowCloseBtnClick, and the L2 window takes the shop window back.
+    /// </summary>
+    private void ShopSetUpL2(SHOP_STATE state, SHOW_STATE showstate, EZValueChangedDelegate tabdele, string tabs) {
+        CheckUIFocus();
+        shop_state = state;
+        ChangeShowState(showstate);
+        OpenCloseShopWindow(true);
+        UIL2TypeWindow.instance.CurShowWindow = ShopWindow.uiPanelBase;
+        UIL2TypeWindow.instance.ColseButtonActionDele += ShopWindowCloseBtnClick;
+        UIL2TypeWindow.instance.SetUpRadioButton(tabdele, tabs);
+        UIL2TypeWindow.instance.L2WindowShow();
+    }
+
+    public void ChangeShopCareRadioFunction(IUIObject obj) {
+        shopshowname = obj.name;
+        ChangeShopCareState(GetShopCareStateByName(obj.name));
+        shopitem_list.ClearList(false);
+        CreateCareItem();
+    }
+
+    public void ChangeShopDiamondRadioFunction(IUIObject obj) {
+        ChangeShopDiamondState(GetShopDiamondStateByName(obj.name));
     }
     private void OpColseBuyCrownCountDown(bool isshow) {
         if (isshow) {

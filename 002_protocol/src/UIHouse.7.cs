@@ -684,7 +684,7 @@ public partial class UIHouse : UIBase
         // deselects the others.
         freeDiamondRadioBtn.SetGroup(UIL2TypeWindow.instance.L2Type_rb[0].radioGroup);
         freeDiamondRadioBtn.SetValueChangedDelegate(UIL2TypeWindow.instance.RadioBtnChangeStateFunction);
-        freeDiamondRadioBtn.name = "ShopLabel_FreeDiamond";
+        freeDiamondRadioBtn.name = "freediamond";
     }
 
     private void ChangeTaskState(UI_TASK_STATE state)

@@ -364,6 +364,59 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void UIHouse_CareShopFoodTabListsTheMallsFoodGoodsAndBuyingOneWithGoldSendsTheBuy()
+        {
+            // The mall at login also sells shampoo, of the clean class
+            using GameHarness h = Server("""
+                {
+                "4000": [ { "msg": 4115, "args": [ { "PtCntGoodsMallList": [ { "GoodsID": 1001, "CurrCashPrice": 0, "CurrGoldPrice": 100 },
+                    { "GoodsID": 3001, "CurrCashPrice": 0, "CurrGoldPrice": 200 } ] } ] } ],
+                "4031": [ { "msg": 4134, "args": [ { "int": 900 } ] } ] }
+                """);
+            UIHouse house = House();
+            L2Window();
+            UIL2TypeWindow l2 = UIL2TypeWindow.instance;
+            l2.L2Type_rb = Enumerable.Range(0, 6).Select(i => Make(l2.gameObject, "Tabs/Tab" + i + ":UIRadioBtn").GetComponent<UIRadioBtn>()).ToArray();
+            Make(house.gameObject, "ShopWindow=Shop Window:UIPanel, CareShopWindow=CareShop Window:UIPanel, shopitem_list=ShopItemList:UIScrollList, "
+                + "BuyItemComfirmWindow=BuyItemComfirm Window:UIPanel, BuyItemComfirm Window/BuyItemIcon, BuyItemName:SpriteText, BuyItemDetail:SpriteText, "
+                + "BuyItemNeedLevel:SpriteText, buy_item_cost=BuyItemCost:SpriteText, BuyItemBoxBg, ShopBuyCrownSign:UIButton, "
+                + "buy_item_pay_way=BuyItemPayWay:UIStateToggleBtn, buy_num=BuyNum:UITextField, NextBuyCrownText:CountDownSpriteText, ComfitBuyBtn:UIButton", house);
+            Make(Prefabs(), "shop_mover=ShopMover:UIListItemContainer, Care_Item, Care_Item/Item_Buffer_1:SpriteText, Care_Item/ShopItemBuyBtn:UIButton", house);
+            typeof(UIHouse).GetField("ShopPointerBtnS", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, new UIStateToggleBtn[0]);
+            house.ClearAllShopData();
+            Resources.Add("New Prefab/Goods/dog_food", Make(Prefabs(), "dog_food"));
+            Resources.Add("New Prefab/LittleSquareItem/CareBufferIcon", Make(Prefabs(), "CareBufferIcon:UIStateToggleBtn"));
+            Login(h);
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.MallInfoList.Count == 2));
+            UIButton door = Make(house.gameObject, "CareShopBtn:UIButton").GetComponent<UIButton>();
+            door.scriptWithMethodToInvoke = house;
+            door.methodToInvoke = "OpenCareShopClick";
+
+            door.Tap();
+            Assert.True(GameObject.Find("Shop Window").active);
+            Assert.True(GameObject.Find("CareShop Window").active);
+            UIRadioBtn food = l2.L2Type_rb[0];
+            Assert.Equal("food", food.name);
+            food.Tap();
+            UIScrollList list = Find<UIScrollList>("ShopItemList");
+            UIButton buy = list.GetItem(0).gameObject.GetComponentsInChildren<UIButton>().Single();
+            Assert.Equal(1, list.Count);
+            Assert.Equal("dog_food", buy.transform.parent.name);
+            Assert.Equal(1001, buy.Data);
+
+            // The tile opens the buy dialog at the mall's gold price; confirming sends the buy
+            buy.Tap();
+            Assert.Equal("100", Find<SpriteText>("BuyItemCost").Text);
+            house.ShopBuyGoods(Find<UIButton>("ComfitBuyBtn"));
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.RoleInfo.Gold == 900));
+            OutStream sent = Sent(h, 4031).Single();
+            Assert.Equal(new[] { 0, 1001, 1 }, new[] { sent.ReadInt(), sent.ReadInt(), sent.ReadInt() });
+            EnumMoneyType money;
+            METHODS.EnumMoneyType_Read(sent, out money);
+            Assert.Equal(EnumMoneyType.EMT_Gold, money);
+        }
+
+        [Fact]
         public void UIHouse_ClaimingATaskAwardSendsTakeTaskAwardThenClosesTheTaskAndAsksForTheList()
         {
             using GameHarness h = Server("""

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using CalneTia;
 using DiamondInfoConfig;
 using UnityEngine;
@@ -60,6 +61,25 @@ namespace Game.Tests
             return Button(DiamondInfoTable.DiamondInfoList[0], House(), "BuyDimondCall");
         }
 
+        // An object named name under parent, holding a T.
+        static GameObject Part(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            return go;
+        }
+
+        static T Part<T>(GameObject parent, string name) where T : Component
+        {
+            return Part(parent, name).AddComponent<T>();
+        }
+
+        // Gives the house screen's field what its Init finds in the scene.
+        static void Field(UIHouse house, string name, object value)
+        {
+            typeof(UIHouse).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, value);
+        }
+
         // Taps the pack and runs frames until the server's order has been handed to the channel
         // (RequestOrderOK is raised as RequestOK passes the order on to ConfirmPay).
         static void BuyUntilOrderHanded(UIButton pack)
@@ -88,6 +108,61 @@ namespace Game.Tests
                 Assert.Contains("GameAccount=player%40localhost", order.Body);
                 Assert.Equal(50, GameData.instance.AccountInfo.Cash);
                 Assert.Equal(string.Empty, UINoteWindow.instance.NoteText1.Text);
+            }
+        }
+
+        [Fact]
+        public void DiamondShop_DiamondTabListsThePacksAndAPackGoesToThePayPathUnpaid()
+        {
+            using (GameHarness h = new GameHarness(GameHarness.StartData()))
+            {
+                LogIn();
+                Application.platform = RuntimePlatform.Android;
+                UIHouse house = House();
+                new GameObject("UITutorial").AddComponent<UITutorial>();
+                UIL2TypeWindow l2 = new GameObject("UIL2TypeWindow").AddComponent<UIL2TypeWindow>();
+                l2.L2Window = Part<UIPanel>(l2.gameObject, "L2Window");
+                l2.TitleText = Part<SpriteText>(l2.gameObject, "TitleText");
+                l2.BackBtn = Part<UIButton>(l2.gameObject, "BackBtn");
+                l2.ChangeBtn = Part<UIButton>(l2.gameObject, "ChangeBtn");
+                l2.L2Type_rb = Enumerable.Range(0, 3).Select(i => Part<UIRadioBtn>(l2.gameObject, "Tab" + i)).ToArray();
+                // The shop's windows and list, and the prefabs of a page, a pack tile, the filler and the packs' icons
+                Field(house, "ShopWindow", new UIBase.Panel(Part<UIPanel>(house.gameObject, "Shop Window").gameObject));
+                Field(house, "DiamondShopWindow", new UIBase.Panel(Part<UIPanel>(house.gameObject, "DiamondShop Window").gameObject));
+                UIScrollList list = Part<UIScrollList>(house.gameObject, "ShopItemList");
+                Field(house, "shopitem_list", list);
+                Field(house, "ShopPointerBtnS", new UIStateToggleBtn[0]);
+                GameObject prefabs = new GameObject("Prefabs");
+                prefabs.SetActive(false);
+                Field(house, "shop_mover", Part<UIListItemContainer>(prefabs, "ShopMover"));
+                Field(house, "empty_item", Part(prefabs, "Empty_Item"));
+                GameObject tile = Part(prefabs, "Diamond_Item");
+                Part<SpriteText>(tile, "Diamod_Num");
+                Part<SpriteText>(tile, "Diamond_Cost");
+                Part(tile, "Diamond_Icon");
+                Part<UIButton>(tile, "ShopItemBuyBtn");
+                Field(house, "Diamond_Item", tile);
+                DiamondInfoTable.LoadConfig("Config/DiamondInfo");
+                Field(house, "DiamondInfoList", DiamondInfoTable.DiamondInfoList);
+                foreach (DiamondInfo info in DiamondInfoTable.DiamondInfoList)
+                    Resources.Add("New Prefab/diamond/" + info.ItemName, Part(prefabs, info.ItemName));
+                house.ClearAllShopData();
+                EngineLoop.Frame();
+
+                Button(null, house, "OpenDiamondShopClick").Tap();
+                Assert.True(GameObject.Find("DiamondShop Window").active);
+                Assert.Equal("diamond", l2.L2Type_rb[0].name);
+                l2.L2Type_rb[0].Tap();
+
+                // One page with the three packs of DiamondInfo.xml and a filler
+                Assert.Equal(1, list.Count);
+                UIButton[] packs = list.GetItem(0).gameObject.GetComponentsInChildren<UIButton>();
+                Assert.Equal(new[] { "diamond_60", "diamond_330", "starter_pack" }, packs.Select(b => ((DiamondInfo)b.Data).ProductId_GooglePlay));
+                BuyUntilOrderHanded(packs[0]);
+                // The channel's stand-in answers nothing: the purchase stays unpaid.
+                EngineLoop.Frames(30);
+                Assert.Contains("GoodsID=diamond_60", h.Server.Requests.Single(r => r.Path == "/payorder/googlepay").Body);
+                Assert.Equal(50, GameData.instance.AccountInfo.Cash);
             }
         }
 
