@@ -94,24 +94,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DiamondPurchase_HandsTheServersOrderToTheChannel_UnpaidCreditsNothing()
-        {
-            using (GameHarness h = new GameHarness(GameHarness.StartData()))
-            {
-                UIButton pack = DiamondShop();
-                BuyUntilOrderHanded(pack);
-                // The channel's stand-in answers nothing: the purchase stays unpaid.
-                EngineLoop.Frames(30);
-
-                GameServer.Request order = h.Server.Requests.Single(r => r.Path == "/payorder/googlepay");
-                Assert.Contains("GoodsID=diamond_60", order.Body);
-                Assert.Contains("GameAccount=player%40localhost", order.Body);
-                Assert.Equal(50, GameData.instance.AccountInfo.Cash);
-                Assert.Equal(string.Empty, UINoteWindow.instance.NoteText1.Text);
-            }
-        }
-
-        [Fact]
         public void DiamondShop_DiamondTabListsThePacksAndAPackGoesToThePayPathUnpaid()
         {
             using (GameHarness h = new GameHarness(GameHarness.StartData()))
@@ -161,8 +143,11 @@ namespace Game.Tests
                 BuyUntilOrderHanded(packs[0]);
                 // The channel's stand-in answers nothing: the purchase stays unpaid.
                 EngineLoop.Frames(30);
-                Assert.Contains("GoodsID=diamond_60", h.Server.Requests.Single(r => r.Path == "/payorder/googlepay").Body);
+                GameServer.Request order = h.Server.Requests.Single(r => r.Path == "/payorder/googlepay");
+                Assert.Contains("GoodsID=diamond_60", order.Body);
+                Assert.Contains("GameAccount=player%40localhost", order.Body);
                 Assert.Equal(50, GameData.instance.AccountInfo.Cash);
+                Assert.Equal(string.Empty, UINoteWindow.instance.NoteText1.Text);
             }
         }
 
