@@ -71,7 +71,7 @@ namespace Game.Tests
             using (GameHarness h = LogIn("\"3307\": [ { \"msg\": 3366, \"args\": [ { \"int\": 1 }, { \"byte\": 1 } ] }," +
                 " { \"msg\": 3372, \"args\": [ { \"byte\": 1 }, { \"PtUserBabyDogList\": [ { \"BabyDogID\": 77, \"DogItemID\": 1 } ] } ] } ]"))
             {
-                UINursery.HintNotTakeInBaby();
+                // entering the game asks for the baby list
                 Assert.True(GameHarness.RunUntil(() => GameData.instance.BabyDogList != null));
                 Assert.Equal(77, GameData.instance.BabyDogInfo.BabyDogID);
                 Assert.Single(GameData.instance.BabyDogList);
