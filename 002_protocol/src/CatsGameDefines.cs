@@ -347,6 +347,7 @@ public static class CatsGameDefines
     public static string TakeInDogSoulSuccessfully;
     public static string TASK_FINISH_USE_DIS_TILE;
     public static string Task_Had_Finish;
+    public static string Task_Preformance;
     public static string TASK_NOTE_CANNOTUSEMONEY;
     public static string TatooShop_NOTE;
     public static string the_orders_show_text;

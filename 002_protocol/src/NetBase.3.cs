@@ -346,6 +346,10 @@ public partial class NetBase
                     else gd.ReSetPlayerTaskList(tasklist);
                     return true;
                 }
+            case 4166: // LS2C_TaskFinished
+                gd.FinishTaskList.Add(os.ReadInt());
+                gd.CheckFinishTask();
+                return true;
             case 4149: // LS2C_UpdateRoleGuildInfo
                 {
                     PtGuildInfo guildinfo;

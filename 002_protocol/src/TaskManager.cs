@@ -20,6 +20,8 @@ public static class TaskManager
         public string TaskDesc;
         //0 普通任务（计入任务数），1 新手引导任务
         public int TaskType;
+        //用钻石直接完成的价格
+        public int FinishableCash;
     }
 
     public class TaskCondInfo
@@ -39,7 +41,7 @@ public static class TaskManager
     public static Dictionary<int, ArrayList> TaskAwardInfo_List;
 
     /// <summary>
-    /// 读任务表：<Task TaskID="" TaskName="" TaskDesc="" TaskType="" CondDesc=""><Award GoodsID="" Num=""/></Task>
+    /// 读任务表：<Task TaskID="" TaskName="" TaskDesc="" TaskType="" CondDesc="" FinishableCash=""><Award GoodsID="" Num=""/></Task>
     /// </summary>
     public static void LoadConfig(string configFile)
     {
@@ -58,6 +60,7 @@ public static class TaskManager
             task.TaskName = element.GetAttribute("TaskName");
             task.TaskDesc = element.GetAttribute("TaskDesc");
             task.TaskType = HelperTool.ParseInt(element.GetAttribute("TaskType"), 0);
+            task.FinishableCash = HelperTool.ParseInt(element.GetAttribute("FinishableCash"), 0);
             tasks[taskid] = task;
 
             TaskCondInfo cond = new TaskCondInfo();

@@ -185,6 +185,10 @@ public partial class UIHouse : UIBase
 			TaskInfo.taskname = TaskManager.TaskInfo_List[task.TaskID].TaskName;
 			TaskInfo.taskdesc = TaskManager.TaskInfo_List[task.TaskID].TaskDesc;
 			TaskInfo.taskconddesc = TaskManager.TaskCondInfo_List[task.TaskID].CondDesc;
+			TaskInfo.isFinished = task.State == 1;
+			TaskInfo.taskpreformance = TaskInfo.isFinished ? CatsGameDefines.Task_Had_Finish
+				: CatsGameDefines.Task_Preformance.Replace("xx", task.FinishNum.ToString());
+			TaskInfo.FinishableCash = TaskManager.TaskInfo_List[task.TaskID].FinishableCash;
 			TaskInterInfoList[task.TaskID] = TaskInfo;
 
 			UIListItemContainer item = ((GameObject)Instantiate(i % 2 == 0 ? TaskItemBox1 : TaskItemBox2)).GetComponent<UIListItemContainer>();

@@ -132,6 +132,17 @@ namespace Game.Tests
             return string.Join(" ", Enumerable.Range(0, list.Count).Select(i => list.GetItem(i).Text));
         }
 
+        // The task detail view under the task window, with the award goods' prefabs.
+        static GameObject TaskDetail(UIHouse house)
+        {
+            GameObject detail = Make(house.gameObject, "TaskDetail Window/OneTaskDetail Window");
+            Make(detail, "OneTaskName:SpriteText, OneTaskDesc:SpriteText, OneTaskCondDesc:SpriteText, OneTaskcPreformance:SpriteText, "
+                + "OneTaskAward1:SpriteText, OneTaskAward2:SpriteText, OneTaskAward3:SpriteText, OneTaskUseCashBtn:UIButton");
+            Resources.Add("New Prefab/Goods/dog_food", Make(Prefabs(), "dog_food"));
+            Resources.Add("New Prefab/Goods/shampoo", Make(Prefabs(), "shampoo"));
+            return detail;
+        }
+
         static UINoteWindow Notes()
         {
             UINoteWindow notes = new GameObject("UINoteWindow").AddComponent<UINoteWindow>();
@@ -436,25 +447,29 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UIHouse_ClaimingATaskAwardSendsTakeTaskAwardThenClosesTheTaskAndAsksForTheList()
+        public void UIHouse_AFinishedTaskPushShowsTheFinishView_ItsAwardButtonClaimsAndTheReplyClosesIt()
         {
             using GameHarness h = Server("""
                 {
-                "4035": [ { "msg": 4148, "args": [ { "PtCntUserTaskList": [ { "TaskID": 2001 }, { "TaskID": 2002 } ] } ] } ],
+                "4035": [ { "msg": 4148, "args": [ { "PtCntUserTaskList": [ { "TaskID": 2001 }, { "TaskID": 2002 } ] } ] }, { "msg": 4166, "args": [ { "int": 2001 } ] } ],
                 "4036": [ { "msg": 4134, "args": [ { "int": 1500 } ] }, { "msg": 4155 } ] }
                 """);
             UIHouse house = House();
             GameObject window = Make(house.gameObject, "TaskDetail Window:UIPanel");
-            Make(house.gameObject, "TaskDetail Window/OneTaskDetail Window, TaskDetail Window/TaskDetailList:UIScrollList, TaskAlert:UIStateToggleBtn, "
+            Make(house.gameObject, "TaskDetail Window/TaskDetailList:UIScrollList, TaskAlert:UIStateToggleBtn, "
                 + "TaskDetailProtectBG, TaskDetailCloseBtn:UIButton, OneTaskGetAwardBtn:UIButton, TaskNum:SpriteText, TaskDetailReturnBtn:UIButton");
+            TaskDetail(house);
+            Resources.Add("01_Particles/UI/TaskFinish", Make(Prefabs(), "TaskFinish"));
             Login(h);
-            house.LoadTaskInit();
-            Assert.True(GameHarness.RunUntil(() => GameData.instance.PlayerTaskList.Count == 2));
 
-            // The finished-task note (HasOneTaskFinish) shows the award button for task 2001
-            house.task_state = UIHouse.UI_TASK_STATE.TaskFinish_State;
+            // The task list's reply brings the push that task 2001 is finished: the finish view shows its award button
+            house.LoadTaskInit();
+            Assert.True(GameHarness.RunUntil(() => house.task_state == UIHouse.UI_TASK_STATE.TaskFinish_State));
+            Assert.Empty(GameData.instance.FinishTaskList);
+            Assert.Equal("Feed your dog", Find<SpriteText>("OneTaskName").Text);
+            Assert.Equal(CatsGameDefines.Task_Had_Finish, Find<SpriteText>("OneTaskcPreformance").Text);
             UIButton award = Find<UIButton>("OneTaskGetAwardBtn");
-            award.Data = 2001;
+            Assert.Equal(Vector3.one, award.transform.localScale);
             award.Tap();
             Assert.True(GameHarness.RunUntil(() => house.task_state == UIHouse.UI_TASK_STATE.Empty_State));
             Assert.Equal(2001, Sent(h, 4036).Single().ReadInt());
@@ -466,18 +481,17 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UIHouse_TheTaskWindowListsTheTasksAndATappedRowShowsItsDetail()
+        public void UIHouse_TheTaskWindowListsTheTasks_AFinishedOneOffersItsAward_AnOpenOneIsPaidAtItsTablePrice()
         {
             using GameHarness h = Server("""
-                { "4035": [ { "msg": 4148, "args": [ { "PtCntUserTaskList": [ { "TaskID": 2001 }, { "TaskID": 2002 } ] } ] } ] }
+                { "4035": [ { "msg": 4148, "args": [ { "PtCntUserTaskList": [ { "TaskID": 2001, "State": 1, "FinishNum": 1 }, { "TaskID": 2002, "FinishNum": 0 } ] } ] } ] }
                 """);
+            UINoteWindow notes = Notes();
             UIHouse house = House();
             Make(house.gameObject, "TaskDetail Window:UIPanel");
             Make(house.gameObject, "TaskDetail Window/TaskDetailList:UIScrollList, TaskAlert:UIStateToggleBtn, TaskDetailProtectBG, TaskDetailCloseBtn:UIButton, "
                 + "OneTaskGetAwardBtn:UIButton, TaskNum:SpriteText, TaskDetailReturnBtn:UIButton");
-            GameObject detail = Make(house.gameObject, "TaskDetail Window/OneTaskDetail Window");
-            Make(detail, "OneTaskName:SpriteText, OneTaskDesc:SpriteText, OneTaskCondDesc:SpriteText, OneTaskcPreformance:SpriteText, "
-                + "OneTaskAward1:SpriteText, OneTaskAward2:SpriteText, OneTaskAward3:SpriteText, OneTaskUseCashBtn:UIButton");
+            GameObject detail = TaskDetail(house);
             typeof(UIHouse).GetField("MainFrameWindows", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, new UIBase.Panel[0]);
             foreach (string box in new[] { "TaskItemBox1", "TaskItemBox2" })
             {
@@ -485,10 +499,10 @@ namespace Game.Tests
                 Make(row, "Bg:UIButton");
                 Resources.Add("New Prefab/Goods/" + box, row);
             }
-            Resources.Add("New Prefab/Goods/shampoo", Make(Prefabs(), "shampoo"));
             Login(h);
             house.LoadTaskInit();
             Assert.True(GameHarness.RunUntil(() => GameData.instance.PlayerTaskList.Count == 2));
+            UIButton pay = Find<UIButton>("OneTaskUseCashBtn"), award = Find<UIButton>("OneTaskGetAwardBtn");
 
             // Opening the task window asks for the list again; its reply fills the list
             Find<UIStateToggleBtn>("TaskAlert").Tap();
@@ -502,7 +516,22 @@ namespace Game.Tests
             Assert.Equal("Give your dog a bath.", Find<SpriteText>("OneTaskDesc").Text);
             Assert.Equal("Wash once", Find<SpriteText>("OneTaskCondDesc").Text);
             Assert.Equal("+1", Find<SpriteText>("OneTaskAward1").Text);
+            Assert.Equal("Done: 0", Find<SpriteText>("OneTaskcPreformance").Text);
             Assert.Equal(new Vector3(0, 0, -30), detail.transform.localPosition);
+            Assert.Equal((Vector3.zero, Vector3.one, 5), (award.transform.localScale, pay.transform.localScale, (int)pay.Data));
+
+            // Paying asks to confirm the table's diamond price, then sends the direct finish
+            pay.Tap();
+            Assert.Equal("Finish the task now for 5 diamonds?", notes.NoteText1.Text);
+            notes.ComfirmBtn.Tap();
+            Assert.True(GameHarness.RunUntil(() => Sent(h, 4037).Count == 1));
+            Assert.Equal(2002, Sent(h, 4037).Single().ReadInt());
+
+            // The finished task offers its award instead
+            Find<UIButton>("TaskDetailReturnBtn").Tap();
+            ((Component)list.GetItem(0)).GetComponentInChildren<UIButton>().Tap();
+            Assert.Equal((Vector3.one, Vector3.zero, 2001), (award.transform.localScale, pay.transform.localScale, (int)award.Data));
+            Assert.Equal(CatsGameDefines.Task_Had_Finish, Find<SpriteText>("OneTaskcPreformance").Text);
         }
         #endregion
 

@@ -860,6 +860,8 @@ namespace protocol
 		public static void PtCntUserTaskInfo_Write(InStream ins, PtCntUserTaskInfo v)
 		{
 			ins.WriteInt( v.TaskID);
+			ins.WriteByte(v.State);
+			ins.WriteInt(v.FinishNum);
 		}
 		
 		public static void PtCntUserTaskInfo_Read(OutStream os, out PtCntUserTaskInfo v)
@@ -867,6 +869,8 @@ namespace protocol
 			v = new PtCntUserTaskInfo();
 			
 			v.TaskID = os.ReadInt();
+			v.State = os.ReadByte();
+			v.FinishNum = os.ReadInt();
 		}
 		
 		public static void PtCntUserVisitedLogInfo_Write(InStream ins, PtCntUserVisitedLogInfo v)

@@ -9,5 +9,8 @@ namespace protocol
 	public struct PtCntUserTaskInfo
 	{
 		public int TaskID;
+		// 1: finished, its award not yet taken
+		public byte State;
+		public int FinishNum;
 	};
 }
