@@ -396,11 +396,11 @@ namespace Game.Tests
         [Fact]
         public void UIHouse_CareShopFoodTabListsTheMallsFoodGoodsAndBuyingOneWithGoldSendsTheBuy()
         {
-            // The mall at login also sells shampoo, of the clean class
+            // The mall at login also sells shampoo, of the clean class, and a rope, a toy whose Data03 is its bones cost
             using GameHarness h = Server("""
                 {
                 "4000": [ { "msg": 4115, "args": [ { "PtCntGoodsMallList": [ { "GoodsID": 1001, "CurrCashPrice": 0, "CurrGoldPrice": 100 },
-                    { "GoodsID": 3001, "CurrCashPrice": 0, "CurrGoldPrice": 200 } ] } ] } ],
+                    { "GoodsID": 3001, "CurrCashPrice": 0, "CurrGoldPrice": 200 }, { "GoodsID": 9101, "CurrCashPrice": 0, "CurrGoldPrice": 80 } ] } ] } ],
                 "4031": [ { "msg": 4134, "args": [ { "int": 900 } ] } ] }
                 """);
             UIHouse house = House();
@@ -415,9 +415,10 @@ namespace Game.Tests
             typeof(UIHouse).GetField("ShopPointerBtnS", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, new UIStateToggleBtn[0]);
             house.ClearAllShopData();
             Resources.Add("New Prefab/Goods/dog_food", Make(Prefabs(), "dog_food"));
+            Resources.Add("New Prefab/Goods/rope", Make(Prefabs(), "rope"));
             Resources.Add("New Prefab/LittleSquareItem/CareBufferIcon", Make(Prefabs(), "CareBufferIcon:UIStateToggleBtn"));
             Login(h);
-            Assert.True(GameHarness.RunUntil(() => GameData.instance.MallInfoList.Count == 2));
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.MallInfoList.Count == 3));
             UIButton door = Make(house.gameObject, "CareShopBtn:UIButton").GetComponent<UIButton>();
             door.scriptWithMethodToInvoke = house;
             door.methodToInvoke = "OpenCareShopClick";
@@ -444,6 +445,11 @@ namespace Game.Tests
             EnumMoneyType money;
             METHODS.EnumMoneyType_Read(sent, out money);
             Assert.Equal(EnumMoneyType.EMT_Gold, money);
+
+            // The toy tab lists the rope, whose tile shows no buff
+            l2.L2Type_rb[3].Tap();
+            UIButton rope = list.GetItem(0).gameObject.GetComponentsInChildren<UIButton>().Single();
+            Assert.Equal(("rope", 9101), (rope.transform.parent.name, (int)rope.Data));
         }
 
         [Fact]
