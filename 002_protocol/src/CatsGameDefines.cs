@@ -140,7 +140,9 @@ public static class CatsGameDefines
     public static string CanNotExchangeRareDog;
     public static string CanNotSeeAdsInLimitTime;
     public static string CatRareLevel;
+    public static string ChangeInfoSuccess;
     public static string ChangeInfoTitile;
+    public static string ChangeNameEmptyNote;
     public static string ChangeNewPwText;
     public static string ChangePWShowText;
     public static string CharacterValue;
@@ -295,6 +297,7 @@ public static class CatsGameDefines
     public static string Parent_Setting_Fun_Text;
     public static string Parent_Talk_Fun_Text;
     public static string PeaceCardNotCool;
+    public static string PlayerDetailTitile;
     public static string PRE_PAGE_TEXT;
     public static string PREGNANCY_INFO;
     public static string PregnantCountDownValue;

@@ -57,6 +57,25 @@ public partial class NetBase
         Is.WriteString(newpw);
         Send(Is);
     }
+
+    // 改狗的名字和性别
+    public void ChangeDogNameAndGender(int userdogid, string nickname, byte gender)
+    {
+        VirtualWorld.InStream Is = Msg(4054);
+        Is.WriteInt(userdogid);
+        Is.WriteString(nickname);
+        Is.WriteByte(gender);
+        Send(Is);
+    }
+
+    // 改角色的名字和性别
+    public void ChangeRoleNameAndGender(string rolename, byte gender)
+    {
+        VirtualWorld.InStream Is = Msg(4055);
+        Is.WriteString(rolename);
+        Is.WriteByte(gender);
+        Send(Is);
+    }
     #endregion
 
     #region 好友与拜访

@@ -102,6 +102,40 @@ public partial class NetBase
                     MyRequestChecker.OnAnswer(false, errinfo.Value);
                     return true;
                 }
+            case 4167: // LS2C_ChangeDogNameAndGenderOK
+            case 4168: // LS2C_ChangeRoleNameAndGenderOK
+                {
+                    if (msgNO == 4167)
+                    {
+                        int userdogid = os.ReadInt();
+                        gd.UpdateDogName(userdogid, os.ReadString());
+                        gd.UpdateDogGender(userdogid, os.ReadByte());
+                        InfoExChange.instance.ModifyDogInfo();
+                    }
+                    else
+                    {
+                        gd.RoleInfo.RoleName = os.ReadString();
+                        gd.RoleInfo.Gender = os.ReadByte();
+                        InfoExChange.instance.ModifyRoleInfo();
+                    }
+                    if (UIHouse.instance != null)
+                    {
+                        UIHouse.instance.ExceptionWindowShow(CatsGameDefines.ChangeInfoSuccess, true);
+                    }
+                    // 回到详情页, 同返回按钮
+                    UIL2TypeWindow.instance.BackBtnClick(null);
+                    return true;
+                }
+            case 4169: // LS2C_ChangeNameAndGenderFail
+                {
+                    PtKeyValueInfo errinfo;
+                    METHODS.PtKeyValueInfo_Read(os, out errinfo);
+                    if (UIHouse.instance != null)
+                    {
+                        UIHouse.instance.ExceptionWindowShow(ServerLanguageInfoConfig.ParseInfo(errinfo.Value), true);
+                    }
+                    return true;
+                }
             #endregion
 
             #region 登录时的角色数据

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -249,6 +250,104 @@ namespace Game.Tests
             Assert.True(owner.IsON && !action.IsON);
             window.L2Type_rb[1].Tap();
             Assert.True(action.IsON && !owner.IsON);
+        }
+
+        // The house (not started), its bag's button for the good, and the L2 and note windows.
+        static UIButton BagCard(int goodsid)
+        {
+            UIHouse.instance = new GameObject("UIHouse").AddComponent<UIHouse>();
+            UIHouse.instance.enabled = false;
+            Screen<UITutorial>("UITutorial");
+            UIL2TypeWindow window = Screen<UIL2TypeWindow>("UIL2TypeWindow");
+            window.L2Type_rb = new UIRadioBtn[7];
+            for (int i = 0; i < 7; i++)
+                window.L2Type_rb[i] = Screen<UIRadioBtn>("Tab" + i, window.transform);
+            Screen<UINoteWindow>("UINoteWindow").DiamondIcon = new GameObject("DiamondIcon");
+            UIButton card = Screen<UIButton>("Bg", new GameObject("card1").transform);
+            card.Data = goodsid;
+            card.scriptWithMethodToInvoke = UIHouse.instance;
+            card.methodToInvoke = "DailyItemClick";
+            return card;
+        }
+
+        static UIButton Button(MonoBehaviour target, string method)
+        {
+            UIButton btn = Screen<UIButton>(method);
+            btn.scriptWithMethodToInvoke = target;
+            btn.methodToInvoke = method;
+            return btn;
+        }
+
+        [Fact]
+        public void DogsChange_TheRenameCardOpensItAndItsConfirmSendsTheNameAndGenderThatTheReplyPutsIntoGameData()
+        {
+            using (GameHarness h = InGame("{}", """{ "4054": [ { "msg": 4167, "args": [ { "int": 1 }, { "string": "Rex" }, { "byte": 2 } ] } ] }"""))
+            {
+                UIButton card = BagCard(99007);   // the rename card
+                UIDogsDetail detail = Screen<UIDogsDetail>("UIDogsDetail");
+                Screen<SpriteText>("DogSoulNum", detail.transform);
+                BaseUIContent owner = Screen<BaseUIContent>("DogsOwner", detail.transform);
+                UIDogsChangeContent change = Screen<UIDogsChangeContent>("DogsChange", detail.transform);
+                change.NameField.show_text = Screen<SpriteText>("Hint", change.NameField.transform);
+                EngineLoop.Frame();
+
+                card.Tap();
+                Assert.True(change.IsON);
+                Assert.Equal(CatsGameDefines.ChangeInfoTitile, UIL2TypeWindow.instance.Cur_Show_Name);
+                Assert.Equal("Lucky", change.NameField.Text);
+                Assert.Equal(0, change.GenderBtn.StateNum);
+
+                change.NameField.Text = "Rex";
+                change.GenderBtn.Tap();
+                Button(change, "ConfirmChangeClick").Tap();
+                VirtualWorld.OutStream sent = Sent(h, 4054);
+                Assert.Equal(1, sent.ReadInt());
+                Assert.Equal("Rex", sent.ReadString());
+                Assert.Equal(2, sent.ReadByte());
+                Assert.True(GameHarness.RunUntil(() => GameData.instance.GetCntDogInfoByDogID(1).NickName == "Rex"));
+                Assert.Equal(2, GameData.instance.GetCntDogInfoByDogID(1).Gender);
+                Assert.Equal("Rex", InfoExChange.instance.CurDogShowInfo.info.NickName);
+                Assert.Equal(CatsGameDefines.ChangeInfoSuccess, UINoteWindow.instance.NoteText1.Text);
+                Assert.True(owner.IsON && !change.IsON);
+            }
+        }
+
+        [Fact]
+        public void PlayerDetail_ThePlayerNameCardOpensItsChangeView_AnEmptyNameSendsNothingAndASentOneComesBackIntoTheRole()
+        {
+            using (GameHarness h = InGame("{}", """{ "4055": [ { "msg": 4168, "args": [ { "string": "Max" }, { "byte": 2 } ] } ] }"""))
+            {
+                // A player-name card, not in the goods table.
+                Dictionary<int, GoodsManager.GoodItem> goods = (Dictionary<int, GoodsManager.GoodItem>)typeof(GoodsManager)
+                    .GetField("GoodDict", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GoodsManager.instance);
+                goods[99990] = new GoodsManager.GoodItem { GoodsID = 99990, ItemType = "playername" };
+                UIButton card = BagCard(99990);
+                UIPlayerDetail detail = Screen<UIPlayerDetail>("UIPlayerDetail");
+                detail.NameField.show_text = Screen<SpriteText>("Hint", detail.NameField.transform);
+                EngineLoop.Frame();
+
+                card.Tap();
+                Assert.Equal(UIHouse.SHOW_STATE.Player_State, UIHouse.cur_showstate);
+                Assert.True(detail.IsON && detail.DetailPanel.IsHidden() && !detail.ChangePanel.IsHidden());
+                Assert.Equal(CatsGameDefines.ChangeInfoTitile, UIL2TypeWindow.instance.Cur_Show_Name);
+                Assert.Equal("Player", detail.NameField.Text);
+
+                detail.NameField.Text = "";
+                UIButton confirm = Button(detail, "ConfirmChangeClick");
+                confirm.Tap();
+                Assert.True(Says(CatsGameDefines.ChangeNameEmptyNote));
+                Assert.DoesNotContain(h.Server.Requests, q => q.MsgNO == 4055);
+
+                // A name sent: the reply puts it into the role and goes back to the detail
+                detail.NameField.Text = "Max";
+                detail.GenderBtn.Tap();
+                confirm.Tap();
+                Assert.True(GameHarness.RunUntil(() => GameData.instance.RoleInfo.RoleName == "Max"));
+                Assert.Equal(2, GameData.instance.RoleInfo.Gender);
+                Assert.True(!detail.DetailPanel.IsHidden() && detail.ChangePanel.IsHidden());
+                Assert.Equal("Max", detail.NameText.Text);
+                Assert.Equal(1, detail.GenderIcon.StateNum);
+            }
         }
 
         [Fact]
