@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -317,11 +316,7 @@ namespace Game.Tests
         {
             using (GameHarness h = InGame("{}", """{ "4055": [ { "msg": 4168, "args": [ { "string": "Max" }, { "byte": 2 } ] } ] }"""))
             {
-                // A player-name card, not in the goods table.
-                Dictionary<int, GoodsManager.GoodItem> goods = (Dictionary<int, GoodsManager.GoodItem>)typeof(GoodsManager)
-                    .GetField("GoodDict", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(GoodsManager.instance);
-                goods[99990] = new GoodsManager.GoodItem { GoodsID = 99990, ItemType = "playername" };
-                UIButton card = BagCard(99990);
+                UIButton card = BagCard(99028);   // the player's rename card
                 UIPlayerDetail detail = Screen<UIPlayerDetail>("UIPlayerDetail");
                 detail.NameField.show_text = Screen<SpriteText>("Hint", detail.NameField.transform);
                 EngineLoop.Frame();
