@@ -689,6 +689,12 @@ public partial class UIHouse : UIBase
         SetItemProp_1(prop, control, parent);
     }
 
+    // other, toy and chest goods carry no buff in Data03 (a toy's is its bones cost) unless their ItemType is "item"
+    private static bool HasBuffer(GoodsManager.GoodItem item)
+    {
+        return ((item.BagClass != "other") && (item.BagClass != "toy") && (item.BagClass != "chest")) || (item.ItemType == "item");
+    }
+
     // 秒数 to - from, 过了为负
     private int GetDiffSecOfTwoDate(DateTime from, DateTime to)
     {

@@ -554,7 +554,7 @@ public partial class UIHouse : UIBase
         HelperTool.FindChildGameObject(obj3, "GoodName").GetComponent<SpriteText>().Text = item.Describe;
         // The buffer icon is set for every class except other, toy and chest. Those three get it
         // only when ItemType is "item".
-        if (((item.BagClass != "other") && (item.BagClass != "toy") && (item.BagClass != "chest")) || (item.ItemType == "item"))
+        if (HasBuffer(item))
         {
             this.BufferSetting(item.Data03, "CareBufferIcon", "GoodBuffer_1", obj3);
         }

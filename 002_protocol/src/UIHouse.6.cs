@@ -403,8 +403,7 @@ public partial class UIHouse : UIBase {
                 iconItem.transform.parent = careItem.transform;
                 iconItem.transform.localPosition = new Vector3(0, 20, -5);
                 iconItem.layer = 8;
-                // As the bag's rows: other, toy and chest goods show a buff only when ItemType is "item".
-                if ((item.BagClass != "other" && item.BagClass != "toy" && item.BagClass != "chest") || item.ItemType == "item")
+                if (HasBuffer(item))
                 {
                     BufferSetting(item.Data03, "CareBufferIcon", "Item_Buffer_1", careItem);
                 }
