@@ -419,8 +419,41 @@ public partial class UIHouse : UIBase
     }
 
 
+    // 开宝箱: 得到的狗和物品放进玩家数据, 并告诉玩家
     public void ServerCommitUseChest(byte isdog, PtCntUserDogInfo userdog, PtCntUserGoodsList recvedusergoodslist)
     {
+        string str = CatsGameDefines.GAME_WORD_YOUGET;
+        if (isdog == 1)
+        {
+            // Added as an exchanged baby is: scene only for State 0, full spawn only inside the house.
+            GameData.instance.RoleInfo.DogList.Add(userdog);
+            if (userdog.State == 0)
+            {
+                if (newGameMain.instance.curScene != newGameMain.GameScene._GAMEHOUSE)
+                {
+                    newGameMain.SceneDogs xsceneDog = new newGameMain.SceneDogs();
+                    xsceneDog.dogItemID = userdog.DogItemID;
+                    xsceneDog.dog_ID = userdog.UserDogID;
+                    xsceneDog.user_ID = GameData.instance.RoleInfo.UserID;
+                    xsceneDog.isSelected = false;
+                    newGameMain.instance.dogList.Add(xsceneDog);
+                }
+                else
+                {
+                    newGameMain.instance.AddDogInScene(userdog.DogItemID, userdog.UserDogID, GameData.instance.RoleInfo.UserID);
+                }
+            }
+            str = str + userdog.NickName + " ";
+        }
+        foreach (PtCntUserGoodsInfo usergoods in recvedusergoodslist)
+        {
+            str = str + GoodsManager.instance.Good_GetDictInfo(usergoods.GoodsID).Describe + " x" + usergoods.Num + " ";
+            GameData.instance.ReceiveUserGoods(usergoods);
+        }
+        if (isdog != 1 && recvedusergoodslist.Count == 0)
+            str = CatsGameDefines.GAME_WORD_YOUGETNOTHING;
+        ReFreshCollectMoneyCard();
+        ExceptionWindowShow(str, true);
     }
 
     IEnumerable<bool> UntieGetDog(MyRequestChecker redata)

@@ -327,7 +327,7 @@ public partial class UIHouse : UIBase
 		{
 			ExceptionWindowShow(CatsGameDefines.TASK_NOTE_CANNOTUSEMONEY, true);
 		}
-		else if (UseCash >= GameData.instance.AccountInfo.Cash)
+		else if (UseCash > GameData.instance.AccountInfo.Cash)
 		{
 			ExceptionWindowShow(CatsGameDefines.HAVENOT_DIA_TO_TASK_FINISH, true);
 		}

@@ -526,7 +526,13 @@ namespace Game.Tests
             Assert.Equal(new Vector3(0, 0, -30), detail.transform.localPosition);
             Assert.Equal((Vector3.zero, Vector3.one, 5), (award.transform.localScale, pay.transform.localScale, (int)pay.Data));
 
-            // Paying asks to confirm the table's diamond price, then sends the direct finish
+            // One diamond under the table's price is refused; exactly the price asks to confirm,
+            // then sends the direct finish
+            GameData.instance.AccountInfo.Cash = 4;
+            pay.Tap();
+            Assert.Equal(CatsGameDefines.HAVENOT_DIA_TO_TASK_FINISH, notes.NoteText1.Text);
+            notes.ComfirmBtn.Tap();
+            GameData.instance.AccountInfo.Cash = 5;
             pay.Tap();
             Assert.Equal("Finish the task now for 5 diamonds?", notes.NoteText1.Text);
             notes.ComfirmBtn.Tap();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -342,6 +343,31 @@ namespace Game.Tests
                 Assert.True(!detail.DetailPanel.IsHidden() && detail.ChangePanel.IsHidden());
                 Assert.Equal("Max", detail.NameText.Text);
                 Assert.Equal(1, detail.GenderIcon.StateNum);
+            }
+        }
+
+        [Fact]
+        public void Chest_ConfirmingTheBagsChestSendsTheOpenAndItsReplyPutsTheDogAndTheGoodIntoThePlayersDataAndNamesThem()
+        {
+            using (GameHarness h = InGame("{}", """
+                { "4050": [ { "msg": 4151, "args": [ { "byte": 1 },
+                  { "PtCntUserDogInfo": { "UserID": 10001, "UserDogID": 9, "DogItemID": 1, "NickName": "Buddy" } },
+                  { "PtCntUserGoodsList": [ { "GoodsID": 9001, "UniqueID": "m1", "Num": 2 } ] } ] } ] }
+                """))
+            {
+                UIButton card = BagCard(9201);   // the chest
+                card.transform.parent.name = "c1";
+                EngineLoop.Frame();
+                card.Tap();
+                UINoteWindow.instance.ComfirmBtn.Tap();
+                VirtualWorld.OutStream sent = Sent(h, 4050);
+                Assert.Equal(9201, sent.ReadInt());
+                Assert.Equal("c1", sent.ReadString());
+
+                Assert.True(GameHarness.RunUntil(() => GameData.instance.GetCntDogInfoByDogID(9).NickName == "Buddy"));
+                Assert.Contains(newGameMain.instance.dogList, d => d.dog_ID == 9);
+                Assert.Contains(GameData.instance.RoleInfo.GoodsBag.Cast<PtCntUserGoodsInfo>(), g => g.UniqueID == "m1" && g.Num == 2);
+                Assert.Equal(CatsGameDefines.GAME_WORD_YOUGET + "Buddy Medicine x2 ", UINoteWindow.instance.NoteText1.Text);
             }
         }
 
