@@ -560,27 +560,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
         {
             UINursery.instance.DestroyBaby();
 
-            // The pet is added to the player data first; it only appears in the scene when State
-            // is 0.
-            GameData.instance.RoleInfo.DogList.Add(userdog);
-            if (userdog.State == 0)
-            {
-                // Outside the house only a scene record is added, with no model; inside the house
-                // the pet is spawned at once.
-                if (newGameMain.instance.curScene != newGameMain.GameScene._GAMEHOUSE)
-                {
-                    newGameMain.SceneDogs xsceneDog = new newGameMain.SceneDogs();
-                    xsceneDog.dogItemID = userdog.DogItemID;
-                    xsceneDog.dog_ID = userdog.UserDogID;
-                    xsceneDog.user_ID = GameData.instance.RoleInfo.UserID;
-                    xsceneDog.isSelected = false;
-                    newGameMain.instance.dogList.Add(xsceneDog);
-                }
-                else
-                {
-                    newGameMain.instance.AddDogInScene(userdog.DogItemID, userdog.UserDogID, GameData.instance.RoleInfo.UserID);
-                }
-            }
+            newGameMain.instance.AddNewUserDog(userdog);
         }
 
         // Runs even when the nursery window is closed.
@@ -775,25 +755,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
     {
        Debug.Log("On_MS2C_ExchangeBabyDogOK: " + canUseHgdtCard + "||usedHgdtCardID: " + usedHgdtCardID + "||usedHgdtCardNum: " + usedHgdtCardNum);
 
-       // Same adding rules as taking in a baby: data first, scene only for State 0, full spawn
-       // only inside the house.
-       GameData.instance.RoleInfo.DogList.Add(userdog);
-       if (userdog.State == 0)
-       {
-           if (newGameMain.instance.curScene != newGameMain.GameScene._GAMEHOUSE)
-           {
-               newGameMain.SceneDogs xsceneDog = new newGameMain.SceneDogs();
-               xsceneDog.dogItemID = userdog.DogItemID;
-               xsceneDog.dog_ID = userdog.UserDogID;
-               xsceneDog.user_ID = GameData.instance.RoleInfo.UserID;
-               xsceneDog.isSelected = false;
-               newGameMain.instance.dogList.Add(xsceneDog);
-           }
-           else
-           {
-               newGameMain.instance.AddDogInScene(userdog.DogItemID, userdog.UserDogID, GameData.instance.RoleInfo.UserID);
-           }
-       }
+       newGameMain.instance.AddNewUserDog(userdog);
        // With canUseHgdtCard 1 the card message is shown only if the bag holds the used card with
        // at least the used count and the pet type is known; otherwise nothing is shown.
        if (canUseHgdtCard == 1)

@@ -425,24 +425,7 @@ public partial class UIHouse : UIBase
         string str = CatsGameDefines.GAME_WORD_YOUGET;
         if (isdog == 1)
         {
-            // Added as an exchanged baby is: scene only for State 0, full spawn only inside the house.
-            GameData.instance.RoleInfo.DogList.Add(userdog);
-            if (userdog.State == 0)
-            {
-                if (newGameMain.instance.curScene != newGameMain.GameScene._GAMEHOUSE)
-                {
-                    newGameMain.SceneDogs xsceneDog = new newGameMain.SceneDogs();
-                    xsceneDog.dogItemID = userdog.DogItemID;
-                    xsceneDog.dog_ID = userdog.UserDogID;
-                    xsceneDog.user_ID = GameData.instance.RoleInfo.UserID;
-                    xsceneDog.isSelected = false;
-                    newGameMain.instance.dogList.Add(xsceneDog);
-                }
-                else
-                {
-                    newGameMain.instance.AddDogInScene(userdog.DogItemID, userdog.UserDogID, GameData.instance.RoleInfo.UserID);
-                }
-            }
+            newGameMain.instance.AddNewUserDog(userdog);
             str = str + userdog.NickName + " ";
         }
         foreach (PtCntUserGoodsInfo usergoods in recvedusergoodslist)

@@ -174,6 +174,28 @@ public class newGameMain : MonoBehaviour
     #endregion
 
     #region 狗
+    // 新得到的自己的狗: 先加进玩家数据; 只有 State 0 的狗进场景, 房子外只记一条没有模型的记录
+    public void AddNewUserDog(PtCntUserDogInfo userdog)
+    {
+        GameData.instance.RoleInfo.DogList.Add(userdog);
+        if (userdog.State == 0)
+        {
+            if (curScene != GameScene._GAMEHOUSE)
+            {
+                SceneDogs xsceneDog = new SceneDogs();
+                xsceneDog.dogItemID = userdog.DogItemID;
+                xsceneDog.dog_ID = userdog.UserDogID;
+                xsceneDog.user_ID = GameData.instance.RoleInfo.UserID;
+                xsceneDog.isSelected = false;
+                dogList.Add(xsceneDog);
+            }
+            else
+            {
+                AddDogInScene(userdog.DogItemID, userdog.UserDogID, GameData.instance.RoleInfo.UserID);
+            }
+        }
+    }
+
     // 自己的狗进入场景; 没有选中的狗时选中它
     public void AddDogInScene(int dogitemid, int userdogid, int userid)
     {
