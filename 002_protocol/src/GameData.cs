@@ -1043,13 +1043,14 @@ public class GameData
         }
 
         int count = 0;
-        int[] delhouse = new int[10];
+        int[] delhouse = new int[StreetEvent.Count];
         foreach (KeyValuePair<int, PtCntStreetEventInfo> kvp in StreetEvent)
         {
-            // Events outside the new window are dropped before the fresh list is merged in.
+            // Events outside the new window are dropped, by the key they are kept under, before
+            // the fresh list is merged in.
             if (kvp.Value.HouseNo > event_end || kvp.Value.HouseNo < event_start)
             {
-                delhouse[count++] = kvp.Value.HouseNo;
+                delhouse[count++] = kvp.Key;
             }
         }
 
@@ -1540,6 +1541,7 @@ public class GameData
             }
         }
         CurCountName = AddOneAccountInfo(acc, pw);
+        HasLocalAccountData = true;
     }
     void CheckExtraAccount()
     {

@@ -99,8 +99,8 @@ public class NetControl : MonoBehaviour
 
     public void ConnectAgent()
     {
-        // GetNewServerIP runs 0 = list never requested, 1 = request in flight, 2 = client version
-        // rejected, 3 = list loaded and server chosen.
+        // GetNewServerIP runs 0 = list never requested (or its index request failed), 1 = request
+        // in flight, 2 = client version rejected, 3 = list loaded and server chosen.
         switch (GetNewServerIP)
         {
             case 0:
@@ -290,10 +290,14 @@ public class NetControl : MonoBehaviour
 			var result = Json.Deserialize(response) as Dictionary<string, System.Object>;
 			
 			// A reply that is not JSON ends here, with a message when there is an exception manager.
+			// A failed index request is no longer in flight, and the request waiting for it is answered.
 			if(result == null)
 			{
                 if (MyExceptionManager.instance != null)
                     MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
+                if (GetNewServerIP == 1)
+                    GetNewServerIP = 0;
+                MyRequestChecker.OnAnswer(false, null);
 				yield break;
 			}
 
@@ -307,11 +311,17 @@ public class NetControl : MonoBehaviour
             else
             {
                 MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
+                if (GetNewServerIP == 1)
+                    GetNewServerIP = 0;
+                MyRequestChecker.OnAnswer(false, null);
             }
 		}
 		else
 		{
             MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
+            if (GetNewServerIP == 1)
+                GetNewServerIP = 0;
+            MyRequestChecker.OnAnswer(false, null);
 		}
 	}
 

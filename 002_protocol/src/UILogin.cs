@@ -123,6 +123,7 @@ private int stateIndex;
 private UIStateToggleBtn _GameStartTitle;
 
     private bool m_PingSvr;
+    private Ping m_Ping;
 
     private static UILogin sInstance = null;
 
@@ -957,9 +958,9 @@ private UIStateToggleBtn _GameStartTitle;
     {
         OpenCloseProtectWindow(false);
         MyExceptionManager.instance.OPCloseConectingWaiting(false);
-        ResetRegText();
         if (ReturnInfoIsSucess)
         {
+            ResetRegText();
             InputAccount.Text = string.Empty;
             InputPassWord.Text = string.Empty;
             OpenCloseRegistrationWindow(false);
@@ -1367,6 +1368,9 @@ private int state
         m_PingSvr = false;
 
         StopCoroutine("PingConnect");
+        // The stopped coroutine never reaches its DestroyPing, so its probe is destroyed here.
+        if (m_Ping != null)
+            m_Ping.DestroyPing();
     }
 
     IEnumerator PingConnect()
@@ -1389,7 +1393,7 @@ private int state
 
         while (m_PingSvr)
         {
-            Ping ping = new Ping(resServerIP);
+            Ping ping = m_Ping = new Ping(resServerIP);
             while (!ping.isDone && m_PingSvr)
             {
                 yield return new WaitForSeconds(0.1f);

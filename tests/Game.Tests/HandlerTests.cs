@@ -123,6 +123,13 @@ namespace Game.Tests
             {
                 Assert.True(GameHarness.RunUntil(() => GameData.instance.StreetEvent.Count == 2));
                 Assert.Equal(new[] { 3, 12 }, GameData.instance.StreetEvent.Keys.OrderBy(k => k));
+
+                // the window moves on twice: the second move leaves thirteen kept events behind
+                PtCntStreetEventList next = new PtCntStreetEventList();
+                for (int house = 20; house < 32; house++) next.Add(new PtCntStreetEventInfo { HouseNo = house });
+                GameData.instance.RefreshStreetEvent(20, 40, next);
+                GameData.instance.RefreshStreetEvent(60, 80, new PtCntStreetEventList { new PtCntStreetEventInfo { HouseNo = 65 } });
+                Assert.Equal(new[] { 65 }, GameData.instance.StreetEvent.Keys);
             }
         }
 

@@ -241,6 +241,23 @@ namespace Game.Tests
             Assert.Equal(string.Empty, NativeDataManager.TypeGetServerChoice());
             Assert.Empty(harness.Server.Requests.Where(r => r.Kind != "web"));
         }
+
+        [Fact]
+        public void Start_ServerIndexRefused_LoginShowsCheckNetwork_AndChoosingTheServerAsksAgain()
+        {
+            harness = new GameHarness(Data("web", "/serverindex", "\"{\\\"Result\\\":\\\"Fail\\\"}\""));
+            StartLoginScene();
+            Assert.True(GameHarness.RunUntil(() => Shown(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL)));
+
+            LoginWith("player@local.test", "secret1");
+            Assert.True(GameHarness.RunUntil(() => Shown(CatsGameDefines.LOGIN_CHECK_NETWORK_LINK)));
+            Assert.Empty(harness.Server.Requests.Where(r => r.Kind != "web"));
+            for (int asked = 2; asked <= 3; asked++)
+            {
+                Get<UIButton>("ChooseSeverBtn").Tap();
+                Assert.True(GameHarness.RunUntil(() => Sent("web").Count(r => r.Path == "/serverindex") == asked));
+            }
+        }
         #endregion
 
         #region login screen
@@ -302,6 +319,20 @@ namespace Game.Tests
             Assert.Equal("secret2", Get<MyTextField>("PassWordBox").Text);
             Assert.True(Get<UIPanel>("Registration Window").IsHidden());
             Assert.Equal(NetState.Disconnect, NetControl.instance.netbase.netstate);
+        }
+
+        [Fact]
+        public void Register_Refused_KeepsTheTypedAccountAndPassword()
+        {
+            OpenLogin(Data("game", "4001", "[{\"msg\":4103,\"args\":[{\"PtKeyValueInfo\":{\"Key\":\"1\",\"Value\":\"AccountExist\"}}]}]"));
+            Get<UIButton>("RegisterBtn").Tap();
+            Get<MyTextField>("InputAccount").Text = "new@local.test";
+            Get<MyTextField>("InputPassWord").Text = "secret2";
+            Get<UIButton>("RegiConfirmBtn").Tap();
+            Assert.True(GameHarness.RunUntil(() => Shown("This account is already registered.")));
+
+            Assert.Equal("new@local.test", Get<MyTextField>("InputAccount").Text);
+            Assert.Equal("secret2", Get<MyTextField>("InputPassWord").Text);
         }
 
         [Fact]
@@ -405,6 +436,10 @@ namespace Game.Tests
             Assert.Equal("pw0003", kept.Password);
             Assert.Equal(kept.MainKey, GameData.instance.CurCountName.MainKey);
             Assert.False(GameData.instance.IsContainSetCurAccout("second@local.test"));
+
+            // logging in again with the only stored account keeps it as the current one
+            GameData.instance.CreatAcountInfo("first@local.test", "pw0004");
+            Assert.Equal("first@local.test", GameData.instance.CurCount);
         }
 
         #region link rules
