@@ -21,7 +21,7 @@ public static class CatsGameDefines
     static readonly string WEB_ROOT = "http://" + GAME_HOST + ":" + GAME_WEB_PORT;
     // the chosen game server; set by NetControl.SetIPPath from the server list
     public static string LAST_GAME_NETWORK_IP = GAME_HOST;
-    public static short LAST_GAME_PORT = short.Parse(Setting("GAME_PORT", "18009"));
+    public static short LAST_GAME_PORT = (short)ushort.Parse(Setting("GAME_PORT", "18009"));
 
     public static string REQUEST_GAME_UPDATE_URL = WEB_ROOT + "/serverindex";
     public static string Game_LOGIN_SERVER_LIST = WEB_ROOT + "/serverlist";

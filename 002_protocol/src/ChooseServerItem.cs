@@ -129,7 +129,8 @@ public class ChooseServerItem
         if (ls.Length == 4)
         {
             temp.Server = ls[0];
-            // Non-numeric ports throw; values above 32767 wrap when cast to short.
+            // Non-numeric ports throw; values above 32767 wrap when cast to short, and NetBase reads
+            // the port back unsigned.
             temp.Port = (short)(int.Parse(ls[1]));
             temp.Name = ls[2];
             temp.LanguageSign = ls[3];

@@ -112,7 +112,7 @@ public partial class NetBase : protocol.EyeDogProto.ClientRequest.IReceiveReques
 
         TcpClient client = new TcpClient();
         m_Client = client;
-        int gameport = CatsGameDefines.LAST_GAME_PORT;
+        int gameport = (ushort)CatsGameDefines.LAST_GAME_PORT;
         LogManager.Log_NetBase("NetBase : ConnectPolicy {0}:{1}, game port {2}", host, port, gameport);
 
         Thread reader = new Thread(() => Run(client, host, port, gameport));

@@ -78,7 +78,11 @@ public static class PetListCofig
             XmlNodeList nodeList1 = element2.ChildNodes;
             for (int j = 0; j < nodeList1.Count; ++j)
             {
-                // Every child must be an element; a comment or text child fails this cast.
+                if (nodeList1[j].NodeType == XmlNodeType.Comment)
+                {
+                    continue;
+                }
+                // Every other child must be an element; a text child fails this cast.
                 XmlElement element3 = (XmlElement)nodeList1[j];
                 string name = element3.Name;
                 if (name == "Tail")
