@@ -108,9 +108,9 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
                     PtCntUserDogInfo dogInfo = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[i];
                     if (dogInfo.UserDogID == myuserdogid)
                     {
-                        // The mate owner id stored on the local pet replaces the incoming
-                        // mateuserid, and the visited-house check below uses this stored value.
-                        mateuserid = dogInfo.MateUserID;
+                        // The incoming mate owner id is stored on the local pet, and the
+                        // visited-house check below uses it.
+                        dogInfo.MateUserID = mateuserid;
                         // Resetting the last mating time to this early date makes the next mating
                         // count as the first of the day, so the daily counter is refilled from the
                         // server limit.
@@ -413,11 +413,11 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
         if (UIHouse.instance != null)
         {
             UnityEngine.Object.Destroy(GameObject.Find("FetationInteract"));
-            // The pet is matched against the owner of the currently selected pet.
+            // The pet is the player's own, so it is matched under the player's user id.
             foreach (newGameMain.SceneDogs xsceneDog in newGameMain.instance.dogList)
             {
                 if (xsceneDog.dog_ID == myuserdogid
-                    && xsceneDog.user_ID == newGameMain.instance.selectDogManager.user_id) 
+                    && xsceneDog.user_ID == GameData.instance.RoleInfo.UserID) 
                 {
                     xsceneDog.petModel.GetComponent<AllPetManager>().DestroyPregnantState();
                     break;
@@ -756,8 +756,9 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
        Debug.Log("On_MS2C_ExchangeBabyDogOK: " + canUseHgdtCard + "||usedHgdtCardID: " + usedHgdtCardID + "||usedHgdtCardNum: " + usedHgdtCardNum);
 
        newGameMain.instance.AddNewUserDog(userdog);
-       // With canUseHgdtCard 1 the card message is shown only if the bag holds the used card with
-       // at least the used count and the pet type is known; otherwise nothing is shown.
+       // With canUseHgdtCard 1 the used cards are taken from the bag's entry that holds at least
+       // the used count, and the card message is shown only if there is one and the pet type is
+       // known; otherwise nothing is shown.
        if (canUseHgdtCard == 1)
        {
            PtCntUserGoodsList m_CntUserGoodsList = GameData.instance.RoleInfo.GoodsBag;
@@ -767,6 +768,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
                PtCntUserGoodsInfo pair = (PtCntUserGoodsInfo)m_CntUserGoodsList[i];
                if (pair.GoodsID == usedHgdtCardID && pair.Num >= usedHgdtCardNum)
                {
+                   pair.Num -= usedHgdtCardNum;
                    m_CntUserGoodsList[i] = pair;
                    Debug.Log("UserDogID: "+userdog.UserDogID+"ItemID: "+userdog.DogItemID);
                    if (MyExceptionManager.instance != null && DogsInfoConfig.instance.Dog_IsExistDictInfo(userdog.DogItemID))

@@ -203,7 +203,9 @@ public class NetPremier : IReceiveRequest
         else// 目标用户动作列表为空，直接定义为抢夺失败
         {
             // Reports the rob at once with result 1 and evaluation 3, without opening the contest
-            // screen. It still goes through the PremierResultIsSending guard.
+            // screen. It still goes through the PremierResultIsSending guard; an earlier fight's
+            // battle info is dropped so that PremierOver keeps this rob's premierID.
+            GameData.instance.ContestBattleInfo = null;
             NetPremier.instance.PremierOver(premierID, 1, 3);
         }
 	}

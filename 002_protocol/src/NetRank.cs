@@ -159,9 +159,8 @@ public class NetRank : IReceiveRequest
 		{
 			UIHouse.instance.OPCloseConectingWaiting(false, true);
 		}
-		// Unlike the other list replies, this checks the instance rather than IsOn, so it also
-		// fills a chart that is not shown.
-		if (UIRankingChart.instance != null)
+		// As with the other list replies, the page is drawn only while the chart is open.
+		if (UIRankingChart.IsOn)
 		{
             UIRankingChart.instance.SetRequestPageDate(pageno, pagetotal);
 			UIRankingChart.instance.CreateRankList(ranklist);

@@ -169,6 +169,8 @@ public class UIDogsMateInfo : UIBaseShowObj<DogsLShowInfo>
         MarryDay.mText = DogsInfo.MarryDay;
         PregnancyState.mText = DogsInfo.PregnancyState;
         PregnanyHealth.mText = " ";
+        // A previous dog's countdown stops here; a pregnant dog starts its own below.
+        ShowOrHideBirthPuppyTime(false);
         if (DogsInfo.HasPregDog)
         {
             PregnanyHealth.mText = CatsGameDefines.PregnantHealthValue + DogsInfo.PregFetation.ToString();

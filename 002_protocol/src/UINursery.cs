@@ -261,7 +261,8 @@ public class UINursery : UIBase
     }
     public void TakeInBabyDog(UIButton btn)
     {
-        // -1 is the "no baby loaded" marker set in the field initializer.
+        // -1 is the "no baby loaded" marker, set in the field initializer and when the room
+        // switched to has no baby.
         if (BabyDogID != -1L)
         {
             UINoteWindow note = new UINoteWindow();
@@ -354,7 +355,7 @@ public class UINursery : UIBase
     }
     public void InviteSendMsgSuccess(string note)
     {
-        MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.DEVICE_NOT_SUPPORT_MS);
+        MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.SEND_NOTE_SUCCESS);
     }
     public void SendMsgNotSupport(string note)
     {
@@ -375,14 +376,17 @@ public class UINursery : UIBase
                  //调用IOS窗体分享出去
                 WBShareInterface.SendSMS(url);
             }
-            // This block runs on every platform, including after the iPhone branch; the Android
-            // activity receives the text through SendMessage.
-            using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            // Every other platform goes through the Android activity, which receives the text
+            // through SendMessage.
+            else
             {
-                using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
                 {
-                    url += CatsGameDefines.GAME_VERSIN_UPDATE_URL;
-                    jo.Call("SendMessage",new object[]{url});
+                    using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                    {
+                        url += CatsGameDefines.GAME_VERSIN_UPDATE_URL;
+                        jo.Call("SendMessage",new object[]{url});
+                    }
                 }
             }
         }
@@ -436,6 +440,7 @@ public class UINursery : UIBase
          {
              timeObj.transform.localScale = new Vector3(0, 0, 0);
              hasBabyDog = false;
+             BabyDogID = -1L;
          }
         yield return new WaitForSeconds(0.5f);
         OPCloseConectingWaiting(false,false);
@@ -589,6 +594,7 @@ public class UINursery : UIBase
     UIButton _HasChooseToggle;
     GameObject _IconAndNum;
     SpriteText _NumTxt;
+    GameObject _hgdtCardIcon;
 
     private void Init_hgdtCard()
     {
@@ -623,12 +629,18 @@ public class UINursery : UIBase
         }
 
         StringBuilder str = new StringBuilder("X");
-        // A new icon object is created on each call and parented under the count text.
+        // A new icon object is created on each call, in place of the previous one, and parented
+        // under the count text.
         GoodsManager.GoodItem itemInfo = GoodsManager.instance.Good_GetDictInfo(99024);//高级转换卡
         string path = "New Prefab/Goods/" + itemInfo.Icon.ToLower();
+        if (_hgdtCardIcon != null)
+        {
+            Destroy(_hgdtCardIcon);
+        }
         Transform itemIcon = HelperTool.NewGameObject(path).transform;
         if (itemIcon != null)
         {
+            _hgdtCardIcon = itemIcon.gameObject;
             itemIcon.transform.parent = _NumTxt.transform.parent;
             itemIcon.localPosition = new Vector3(-393, 3, 0);
             itemIcon.localScale = new Vector3(0.5f, 0.5f, 0.5f);

@@ -249,7 +249,9 @@ namespace Game.Tests
                 "4006": [ { "msg": 4139, "args": [ { "PtCntUserRoleInfo": {{rival}} }, { "PtCntUserDogList": {{dogs}} } ] } ],
                 "3500": [ { "msg": 3551, "args": [ { "PtIntList": [ 1 ] }, { "PtCntUserRoleInfo": {{rival}} }, { "PtCntUserDogList": {{dogs}} }, { "long": 77 } ] } ],
                 "3501": [ { "msg": 3553, "args": [ { "long": 77 }, { "byte": 1 }, { "byte": 3 }, { "PtIntKeyValueList": [] },
-                    { "int": 30 }, { "int": 5 }, { "int": 2 }, { "PtCntUserGoodsList": [] } ] } ] }
+                    { "int": 30 }, { "int": 5 }, { "int": 2 }, { "PtCntUserGoodsList": [] } ] } ],
+                "3502": [ { "msg": 3555, "args": [ { "PtIntList": [ 1 ] }, { "PtCntUserRoleInfo": {{rival}} }, { "PtCntUserDogList": {{dogs}} },
+                    { "long": 88 }, { "int": 0 }, { "string": "1900-01-01 00:00:00" } ] } ] }
                 """);
             UIHouse house = House();
             LoadingLevelControl loader = new GameObject("LoadingLevelControl").AddComponent<LoadingLevelControl>();
@@ -282,6 +284,11 @@ namespace Game.Tests
             Assert.Equal(3, report.ReadByte());
             Assert.True(GameData.instance.winPremier);
             Assert.Equal(3, GameData.instance.VisitUserRoleInfo.PremierCup);
+
+            // A rob on pets without motions is reported at once, with the rob's own id
+            NetPremier.instance.AskRob(20002);
+            Assert.True(GameHarness.RunUntil(() => Sent(h, 3501).Count == 2));
+            Assert.Equal(88, Sent(h, 3501)[1].ReadLong());
         }
         #endregion
 
@@ -579,6 +586,22 @@ namespace Game.Tests
                 + "ExchangeDogConfigBtn:UIButton, UsehgdtCardTxt:SpriteText, UseGoodsBtn:UIButton, HasChooseToggle:UIButton, Icon&Num, NumTxt:SpriteText");
             EngineLoop.Frame();
             UIButton adopt = Find<UIButton>("TakeInButton");
+            Func<string, bool> says = msg => GameHarness.RunUntil(() => Find<SpriteText>("ExceptionMessageText").Text == msg);
+
+            // A sent invite message is told as sent
+            nursery.InviteSendMsgSuccess("");
+            Assert.True(says(CatsGameDefines.SEND_NOTE_SUCCESS));
+
+            // The next room has no baby, so adopting there asks for none; the room after it is the first again
+            UIButton next = Find<UIButton>("SwitchNextCat");
+            next.Tap();
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.BabyDogInfo.BabyDogID == -1));
+            adopt.Tap();
+            Assert.NotEqual(CatsGameDefines.ComfirmTakeDog, notes.NoteText1.Text);
+            Assert.True(says(CatsGameDefines.BABYHOUSENODOG));
+            next.Tap();
+            Assert.True(GameHarness.RunUntil(() => GameData.instance.BabyDogInfo.BabyDogID == 500));
+            GameHarness.RunUntil(() => false, 700);
 
             // Without the card: the adoption's confirm opens the card's buy prompt, whose confirm buys one
             adopt.Tap();

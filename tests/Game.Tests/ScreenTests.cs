@@ -395,6 +395,15 @@ namespace Game.Tests
             EngineLoop.Frames(30);
             Assert.StartsWith(CatsGameDefines.PregnantCountDownValue, panel.BirthPuppyCounter.Text);
 
+            // a dog that is not pregnant, shown next, stops the countdown
+            DogsLShowInfo single = new DogsLShowInfo();
+            single.SetNewData(new PtCntUserDogInfo());
+            panel.ShowInfo(single);
+            EngineLoop.Frame();
+            Assert.Equal(" ", panel.BirthPuppyCounter.Text);
+            EngineLoop.Frames(30);
+            Assert.Equal(" ", panel.BirthPuppyCounter.Text);
+
             dog.LastParturitionTime = DateTime.Now.AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss");
             info.SetNewData(dog);
             panel.ShowInfo(info);
