@@ -110,8 +110,8 @@ namespace LaserFrameWork
                 if (CheckWithPosition != null && CheckWithPosition(TransformCollection[transf].CurPosition, transf.position))
                 {
                     // Here the message goes through LogManager, where string.Format parses it, so
-                    // braces in the object name affect the output.
-                    LogManager.Log_Error("Name:" + transf.name + "  the new position is wrong");
+                    // the object name goes in as an argument and braces in it stay as they are.
+                    LogManager.Log_Error("Name:{0}  the new position is wrong", transf.name);
                 }
 
             }

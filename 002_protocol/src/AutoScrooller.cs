@@ -34,7 +34,7 @@ public class AutoScrooller : MonoBehaviour
     public void SetupScroller(List<UIListItemContainer> list, float pos)
     {
         ScroList.Clear();
-        ScroList = list;
+        ScroList = new List<UIListItemContainer>(list);
         wmessagescroll_pos = 1f;
         delta_pos = pos;
         IsneedDetroy = true;

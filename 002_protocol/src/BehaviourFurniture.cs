@@ -133,9 +133,9 @@ public class BehaviourFurniture : BehaviourInterface
 				this.mTime = 0f;
 				this.mOwnerAnim.Stop (((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name);
 				if (this.mCurrentIndex < this.mCurrentCount - 1) {
-					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].wrapMode = WrapMode.ClampForever;
-					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].layer = 0;
 					this.mCurrentIndex++;
+					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].wrapMode = WrapMode.Loop;
+					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].layer = 0;
 					AnimationManager.Instance.CrossFade (this.mOwnerAnim, ((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name);
 				}
 				else
@@ -147,7 +147,7 @@ public class BehaviourFurniture : BehaviourInterface
 					this.mCurrentAnimationList = (ArrayList)this.mAnimationList [this.mPlayListIndex];
 					this.mCurrentIndex = 0;
 					this.mCurrentCount = this.mCurrentAnimationList.Count;
-					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].wrapMode = WrapMode.ClampForever;
+					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].wrapMode = WrapMode.Loop;
 					this.mOwnerAnim [((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name].layer = 0;
 					AnimationManager.Instance.CrossFade (this.mOwnerAnim, ((AnimDes)this.mCurrentAnimationList [this.mCurrentIndex]).Name);
 				}

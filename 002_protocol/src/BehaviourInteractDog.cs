@@ -344,6 +344,8 @@ public class BehaviourInteractDog : BehaviourInterface {
 						if(mCurrentAnimList == null)
 						{
 						Debuger.Log("--- RandomAction error-----"+petManager.mCurrentInteractAction);
+						// Without a list, the starter asks to end as a responder does.
+						petManager.mShouldEndInteract = true;
 						}
 						// A starter counts only in mCurrentPlayTime and a responder only in
 						// mCurrentInteractTime. Both share the same limit.
@@ -701,9 +703,11 @@ public class BehaviourInteractDog : BehaviourInterface {
 				}
 				break;
 			case INTERACT_STATE_DOG.STATE_INTERATER:
-				if(owner.animation[mCurrenAnim] == null)
+				// Without a list or its clip there is nothing to time, so the state does not advance.
+				if(mCurrentAnimList == null || owner.animation[mCurrenAnim] == null)
 				{
 					Debuger.Log("mmmmmmmmmmmmmmmmmmmm"+mCurrenAnim);
+					break;
 				}
 				mCurrentTime += Time.deltaTime;
 				if(mCurrentTime > owner.animation[mCurrenAnim].length)

@@ -27,7 +27,7 @@ public static class Debuger
 
 /// <summary>
 /// Scene-level debug helper that keeps the on-screen log text and schedules delayed tool calls. The
-/// instance is looked up by the object name "Doraemon" only on first access.
+/// instance is looked up by the object name "Doraemen" only on first access.
 /// </summary>
 public class Doraemen : MonoBehaviour
 {

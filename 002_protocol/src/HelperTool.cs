@@ -341,9 +341,9 @@ public static class HelperTool
         {
             return Quaternion.identity;
         }
-        // Reads only three components and sets w to 0, so the result is not normalized; fewer than
+        // The three entries are Euler angles in degrees, so "0,0,0" is no rotation; fewer than
         // three entries gives identity.
-        return new Quaternion(float.Parse(tmp_string[0]), float.Parse(tmp_string[1]), float.Parse(tmp_string[2]), 0);
+        return Quaternion.Euler(float.Parse(tmp_string[0]), float.Parse(tmp_string[1]), float.Parse(tmp_string[2]));
     }
 
     // 序列化三维向量串
@@ -428,7 +428,7 @@ public static class HelperTool
 
     /// <summary>
     /// Builds a path from the nearest ancestor named "Null" down to the found object, e.g.
-    /// "Null/body/head"; empty if the object is not found.
+    /// "Null/body/head"; empty if the object is not found or has no such ancestor.
     /// </summary>
     public static string FillSkeletonPart(string skeleton)
     {
@@ -457,8 +457,7 @@ public static class HelperTool
     {
         GameObject parent = pettarget;
         GameObject child = parent;
-        // Climbs parents until one is named "Null"; the loop requires such an ancestor, because
-        // reaching the root gives a null parent.
+        // Climbs parents until one is named "Null"; reaching the root without one fails.
         while (!child.name.Equals("Null"))
         {
             if (str == string.Empty)
@@ -470,6 +469,10 @@ public static class HelperTool
                 str = "/" + child.name + str;
             }
             parent = child;
+            if (parent.transform.parent == null)
+            {
+                return false;
+            }
             child = parent.transform.parent.gameObject;
         }
         return true;
@@ -525,11 +528,12 @@ public static class HelperTool
     public static void PlaySound(GameObject obj, string soundName, float volume,
         bool loop, bool ignoreListenerVolume)
     {
+        GameObject tmp_sound = null;
         try
         {
             // Each call makes a throwaway child object named after the sound, so one host can play
             // overlapping sounds.
-            GameObject tmp_sound = new GameObject(soundName.ToLower());
+            tmp_sound = new GameObject(soundName.ToLower());
             PutGameObjectToParent(obj, tmp_sound, Vector3.zero, Quaternion.identity);
 
             AudioSource tmp_src = (AudioSource)tmp_sound.AddComponent(typeof(AudioSource));
@@ -548,6 +552,11 @@ public static class HelperTool
         }
         catch
         {
+            // A sound that fails (e.g. no clip under that name) leaves no child behind.
+            if (tmp_sound != null)
+            {
+                UnityEngine.Object.Destroy(tmp_sound);
+            }
             Debuger.LogError("Failed to play sound: " + soundName);
         }
     }

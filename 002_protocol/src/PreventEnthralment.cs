@@ -8,10 +8,11 @@ public class PreventEnthralment : MonoBehaviour
     {
         get
         {
-            if (_instance == null)
+            if ((object)_instance == null)
             {
-                // Created with new on a MonoBehaviour, so it is not attached to a GameObject. It
-                // only works because ShowGameAdmonish uses no engine state.
+                // Created with new on a MonoBehaviour, so it is not attached to a GameObject and the
+                // engine's == calls it null; hence the plain reference test above. It only works
+                // because ShowGameAdmonish uses no engine state.
                 _instance = new PreventEnthralment();
             }
             return _instance;

@@ -102,6 +102,7 @@ public class testAvatar : MonoBehaviour
             }
         }
         temp += "\"/>";
+        Destroy(gameObject);   // the local copy, not this helper's own object
         Debuger.Log(temp);
     }
 

@@ -183,7 +183,7 @@ namespace UnityEngine
         }
 
         // 先绕 Z，再绕 X，最后绕 Y
-        internal static Quaternion Euler(float x, float y, float z)
+        public static Quaternion Euler(float x, float y, float z)
         {
             return Multiply(Multiply(AngleAxis(y, 0, 1, 0), AngleAxis(x, 1, 0, 0)), AngleAxis(z, 0, 0, 1));
         }

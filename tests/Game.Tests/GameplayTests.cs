@@ -219,6 +219,39 @@ namespace Game.Tests
             Assert.Equal(saved, back.GetPlayerData(back).LastRobTime);
         }
 
+        [Fact]
+        public void AutoScrooller_ASecondSetupWithTheCallersRefilledListShowsItsRows()
+        {
+            EngineLoop.Reset();
+            AutoScrooller scroller = new GameObject("AutoScrooller").AddComponent<AutoScrooller>();
+            scroller.Mover_List = new GameObject("Mover_List").AddComponent<UIScrollList>();
+            var rows = new System.Collections.Generic.List<UIListItemContainer>();
+            rows.Add(new GameObject("news1").AddComponent<UIListItemContainer>());
+            scroller.SetupScroller(rows, 0.1f);
+            rows.Clear();
+            rows.Add(new GameObject("news2").AddComponent<UIListItemContainer>());
+            rows.Add(new GameObject("news3").AddComponent<UIListItemContainer>());
+            scroller.SetupScroller(rows, 0.1f);
+
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(2, scroller.Mover_List.Count);
+        }
+
+        [Fact]
+        public void HelperTool_SkeletonPathNeedsANullAncestorAndAQuaternionEntryIsEulerAngles()
+        {
+            EngineLoop.Reset();
+            GameObject body = new GameObject("body");
+            body.transform.parent = new GameObject("Null").transform;
+            new GameObject("head").transform.parent = body.transform;
+            new GameObject("tail");
+            Assert.Equal("Null/body/head", HelperTool.FillSkeletonPart("head"));
+            Assert.Equal(string.Empty, HelperTool.FillSkeletonPart("tail"));
+
+            Assert.Equal(Quaternion.identity, HelperTool.ParseQuaternion("0,0,0"));
+            Assert.True(Vector3.Distance(Vector3.right, HelperTool.ParseQuaternion("0,90,0") * Vector3.forward) < 1e-4f);
+        }
+
         class Resource : Base
         {
             public int managed, unmanaged;

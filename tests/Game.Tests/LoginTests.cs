@@ -380,6 +380,16 @@ namespace Game.Tests
             }
             Assert.Equal(CatsGameDefines.UsePrivacyAgreement, l2.Cur_Show_Name);
             Assert.True(l2.L2Window.gameObject.active);
+
+            // The broadcast window, shown again, holds only the new text's rows.
+            UIL2Broad broad = W<UIPanel>("UIL2Broad").gameObject.AddComponent<UIL2Broad>();
+            broad.NoteScroller = W<UIScrollList>("BroadScroller", broad.gameObject);
+            broad.Show("first\nsecond");
+            Component first = (Component)broad.NoteScroller.GetItem(0);
+            broad.Show("third");
+            EngineLoop.Frame();
+            Assert.Equal(1, broad.NoteScroller.Count);
+            Assert.True(first == null);
         }
         #endregion
 

@@ -57,7 +57,7 @@ namespace SolroTor
                     continue;
                 C.enabled = Show_hide;
             }
-            if (!Include_Self)
+            if (Include_Self)
             {
                 UnityEngine.BoxCollider col2 = param_Obj.GetComponent<UnityEngine.BoxCollider>();
                 if (null == col2)
