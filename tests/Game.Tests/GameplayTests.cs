@@ -73,6 +73,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LevelUp_RefillsTheBonesOfEveryCommonDog()
+        {
+            EngineLoop.Reset();
+            SceneWithDog(newGameMain.GameScene.LOGIN_SCENE, 100);
+            PtCntUserDogInfo second = new PtCntUserDogInfo();
+            second.UserDogID = 8;
+            second.C_MaxBones = 10;
+            GameData.instance.RoleInfo.DogList.Add(second);
+
+            // the first dog (also common) is refilled too, before the second is reached
+            GameData.instance.LevelUpdateDogEnergy();
+            Assert.Equal(10, ((PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[1]).Bones);
+        }
+
+        [Fact]
         public void BuildingProcesser_TapOnTheParkBuildingTakesTheDogToThePark()
         {
             EngineLoop.Reset();

@@ -226,6 +226,10 @@ namespace Game.Tests
             Assert.Equal("localhost", NativeDataManager.TypeGetServerChoice());
             Assert.Equal("Local Server", Get<UIButton>("ChooseSeverBtn").Text);
             Assert.Equal("http://localhost:8080/findpassword", CatsGameDefines.LAST_GAME_FINDPASSWORD_PATH);
+            // another server's choice gets that server's addresses
+            NetControl.instance.SetIPPath("127.0.0.1", GameHarness.GamePort);
+            Assert.Equal("http://127.0.0.1:8080/findpassword", CatsGameDefines.LAST_GAME_FINDPASSWORD_PATH);
+            NetControl.instance.SetIPPath("localhost", GameHarness.GamePort);
         }
 
         [Fact]
@@ -439,6 +443,7 @@ namespace Game.Tests
             Assert.True(gd.IsContainSetCurAccout("second@local.test"));
             Assert.Equal(gd.CurCountName.MainKey, PlayerPrefs.GetString(CatsGameDefines.CurConutMainKeyStr));
             gd.DeleteOneConuntInfo(gd.CurCountName.MainKey);
+            Assert.Equal("first@local.test", gd.CurCountName.Account);
 
             gd.ReSetGameDate();
             GameData.CtAccounINFO kept = GameData.instance.AccounDict.Values.Single();
