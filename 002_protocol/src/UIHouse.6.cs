@@ -100,7 +100,7 @@ public partial class UIHouse : UIBase {
             // The loop ended before reaching the page limit, so the list ran out and the last page
             // may be partial.
             if (belowzero_index < CatsGameDefines.SHOP_REFLASH_PAGE) {
-                if (index % 8 != 0 && index % 4 < 4) {
+                if (index % 8 != 0 && index % 4 != 0) {
                     GameObject emptyItem = (GameObject)Instantiate(empty_item);
                     emptyItem.transform.parent = listitem[index / 8].transform;
                     // The filler goes into the rightmost column slot, x 264, on the row where pos
@@ -121,9 +121,9 @@ public partial class UIHouse : UIBase {
         }
 
         SetPointPageSlider(ShopPointerBtnS);
-        // Page count is taken from the loaded count plus one. For example, 8 loaded gives 9, which
-        // gives 2 pages; 7 loaded gives 8, which gives 1 page.
-        int totalitem = shopdiamond_isload[(int)shopdiamond_state] + 1;
+        // Page count is taken from the loaded count. For example, 8 loaded gives 1 page; 9 loaded
+        // gives 2 pages.
+        int totalitem = shopdiamond_isload[(int)shopdiamond_state];
         int totalpages = (totalitem % 8 == 0) ? totalitem / 8 : totalitem / 8 + 1;
         SetPagesShowNum(totalpages);
     }
@@ -196,7 +196,7 @@ public partial class UIHouse : UIBase {
         // The list ran out before a page was completed. A partial page, if one was started, is
         // padded and added here.
         if (!issuitable) {
-            if (i % 8 != 0 && i % 4 < 4) {
+            if (i % 8 != 0 && i % 4 != 0) {
                 GameObject emptyItem = (GameObject)Instantiate(empty_item);
                 emptyItem.transform.parent = listitem.transform;
                 pos.x = 264;
@@ -379,7 +379,7 @@ public partial class UIHouse : UIBase {
         // stay current.
         AdsManager.Instance.AdsRefreshDate();
         SetPointPageSlider(ShopPointerBtnS);
-        int i = shopdiamond_isload[(int)shopdiamond_state] + 1;
+        int i = shopdiamond_isload[(int)shopdiamond_state];
         int totalpages = (i % 8 == 0) ? i / 8 : i / 8 + 1;
         SetPagesShowNum(totalpages);
     }
@@ -721,7 +721,7 @@ public partial class UIHouse : UIBase {
 
     /// <summary>
     /// An empty field puts back the current count and marks the field as a placeholder with Data
-    /// set to -1. Convert.ToInt32 throws on text that is not a number.
+    /// set to -1. Text that is not a number sets the count to 0, as TryParse does.
     /// </summary>
     private void LostFocusOnBuyNum(UITextField tf) {
         if (tf.Text.Length == 0) {
@@ -730,7 +730,7 @@ public partial class UIHouse : UIBase {
             tf.Text = buyinfo.num.ToString();
         }
         else {
-            buyinfo.num = Convert.ToInt32(tf.Text);
+            int.TryParse(tf.Text, out buyinfo.num);
         }
     }
     private void FocusOnBuyNum(UITextField tf) {

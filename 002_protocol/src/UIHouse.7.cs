@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 public partial class UIHouse : UIBase
 {
@@ -603,7 +604,7 @@ public partial class UIHouse : UIBase
             {
                 // The string repeats the offset and colour exactly as they were applied to the
                 // material: offset x, offset y, then R, G, B, each in 0..1 for the colours.
-                string posstr = (PatternSlider_X.Value - 0.5f).ToString() + "," + (0.5f - PatternSlider_Y.Value).ToString() + "," + PatternSlider_R.Value.ToString() + "," + PatternSlider_G.Value.ToString() + "," + PatternSlider_B.Value.ToString();
+                string posstr = (PatternSlider_X.Value - 0.5f).ToString(CultureInfo.InvariantCulture) + "," + (0.5f - PatternSlider_Y.Value).ToString(CultureInfo.InvariantCulture) + "," + PatternSlider_R.Value.ToString(CultureInfo.InvariantCulture) + "," + PatternSlider_G.Value.ToString(CultureInfo.InvariantCulture) + "," + PatternSlider_B.Value.ToString(CultureInfo.InvariantCulture);
                 NetControl.instance.netbase.DogDrawPattern(newGameMain.instance.selectDogManager.dog_id, 99004, " ", 1, mCurrentPatternID, posstr);
             }
             else

@@ -94,7 +94,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DiamondShop_DiamondTabListsThePacksAndAPackGoesToThePayPathUnpaid()
+        public void DiamondShop_DiamondTabListsThePacksAndAPackGoesToThePayPathUnpaid_TheGoldTabListsTheGoldPacks()
         {
             using (GameHarness h = new GameHarness(GameHarness.StartData()))
             {
@@ -124,6 +124,13 @@ namespace Game.Tests
                 Part(tile, "Diamond_Icon");
                 Part<UIButton>(tile, "ShopItemBuyBtn");
                 Field(house, "Diamond_Item", tile);
+                GameObject gold = Part(prefabs, "Gold_Item");
+                Part<UIStateToggleBtn>(gold, "Price_Icon");
+                Part<SpriteText>(gold, "Diamod_Num");
+                Part<SpriteText>(gold, "Diamond_Cost");
+                Part<UIButton>(gold, "ShopItemBuyBtn");
+                Field(house, "Gold_Item", gold);
+                Resources.Add("New Prefab/diamond/Gold_bag", Part(prefabs, "Gold_bag"));
                 DiamondInfoTable.LoadConfig("Config/DiamondInfo");
                 Field(house, "DiamondInfoList", DiamondInfoTable.DiamondInfoList);
                 foreach (DiamondInfo info in DiamondInfoTable.DiamondInfoList)
@@ -148,6 +155,12 @@ namespace Game.Tests
                 Assert.Contains("GameAccount=player%40localhost", order.Body);
                 Assert.Equal(50, GameData.instance.AccountInfo.Cash);
                 Assert.Equal(string.Empty, UINoteWindow.instance.NoteText1.Text);
+
+                // The gold tab: one page, not full, with the three packs of MallGoldInfo.xml
+                Assert.Equal("gold", l2.L2Type_rb[1].name);
+                l2.L2Type_rb[1].Tap();
+                Assert.Equal(1, list.Count);
+                Assert.Equal(new[] { 1000, 5500, 12000 }, list.GetItem(0).gameObject.GetComponentsInChildren<UIButton>().Select(b => (int)b.Data));
             }
         }
 

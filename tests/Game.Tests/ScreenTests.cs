@@ -372,6 +372,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Toy_UsedInASceneItsListLeavesOutNamesTheScenesItIsFor()
+        {
+            using (GameHarness h = InGame("{}", "{}"))
+            {
+                GoodsManager.GoodItem rope = GoodsManager.instance.Good_GetDictInfo(9101);
+                UIButton card = BagCard(9101);   // the skipping rope, here for the backyard and the bathroom
+                rope.Scene = "1,5";
+                try
+                {
+                    EngineLoop.Frame();
+                    card.Tap();
+                    Assert.True(GameHarness.RunUntil(() => UINoteWindow.instance.NoteText1.Text
+                        == CatsGameDefines.CANNOT_USE_THE_PROP_IN_SCENE.Replace("XX", "backyard, bathroom")));
+                }
+                finally
+                {
+                    rope.Scene = "1";
+                }
+            }
+        }
+
+        [Fact]
         public void DogsMateInfo_CountsDownEachSecondToTheBirthAndBlanksOnceItIsDue()
         {
             EngineLoop.Reset();
