@@ -416,13 +416,20 @@ public partial class UIHouse : UIBase
     public void OnShareBySMSButtonClick(UIButton btn)
     {
         Debuger.Log("OnShareBySMSButtonClick");
-        // On Android the text is handed to the current Unity activity's SendMessage method, which
-        // must exist in the Java side.
-        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        // iPhone sends the SMS through WBShareInterface. On Android the text is handed to the
+        // current Unity activity's SendMessage method, which must exist in the Java side.
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+            WBShareInterface.SendSMS(GetShareContent());
+        }
+        else
+        {
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                jo.Call("SendMessage", new object[] { GetShareContent() });
+                using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                {
+                    jo.Call("SendMessage", new object[] { GetShareContent() });
+                }
             }
         }
     }
@@ -550,8 +557,9 @@ public partial class UIHouse : UIBase
                 {
                     // Popping the current page's start ID leaves the previous page's start ID on
                     // top. For example, a stack of [0, 57, 112] becomes [0, 57], and the fetch
-                    // restarts from 57.
-                    addfriend_page.Pop();
+                    // restarts from 57. The first page's 0 stays, so there it loads the first page.
+                    if (addfriend_page.Count > 1)
+                        addfriend_page.Pop();
                     Addfriend_Last_Online_ID = addfriend_page.Peek();
                 }
                 else
@@ -731,7 +739,7 @@ public partial class UIHouse : UIBase
     public void InviteServerVertifyCall(UIButton button)
     {
         string str = GameObject.Find("InviteInputTxt").GetComponent<UITextField>().Text;
-        if (str != null)
+        if (!string.IsNullOrEmpty(str))
         {
             OPCloseConectingWaiting(true, true);
             NetControl.instance.netbase.SetInviteCode(str);

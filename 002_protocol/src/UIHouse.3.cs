@@ -710,8 +710,8 @@ public partial class UIHouse : UIBase
         HideFriendDogInterUI();
 
         bool haveTakeCareTool = false;
-        // The loop does not stop at the first tool, so every 2001 stack in the bag sends its own
-        // request.
+        // The loop stops at the first tool, so one press uses one tool however many 2001 stacks
+        // the bag holds.
         foreach (PtCntUserGoodsInfo goodInfo in GameData.instance.RoleInfo.GoodsBag)
         {
             if (goodInfo.GoodsID == 2001)
@@ -734,6 +734,7 @@ public partial class UIHouse : UIBase
                 {
                     NetControl.instance.netbase.UseDogUpgradeGoods(GameData.instance.RoleInfo.UserID, curMainDogInfo.UserDogID, goodInfo.GoodsID, goodInfo.UniqueID);
                 }
+                break;
             }
         }
 
@@ -766,9 +767,8 @@ public partial class UIHouse : UIBase
 
             int tmpUserId = GameData.instance.VisitUserRoleInfo.UserID;
 
-            // The indexer throws KeyNotFoundException if the visited user is not in FriendList, so
-            // this path needs that user to be a friend.
-            if (GameData.instance.FriendList[tmpUserId].RelationShip >= (int)relation)
+            // A visited user who is not in FriendList counts as relation 0, as when the buttons open.
+            if ((GameData.instance.FriendList.ContainsKey(tmpUserId) ? GameData.instance.FriendList[tmpUserId].RelationShip : 0) >= (int)relation)
             {
                 // The return button is bound to BreakInteract so the player can leave the
                 // animation, which resets both dogs.

@@ -400,7 +400,7 @@ public partial class UIHouse : UIBase
                         local1.localPosition = localPosition;
                         if (!used)
                         {
-                            return;
+                            break;
                         }
                     }
                 }

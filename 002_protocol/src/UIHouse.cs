@@ -25,9 +25,9 @@ public partial class UIHouse:UIBase {
     public void CpmfirmProposalApply(UINoteWindow note)
     {
         string[] temp= note.Data.ToString().Split('|');
-        // Data was packed as CommentMsg|RelatedUserID, so temp[0] is the comment id and temp[1]
-        // the related user; temp[2] does not exist in that two-part string, so this index throws
-        // unless Data carries a third field.
+        // Data was packed as CommentMsg|RelatedUserID, and CommentMsg holds both pet ids as
+        // "mine|theirs" (see NetMarry), so temp[0] is my pet, temp[1] the applicant's pet and
+        // temp[2] the applicant.
         NetControl.instance.netbase.AuditMakeProposal(int.Parse(temp[0]), int.Parse(temp[2]), int.Parse(temp[1]),1);
     }
 
@@ -913,11 +913,12 @@ public partial class UIHouse:UIBase {
 			
         if (friends_state == FRIENDS_STATE.Friends)
         {
-            // The new friend is drawn at once only when the current page has reached the end of
-            // the list; otherwise it shows after the next page change.
-            if (FriendListIndex >= My_Friends_List.Count && GetFriendShowItem != null)
+            // The new friend is drawn at once only when the current page is the last one and has
+            // a free slot; otherwise it shows after the next page change.
+            if (FriendListIndex + 10 > My_Friends_List.Count && GetFriendShowItem != null)
                 good_list.AddItem(GetFriendShowItem(fi));
             My_Friends_List.Add(fi);
+            ShowHideFriendNumStateText(true);
 
 
         }

@@ -306,6 +306,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void UIHouse_AtANonFriendsHouseAnInteractionAsksForTheRelationAndTakeCareUsesOneTool()
+        {
+            using GameHarness h = Server("""
+                {
+                "4006": [ { "msg": 4139, "args": [ { "PtCntUserRoleInfo": { "UserID": 20002, "RoleName": "Bob" } },
+                    { "PtCntUserDogList": [ { "UserID": 20002, "UserDogID": 7, "DogItemID": 1, "Gender": 2, "FetationHealth": 50 } ] } ] } ] }
+                """);
+            UINoteWindow notes = Notes();
+            UIHouse house = House();
+            Make(house.gameObject, "OpenTheDoorBtn:UIButton, PracticeManager:PracticeManager", house);
+            typeof(UIHouse).GetField("MainFrameWindows", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, new UIBase.Panel[0]);
+            Login(h);
+            house.VisitRoleInfoHouse(20002);
+            Assert.True(GameHarness.RunUntil(() => newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE));
+
+            // Bob is no friend: his dog is at relation 0, short of the second action's level
+            typeof(UIHouse).GetField("mSelectedFriendDog", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(house, newGameMain.instance.dogList.Single(d => d.dog_ID == 7).petModel);
+            house.DoInteractActionTwo(null);
+            Assert.Equal(CatsGameDefines.NeedAchieveFamilarLevel, notes.NoteText1.Text);
+
+            // Two stacks of the care tool: one press uses one tool, on the visited female
+            house.curSelectDogInfo = GameData.instance.VisitUserRoleInfo.DogList.Cast<PtCntUserDogInfo>().Single();
+            GameData.instance.RoleInfo.GoodsBag.Add(new PtCntUserGoodsInfo { GoodsID = 2001, UniqueID = "c1", Num = 1 });
+            GameData.instance.RoleInfo.GoodsBag.Add(new PtCntUserGoodsInfo { GoodsID = 2001, UniqueID = "c2", Num = 1 });
+            house.DoInteractTakeCare(null);
+            Assert.True(GameHarness.RunUntil(() => Sent(h, 4016).Count > 0));
+            Assert.False(GameHarness.RunUntil(() => Sent(h, 4016).Count > 1, 500));
+            OutStream care = Sent(h, 4016).Single();
+            Assert.Equal(new[] { 20002, 7, 2001 }, new[] { care.ReadInt(), care.ReadInt(), care.ReadInt() });
+            Assert.Equal("c1", care.ReadString());
+        }
+
+        [Fact]
         public void UIHouse_FriendPagesShowTenFriendsOnlineFirstAndWrapAround()
         {
             EngineLoop.Reset();
@@ -341,6 +375,34 @@ namespace Game.Tests
             Assert.Equal(CatsGameDefines.PageNumShowText.Replace("X", "3"), page.Text);
             Assert.Equal("F5 F4 F3 F2 F1", Rows(list));
             Assert.Equal(20, GameData.instance.FriendList_Index);
+
+            // F5 logs in and out while the friends panel shows his row: white face, then grey again
+            SimpleSprite face = list.GetItem(0).gameObject.transform.Find("CareFriendImage").GetComponent<SimpleSprite>();
+            UIHouse.cur_showstate = UIHouse.SHOW_STATE.Friends_State;
+            house.FrendsLogInOut(20005, true);
+            Assert.Equal(Color.white, face.Color);
+            house.FrendsLogInOut(20005, false);
+            UIHouse.cur_showstate = UIHouse.SHOW_STATE.Empty_State;
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1), face.Color);
+        }
+
+        [Fact]
+        public void UIHouse_AddFriendsPreviousPageOnTheActiveTabsFirstPageLoadsTheFirstPage()
+        {
+            using GameHarness h = Server("{}");
+            UIHouse house = House();
+            Make(house.gameObject, "AddFriendsDetailList=AddFriendsDetail Window/AddFriendsDetailList:UIScrollList", house);
+            Type state = typeof(UIHouse).GetNestedType("AddFriend_State", BindingFlags.NonPublic);
+            typeof(UIHouse).GetField("addfriend_state", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, Enum.Parse(state, "FriendDetail_Active"));
+            typeof(UIHouse).GetField("addfriend_page", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(house, new Stack<int>(new[] { 0 }));
+            UIButton prev = Make(house.gameObject, "AddFriendMoverBG:UIButton").GetComponent<UIButton>();
+            prev.Data = -1;
+            Login(h);
+
+            house.AddFriendPrevNextPage(prev);
+            Assert.True(GameHarness.RunUntil(() => Sent(h, 4005).Count == 1));
+            OutStream sent = Sent(h, 4005).Single();
+            Assert.Equal(new[] { 0, 0 }, new[] { sent.ReadInt(), sent.ReadInt() });
         }
 
         [Fact]
