@@ -279,6 +279,15 @@ public class NetControl : MonoBehaviour
         StartCoroutine(GetCurServerList());
     }
 
+    // A failed index request is no longer in flight (a server already chosen stays chosen), and
+    // the request waiting for it is answered.
+    void ServerIndexFailed()
+    {
+        if (GetNewServerIP == 1)
+            GetNewServerIP = 0;
+        MyRequestChecker.OnAnswer(false, null);
+    }
+
 	private IEnumerator GetCurServerList()
 	{
         WWW www = new WWW(CatsGameDefines.REQUEST_GAME_UPDATE_URL, System.Text.Encoding.UTF8.GetBytes("server"));
@@ -290,14 +299,11 @@ public class NetControl : MonoBehaviour
 			var result = Json.Deserialize(response) as Dictionary<string, System.Object>;
 			
 			// A reply that is not JSON ends here, with a message when there is an exception manager.
-			// A failed index request is no longer in flight, and the request waiting for it is answered.
 			if(result == null)
 			{
                 if (MyExceptionManager.instance != null)
                     MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
-                if (GetNewServerIP == 1)
-                    GetNewServerIP = 0;
-                MyRequestChecker.OnAnswer(false, null);
+                ServerIndexFailed();
 				yield break;
 			}
 
@@ -311,17 +317,13 @@ public class NetControl : MonoBehaviour
             else
             {
                 MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
-                if (GetNewServerIP == 1)
-                    GetNewServerIP = 0;
-                MyRequestChecker.OnAnswer(false, null);
+                ServerIndexFailed();
             }
 		}
 		else
 		{
             MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
-            if (GetNewServerIP == 1)
-                GetNewServerIP = 0;
-            MyRequestChecker.OnAnswer(false, null);
+            ServerIndexFailed();
 		}
 	}
 

@@ -488,7 +488,7 @@ public partial class UIHouse : UIBase
         // toy.Scene is a split list of scene numbers, and the current scene must appear in it.
         if (!HelperTool.SplitterContainString(toy.Scene, ((int)newGameMain.instance.curScene).ToString()))
         {
-            ExceptionWindowShow(CatsGameDefines.CANNOT_USE_THE_PROP_IN_SCENE.Replace("XX",string.Join(", ", Array.ConvertAll(toy.Scene.Split(','), s => CatsGameDefines.SCENE_NAME[int.Parse(s)]))), true);
+            ExceptionWindowShow(CatsGameDefines.CANNOT_USE_THE_PROP_IN_SCENE.Replace("XX",string.Join(", ", Array.ConvertAll(HelperTool.SplitterString(toy.Scene), s => CatsGameDefines.SCENE_NAME[int.Parse(s)]))), true);
             return;
         }
         // The toy costs bones, with the amount read from Data03, and the cost is checked before
