@@ -16,18 +16,12 @@ namespace CalneTia {
         }
 
         public virtual string GetPluginVersion() {
-            string theValue = string.Empty;
-
             // The plugin's Java side answers these calls by their method names.
-            theValue = PluginUtils.CallJavaStringFuncWithName(this, "getPluginVersion");
-
-            return theValue;
+            return PluginUtils.CallJavaStringFuncWithName(this, "getPluginVersion");
         }
 
         public virtual string GetSDKVersion() {
-            string theValue = string.Empty;
-            theValue = PluginUtils.CallJavaStringFuncWithName(this, "getSDKVersion");
-            return theValue;
+            return PluginUtils.CallJavaStringFuncWithName(this, "getSDKVersion");
         }
 
         public virtual void SetDebugMode(bool bDebug) {
