@@ -84,8 +84,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumUserInfoUpdType_Read (VirtualWorld.OutStream os, out EnumUserInfoUpdType v)
 		{
-			int e = os.ReadInt();
-			switch (e){
+			switch (os.ReadInt()){
 			case 0:
 				v = EnumUserInfoUpdType.EUIUT_All;
 				break;
@@ -157,8 +156,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumUserRoleUpdType_Read (VirtualWorld.OutStream os, out EnumUserRoleUpdType v)
 		{
-			int e = os.ReadInt();
-			switch (e){
+			switch (os.ReadInt()){
 			case 0:
 				v = EnumUserRoleUpdType.EURUT_All;
 				break;
@@ -237,8 +235,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumUserDogUpdType_Read (VirtualWorld.OutStream os, out EnumUserDogUpdType v)
 		{
-			int e = os.ReadInt();
-			switch (e){
+			switch (os.ReadInt()){
 			case 0:
 				v = EnumUserDogUpdType.EUDUT_All;
 				break;

@@ -45,8 +45,7 @@ namespace protocol
 		
 		public static void EnumGoodsClass_Read(OutStream os, out EnumGoodsClass v)
 		{
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{
 				case 0: v = EnumGoodsClass.EGC_Unknown; break;
 				case 1: v = EnumGoodsClass.EGC_RoleUpgrade; break;
@@ -71,8 +70,7 @@ namespace protocol
 		
 		public static void EnumFurnitureType_Read(OutStream os, out EnumFurnitureType v)
 		{
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{
 				case 0: v = EnumFurnitureType.EFT_Unknown; break;
 				default: throw new Exception("unknown enumeration member!");
@@ -89,8 +87,7 @@ namespace protocol
 		
 		public static void EnumHealthType_Read(OutStream os, out EnumHealthType v)
 		{
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{
 				case 0: v = EnumHealthType.EHT_Unknown; break;
 				default: throw new Exception("unknown enumeration member!");
@@ -108,8 +105,7 @@ namespace protocol
 		
 		public static void EnumMoneyType_Read(OutStream os, out EnumMoneyType v)
 		{
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{
 				case 0: v = EnumMoneyType.EMT_Cash; break;
 				case 1: v = EnumMoneyType.EMT_Gold; break;
@@ -127,8 +123,7 @@ namespace protocol
 		
 		public static void EnumUserRankType_Read(OutStream os, out EnumUserRankType v)
 		{
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{
 				case 0: v = EnumUserRankType.EURT_Unknown; break;
 				default: throw new Exception("unknown enumeration member!");

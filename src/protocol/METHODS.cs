@@ -12,8 +12,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumRoleActState_Read(OutStream os, out EnumRoleActState v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumRoleActState.ERAS_InHome; break;
 				case 1: v = EnumRoleActState.ERAS_WalkDog; break;
@@ -59,8 +58,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumGameLogType_Read(OutStream os, out EnumGameLogType v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumGameLogType.EGLT_Unknown; break;
 				case 1: v = EnumGameLogType.EGLT_CommentMe; break;
@@ -170,8 +168,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumGameLogContext_Read(OutStream os, out EnumGameLogContext v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumGameLogContext.EGLC_Unknown; break;
 				case 101: v = EnumGameLogContext.EGLC_SendCommentMe; break;
@@ -317,8 +314,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumTaskCondType_Read(OutStream os, out EnumTaskCondType v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumTaskCondType.ETCT_Unknown; break;
 				case 1: v = EnumTaskCondType.ETCT_VisitFriend; break;
@@ -390,8 +386,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumStreetEventType_Read(OutStream os, out EnumStreetEventType v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumStreetEventType.ESET_Unknown; break;
 				case 1: v = EnumStreetEventType.ESET_PickMoney; break;
@@ -424,8 +419,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumDropInteractType_Read(OutStream os, out EnumDropInteractType v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumDropInteractType.EDIT_Unknown; break;
 				case 1: v = EnumDropInteractType.EDIT_Food; break;
@@ -457,8 +451,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumGatherItemType_Read(OutStream os, out EnumGatherItemType v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumGatherItemType.EGIT_Unknown; break;
 				case 1: v = EnumGatherItemType.EGIT_SmallAnimal; break;
@@ -488,8 +481,7 @@ namespace protocol
 		/// </summary>
 		public static void EnumActivityType_Read(OutStream os, out EnumActivityType v) 
 		{   
-			int tmp = os.ReadInt();
-			switch ( tmp )
+			switch ( os.ReadInt() )
 			{   
 				case 0: v = EnumActivityType.EAT_Unknown; break;
 				case 1: v = EnumActivityType.EAT_GodOfWealth; break;
