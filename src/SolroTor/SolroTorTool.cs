@@ -59,11 +59,11 @@ namespace SolroTor
             }
             if (Include_Self)
             {
-                UnityEngine.BoxCollider col2 = param_Obj.GetComponent<UnityEngine.BoxCollider>();
-                if (null == col2)
+                UnityEngine.BoxCollider selfCollider = param_Obj.GetComponent<UnityEngine.BoxCollider>();
+                if (null == selfCollider)
                     return;
 
-                col2.enabled = Show_hide;
+                selfCollider.enabled = Show_hide;
             }
         }
 
