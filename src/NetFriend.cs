@@ -417,97 +417,97 @@ public class NetFriend : IReceiveRequest
 
 	public void GetMyFriendList()
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyFriendList();
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyFriendList();
+		SendMsg(msg);
 	}
 
 	public void ApplyFriend(int frienduserid)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(frienduserid);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_ApplyFriend(frienduserid);
+		SendMsg(msg);
 	}
 
 	public void AuditFriendApply(int applyuserid,byte auditresult)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_AuditFriendApply(applyuserid,auditresult);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_AuditFriendApply(applyuserid,auditresult);
+		SendMsg(msg);
 	}
 
 	public void DelFriend(int frienduserid)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_DelFriend(frienduserid);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_DelFriend(frienduserid);
+		SendMsg(msg);
 	}
 
 	public void GetMyAttentToList(int pageno)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyAttentToList(pageno);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyAttentToList(pageno);
+		SendMsg(msg);
 	}
 
 	public void AddAttentTo(int attenttouserid, string explain)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_AddAttentTo(attenttouserid,explain);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_AddAttentTo(attenttouserid,explain);
+		SendMsg(msg);
 	}
 
 	public void DelAttentTo(int attenttouserid)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_DelAttentTo(attenttouserid);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_DelAttentTo(attenttouserid);
+		SendMsg(msg);
 	}
 
 	public void GetMyFansList(int pageno)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyFansList(pageno);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyFansList(pageno);
+		SendMsg(msg);
 	}
 
 	public void GetMyRoomieList(int id)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2LS_GetVisitListInHouse(id);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2LS_GetVisitListInHouse(id);
+		SendMsg(msg);
 	}
 	
 	public void IInviteVisit(int id)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2LS_InviteVisit(id);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2LS_InviteVisit(id);
+		SendMsg(msg);
 	}
 
 	public void RoomBounsGoods(int targetuserid,int targetuserdogid,int roombonusgoodsid,string roombonusgoodsuniqueid)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2LS_RoomBonusGoods(targetuserid,targetuserdogid,roombonusgoodsid,roombonusgoodsuniqueid);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2LS_RoomBonusGoods(targetuserid,targetuserdogid,roombonusgoodsid,roombonusgoodsuniqueid);
+		SendMsg(msg);
 	}
 
 	public void RefuseOneInvite(int fromUserID)
 	{
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2LS_RefuseVisitInvite(fromUserID);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2LS_RefuseVisitInvite(fromUserID);
+		SendMsg(msg);
 	}
 
 	//try join black list
 	public void AddToBlackList(int userId) {
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_AddBlack(userId);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_AddBlack(userId);
+		SendMsg(msg);
 	}	
 
 	//try remove from black list
 	public void RemoveFromBlackList(int userId) {
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_DelBlack(userId);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_DelBlack(userId);
+		SendMsg(msg);
 	}	
 	public void GetBlackList() {
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyBlackList();
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_GetMyBlackList();
+		SendMsg(msg);
 	}	
 
 	//is in target user's black list
 	public void IsInBlackListOfOtherUser(int targetUserId) {
 		// Sends an empty requestfor, so the reply's requestfor comes back empty as well.
-		byte[] bss = protocol.FriendProto.ClientCallback.SendCallback.C2BS_CheckInOtherBlack(targetUserId, string.Empty);
-		SendMsg(bss);
+		byte[] msg = protocol.FriendProto.ClientCallback.SendCallback.C2BS_CheckInOtherBlack(targetUserId, string.Empty);
+		SendMsg(msg);
 	}
 
 	public void VisitUser(int followuserdogid,int visiteduserid,byte isreturnvisit,short forcommentid)
