@@ -80,7 +80,7 @@ public class NetGameLog : IReceiveRequest
 	public void On_BS2C_GetMyMakeProposalGameLogOK(PtCntUserGameLogInfo gamelog,int sessionID)
 	{
 		
-		if(gamelog.LogType != 0 && UIHouse.instance!=null)
+		if(gamelog.LogType != EnumGameLogType.EGLT_Unknown && UIHouse.instance!=null)
 			UIHouse.instance.DisplayProposalSign();
 	}
 	

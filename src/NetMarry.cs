@@ -211,7 +211,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
             // Only a married pet of gender 2 whose mate belongs to this player is used; her
             // pregnancy health is copied onto the player's own pet that is her mate.
             if (targetUserDog.MarryState == (byte)EnumMarryState.EMS_HasMarried
-                && targetUserDog.Gender == 2 && targetUserDog.MateUserID == GameData.instance.RoleInfo.UserID)//如果是自己女朋友
+                && targetUserDog.Gender == (byte)EnumDogSex.EDS_Female && targetUserDog.MateUserID == GameData.instance.RoleInfo.UserID)//如果是自己女朋友
             {
                 if (GameData.instance.RoleInfo.DogList != null)
                 {
@@ -430,7 +430,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
                     // A gender 2 pet lost her own pregnancy; for any other pet the text names its mate.
                     if (MyExceptionManager.instance != null)
                     {
-                        if (dogInfo.Gender == 2)
+                        if (dogInfo.Gender == (byte)EnumDogSex.EDS_Female)
                         {
                             string Word = CatsGameDefines.DOG_ME_Abortion.Replace("{0}", dogInfo.NickName.ToString());
                             MyExceptionManager.instance.ShowOneMessageToScreen(Word);
@@ -597,7 +597,7 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
             {
                 if (MyExceptionManager.instance != null)
                 {
-                    if (dogInfo.Gender == 2)
+                    if (dogInfo.Gender == (byte)EnumDogSex.EDS_Female)
                     {
                         string Word = CatsGameDefines.DOG_ME_Abortion.Replace("{0}", dogInfo.NickName.ToString());
                         MyExceptionManager.instance.ShowOneMessageToScreen(Word);
