@@ -84,7 +84,6 @@ public class NetMarry : protocol.MarryProto.ClientRequest.IReceiveRequest
         // the dictionary while enumerating its keys would break the first loop.
         foreach(int key in mmessage_list.Keys)
         {
-            PtCntUserGameLogInfo logInfo = mmessage_list[key];
             // Removing and re-adding under the same key stores the updated log entry in place of
             // the old one.
             ClientMessageManager.instance.mate_message.message_list.Remove(key);
