@@ -351,10 +351,10 @@ public class AdsManager : MonoBehaviour
             if (OverSpan < System.TimeSpan.Zero) OverSpan = System.TimeSpan.Zero;
             Timer = System.DateTime.Now.Add(OverSpan);
             System.TimeSpan TimeDelt = Timer - System.DateTime.Now;
-            var _enumerator = AdsTimeCountdown(adFlag, MyNum, TimeDelt, Timer);
-            StartCoroutine(_enumerator);
+            var countdown = AdsTimeCountdown(adFlag, MyNum, TimeDelt, Timer);
+            StartCoroutine(countdown);
             // Kept so ShutDownAdsTimeCountdown can stop it.
-            adsTimeCountDownList.Add(_enumerator);
+            adsTimeCountDownList.Add(countdown);
         }
     }
     private IEnumerator AdsTimeCountdown(EChannelType adFlag, MyPackSpriteText numText, System.TimeSpan timeDelt, System.DateTime timer)
