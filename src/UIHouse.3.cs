@@ -20,9 +20,9 @@ public partial class UIHouse : UIBase
         if (addfriend_apply_count == 0 && current_pageno != 1)
         {
             UIListItemContainer addfrdbottom = HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover PrevPage").GetComponent<UIListItemContainer>();
-            ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text")).GetComponent<SpriteText>() as SpriteText).Text = CatsGameDefines.PRE_PAGE_TEXT;
+            HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text").GetComponent<SpriteText>().Text = CatsGameDefines.PRE_PAGE_TEXT;
 
-            UIButton pgbutton = ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG")).GetComponent<UIButton>() as UIButton);
+            UIButton pgbutton = HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG").GetComponent<UIButton>();
             pgbutton.scriptWithMethodToInvoke = this;
             pgbutton.methodToInvoke = "AddFriendPrevNextPage";
             pgbutton.Data = -1;
@@ -57,16 +57,16 @@ public partial class UIHouse : UIBase
             if (Addfriend_color)
             {
                 addfrdbottom = HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover PrevPage").GetComponent<UIListItemContainer>();
-                ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text")).GetComponent<SpriteText>() as SpriteText).Text = CatsGameDefines.NEXT_PAGE_TEXT;
+                HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text").GetComponent<SpriteText>().Text = CatsGameDefines.NEXT_PAGE_TEXT;
             }
             else
             {
-                addfrdbottom = (HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover NextPage") as GameObject).GetComponent<UIListItemContainer>();
-                ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text")).GetComponent<SpriteText>() as SpriteText).Text = CatsGameDefines.NEXT_PAGE_TEXT;
+                addfrdbottom = HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover NextPage").GetComponent<UIListItemContainer>();
+                HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text").GetComponent<SpriteText>().Text = CatsGameDefines.NEXT_PAGE_TEXT;
 
             }
 
-            UIButton pgbutton = ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG")).GetComponent<UIButton>() as UIButton);
+            UIButton pgbutton = HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG").GetComponent<UIButton>();
             pgbutton.scriptWithMethodToInvoke = this;
             pgbutton.methodToInvoke = "AddFriendPrevNextPage";
             // Data -1 asks for the previous page and -2 for the next; AddFriendPrevNextPage tells
@@ -107,14 +107,14 @@ public partial class UIHouse : UIBase
 
         applyitem.name = onlineUser.RelatedRoleName;
 
-        ((HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderMoverNameText")).GetComponent<SpriteText>() as SpriteText).Text = onlineUser.RelatedRoleName;
-        ((HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevelText")).GetComponent<SpriteText>() as SpriteText).Text = onlineUser.RelatedLevel.ToString();
+        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderMoverNameText").GetComponent<SpriteText>().Text = onlineUser.RelatedRoleName;
+        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevelText").GetComponent<SpriteText>().Text = onlineUser.RelatedLevel.ToString();
 
         // Accept and refuse buttons are set up only in the apply state; in other states they keep
         // their prefab defaults.
         if (addfriend_state == AddFriend_State.FriendDetail_Apply)
         {
-            UIButton YesBtn = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverYesBtn") as GameObject).GetComponent<UIButton>();
+            UIButton YesBtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverYesBtn").GetComponent<UIButton>();
             YesBtn.transform.localPosition = new Vector3(180, 0, -10);
             YesBtn.scriptWithMethodToInvoke = this;
             YesBtn.methodToInvoke = "FriendDetailDealYesApply";
@@ -122,7 +122,7 @@ public partial class UIHouse : UIBase
             YesBtn.Text = CatsGameDefines.Agree_Btn_Show_Text;
 
 
-            UIButton NoBtn = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverNoBtn") as GameObject).GetComponent<UIButton>();
+            UIButton NoBtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverNoBtn").GetComponent<UIButton>();
             NoBtn.transform.localPosition = new Vector3(280, 0, -10);
             NoBtn.scriptWithMethodToInvoke = this;
             NoBtn.methodToInvoke = "FriendDetailDealNoApply";
@@ -130,13 +130,13 @@ public partial class UIHouse : UIBase
             NoBtn.Text = CatsGameDefines.RefuseBtn_Show_Text;
         }
 
-        UIButton playerbtn = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevel") as GameObject).GetComponent<UIButton>();
+        UIButton playerbtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
         playerbtn.scriptWithMethodToInvoke = this;
         playerbtn.methodToInvoke = "ViewRoleInfoClick";
         playerbtn.Data = onlineUser.RelatedUserID;
         playerbtn.name = "AddFriendsDetail Window";
 
-        SimpleSprite friend_photo_sprite = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMover_PlayerImage") as GameObject).GetComponent<SimpleSprite>();
+        SimpleSprite friend_photo_sprite = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMover_PlayerImage").GetComponent<SimpleSprite>();
 
         List<SimpleSprite> frd_photo_spr_list = new List<SimpleSprite>();
         frd_photo_spr_list.Add(friend_photo_sprite);

@@ -443,7 +443,7 @@ public partial class UIHouse:UIBase {
 
         HelperTool.FindChildTransform(btn.transform.parent.gameObject, "Good_Bg_Inner").GetComponent<UIRadioBtn>().Value = true;
 
-        FriendSelectName = ((UIListItemContainer) (btn.transform.parent.GetComponent<UIListItemContainer>())).Text;
+        FriendSelectName = btn.transform.parent.GetComponent<UIListItemContainer>().Text;
 
         protocol.PtCntUserFriendInfo thisuser = new protocol.PtCntUserFriendInfo();
 
