@@ -32,17 +32,17 @@ public partial class UIHouse : UIBase
 
     public void DisplayProposalSign()
     {
-        GameObject obj2 = HelperTool.NewGameObject("UI/HasNewProposal Window");
+        GameObject proposalWindow = HelperTool.NewGameObject("UI/HasNewProposal Window");
         // The fixed name lets ProposalSignClick find and destroy this window.
-        obj2.name = "HasNewProposal Window";
+        proposalWindow.name = "HasNewProposal Window";
         // GameObject.Find returns null when "PlayerTask Window" or "HasNewProposalClick" is not in
         // the scene, and the next use then throws.
-        obj2.transform.parent = GameObject.Find("PlayerTask Window").transform;
-        obj2.transform.localPosition = new Vector3(300f, 0f, 0f);
-        obj2.GetComponent<UIPanel>().StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
-        UIButton component = GameObject.Find("HasNewProposalClick").GetComponent<UIButton>();
-        component.scriptWithMethodToInvoke = this;
-        component.methodToInvoke = "ProposalSignClick";
+        proposalWindow.transform.parent = GameObject.Find("PlayerTask Window").transform;
+        proposalWindow.transform.localPosition = new Vector3(300f, 0f, 0f);
+        proposalWindow.GetComponent<UIPanel>().StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
+        UIButton proposalButton = GameObject.Find("HasNewProposalClick").GetComponent<UIButton>();
+        proposalButton.scriptWithMethodToInvoke = this;
+        proposalButton.methodToInvoke = "ProposalSignClick";
     }
 
     public void ProposalSignClick(UIButton button)
@@ -230,41 +230,41 @@ public partial class UIHouse : UIBase
             PtCntUserDogInfo info = (PtCntUserDogInfo) GameData.instance.RoleInfo.DogList[j];
             if (newGameMain.instance.selectDogManager.dog_id == info.UserDogID)
             {
-                foreach (PtCntUserDogEquipInfo info2 in info.EquipList)
+                foreach (PtCntUserDogEquipInfo equip in info.EquipList)
                 {
-                    GoodsManager.ClothItem item = GoodsManager.instance.Cloth_GetDictInfo(info2.EquipID);
+                    GoodsManager.ClothItem item = GoodsManager.instance.Cloth_GetDictInfo(equip.EquipID);
                     if ((this.clothes_state == CLOTHES_STATE.All_State) || (item.BagClass.ToLower() == this.cur_showname.ToLower()))
                     {
                         // DateTime.Parse throws FormatException when ExpireTime is not a readable
                         // date, which aborts the whole list build.
-                        ClothCompareItem item2 = new ClothCompareItem {
+                        ClothCompareItem wornItem = new ClothCompareItem {
                             iteminfo = item,
-                            expiretime = DateTime.Parse(info2.ExpireTime),
+                            expiretime = DateTime.Parse(equip.ExpireTime),
                             good_id = item.GoodsID,
-                            unique = info2.UniqueID,
+                            unique = equip.UniqueID,
                             used = 1
                         };
-                        this.Cloth_List.Add(item2);
+                        this.Cloth_List.Add(wornItem);
                     }
                 }
                 // Only one dog matches the selected ID, so the search stops here.
                 break;
             }
         }
-        foreach (PtCntUserGoodsInfo info3 in GameData.instance.RoleInfo.GoodsBag)
+        foreach (PtCntUserGoodsInfo bagGoods in GameData.instance.RoleInfo.GoodsBag)
         {
-            GoodsManager.ClothItem item4;
+            GoodsManager.ClothItem clothItem;
             // This overload returns false for bag goods that are not clothing, which skips them.
-            if (GoodsManager.instance.Cloth_GetDictInfo(info3.GoodsID, out item4) && ((this.clothes_state == CLOTHES_STATE.All_State) || (item4.BagClass.ToLower() == this.cur_showname.ToLower())))
+            if (GoodsManager.instance.Cloth_GetDictInfo(bagGoods.GoodsID, out clothItem) && ((this.clothes_state == CLOTHES_STATE.All_State) || (clothItem.BagClass.ToLower() == this.cur_showname.ToLower())))
             {
-                ClothCompareItem item5 = new ClothCompareItem {
-                    iteminfo = item4,
-                    expiretime = DateTime.Parse(info3.ExpireTime),
-                    good_id = item4.GoodsID,
-                    unique = info3.UniqueID,
+                ClothCompareItem bagItem = new ClothCompareItem {
+                    iteminfo = clothItem,
+                    expiretime = DateTime.Parse(bagGoods.ExpireTime),
+                    good_id = clothItem.GoodsID,
+                    unique = bagGoods.UniqueID,
                     used = 0
                 };
-                this.Cloth_List.Add(item5);
+                this.Cloth_List.Add(bagItem);
             }
         }
         DataAnalysis.ListSort(this.Cloth_List, 1);
@@ -279,62 +279,62 @@ public partial class UIHouse : UIBase
     /// </summary>
     private int AddSomeClothItem(int num)
     {
-        int num2 = 0;
-        while ((num2 < num) && (this.Cloth_Index < this.Cloth_List.Count))
+        int consumed = 0;
+        while ((consumed < num) && (this.Cloth_Index < this.Cloth_List.Count))
         {
             ClothCompareItem goods = (ClothCompareItem) this.Cloth_List[this.Cloth_Index];
-            UIListItemContainer container2 = this.CreateAvaterOfGoodsBag(goods);
-            if (container2 != null)
+            UIListItemContainer row = this.CreateAvaterOfGoodsBag(goods);
+            if (row != null)
             {
-                this.good_list.AddItem(container2);
+                this.good_list.AddItem(row);
             }
-            num2++;
+            consumed++;
             this.Cloth_Index++;
         }
-        return num2;
+        return consumed;
     }
 
     private UIListItemContainer CreateAvaterOfGoodsBag(ClothCompareItem goods)
     {
         GoodsManager.ClothItem iteminfo = goods.iteminfo;
         string name = "New Prefab/clothes/" + iteminfo.Icon.ToLower();
-        UIButton component = HelperTool.NewGameObject(name).GetComponent<UIButton>();
-        GameObject obj3 = (GameObject) UnityEngine.Object.Instantiate(this.Good_BG2);
+        UIButton iconButton = HelperTool.NewGameObject(name).GetComponent<UIButton>();
+        GameObject goodsRow = (GameObject) UnityEngine.Object.Instantiate(this.Good_BG2);
         // The row is named after the unique ID. SetUsedOrNotUse and ClothesClick find the row and
         // the item by this name.
-        obj3.name = goods.unique;
-        UIListItemContainer container = obj3.GetComponent<UIListItemContainer>();
+        goodsRow.name = goods.unique;
+        UIListItemContainer container = goodsRow.GetComponent<UIListItemContainer>();
         // Data holds whether the dog is wearing this item.
         container.Data = (goods.used == 0) ? false : true;
-        UIButton button2 = HelperTool.FindChildTransform(obj3, "Good_Bg").GetComponent<UIButton>();
-        button2.scriptWithMethodToInvoke = this;
-        button2.methodToInvoke = "ClothesClick";
-        button2.Data = iteminfo.GoodsID;
-        button2.whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
-        UIButton button3 = HelperTool.FindChildTransform(obj3, "GoodClear_Btn").GetComponent<UIButton>();
-        button3.scriptWithMethodToInvoke = this;
-        button3.methodToInvoke = "ClothesClick";
-        button3.Data = iteminfo.GoodsID;
-        component.transform.parent = obj3.transform;
-        component.transform.localPosition = new Vector3(0f, 20f, -15f);
+        UIButton bgButton = HelperTool.FindChildTransform(goodsRow, "Good_Bg").GetComponent<UIButton>();
+        bgButton.scriptWithMethodToInvoke = this;
+        bgButton.methodToInvoke = "ClothesClick";
+        bgButton.Data = iteminfo.GoodsID;
+        bgButton.whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
+        UIButton clearButton = HelperTool.FindChildTransform(goodsRow, "GoodClear_Btn").GetComponent<UIButton>();
+        clearButton.scriptWithMethodToInvoke = this;
+        clearButton.methodToInvoke = "ClothesClick";
+        clearButton.Data = iteminfo.GoodsID;
+        iconButton.transform.parent = goodsRow.transform;
+        iconButton.transform.localPosition = new Vector3(0f, 20f, -15f);
         int diffSeconds = this.GetDiffSecOfTwoDate(GameTimeManager.instance.Local_Time, goods.expiretime);
         if (diffSeconds < 0)
         {
             diffSeconds = 0;
         }
-        HelperTool.FindChildTransform(obj3, "Good_TimeLimit").localPosition = new Vector3(0f, 0f, -1000f);
+        HelperTool.FindChildTransform(goodsRow, "Good_TimeLimit").localPosition = new Vector3(0f, 0f, -1000f);
         // Shows the fraction of lifetime left: remaining seconds divided by Data02. With 43200
         // seconds left of 86400 the bar shows 0.5. Negative remainders are clamped to 0 above, so
         // an expired item shows an empty bar, and ClothesClick reads that 0 as expired.
-        HelperTool.FindChildTransform(obj3, "Good_TimeLimit").GetComponent<UIProgressBar>().Value = ((float) diffSeconds) / System.Convert.ToInt32(iteminfo.Data02);
-        this.BufferSetting(iteminfo.Data03, "CareBufferIcon", "GoodBuffer_1", obj3);
+        HelperTool.FindChildTransform(goodsRow, "Good_TimeLimit").GetComponent<UIProgressBar>().Value = ((float) diffSeconds) / System.Convert.ToInt32(iteminfo.Data02);
+        this.BufferSetting(iteminfo.Data03, "CareBufferIcon", "GoodBuffer_1", goodsRow);
         if (goods.used == 1)
         {
             // A z of -5 marks the row as worn. SetUsedOrNotUse writes the same value.
-            GameObject obj4 = HelperTool.FindChildGameObject(obj3, "Good_Used");
-            Vector3 localPosition = obj4.transform.localPosition;
+            GameObject usedMark = HelperTool.FindChildGameObject(goodsRow, "Good_Used");
+            Vector3 localPosition = usedMark.transform.localPosition;
             localPosition.z = -5f;
-            obj4.transform.localPosition = localPosition;
+            usedMark.transform.localPosition = localPosition;
         }
         return container;
     }
@@ -352,11 +352,11 @@ public partial class UIHouse : UIBase
             // The bar value doubles as the expiry state. Above 0 the item is put on; 0 or less
             // shows the out-of-date prompt. This relies on the clicked button's parent being the
             // row root, which is named after the unique ID.
-            float num = HelperTool.FindChildTransform(btn.transform.parent.gameObject, "Good_TimeLimit").GetComponent<UIProgressBar>().Value;
+            float timeLeft = HelperTool.FindChildTransform(btn.transform.parent.gameObject, "Good_TimeLimit").GetComponent<UIProgressBar>().Value;
             GoodsManager.ClothItem item = GoodsManager.instance.Cloth_GetDictInfo((int) btn.Data);
             this.OutOfDateGoodID = item.GoodsID;
             this.OutOfDateUnique = btn.transform.parent.name;
-            bool flag = (item.GoldPrice == 0) ? false : true;
+            bool isGold = (item.GoldPrice == 0) ? false : true;
             // The repair price is a percentage of cash plus gold price, rounded half up. Cash 0,
             // gold 205 and rate 30 give 205 * 30 / 100 = 61.5; adding 0.5 and truncating gives 62.
             int fixPrice = (int) ((((item.CashPrice + item.GoldPrice) * item.RepairPriceRate) / 100.0) + 0.5);
@@ -368,13 +368,13 @@ public partial class UIHouse : UIBase
             else
             {
                 string name = btn.transform.parent.name;
-                if (num > 0f)
+                if (timeLeft > 0f)
                 {
                     newGameMain.instance.selectDogManager.alteravatar.ChangeAvatar((int) btn.Data, name);
                 }
-                if (num <= 0f)
+                if (timeLeft <= 0f)
                 {
-                    this.PromptGoodsOutOfDate(CatsGameDefines.CLOTH_OUTOFDATE_INFO, fixPrice, flag, item.SellPrice);
+                    this.PromptGoodsOutOfDate(CatsGameDefines.CLOTH_OUTOFDATE_INFO, fixPrice, isGold, item.SellPrice);
                 }
             }
         }
@@ -389,15 +389,15 @@ public partial class UIHouse : UIBase
             {
                 for (int j = 0; j < this.good_list.Count; j++)
                 {
-                    IUIListObject item2 = this.good_list.GetItem(j);
-                    if (item2.name == unique)
+                    IUIListObject row = this.good_list.GetItem(j);
+                    if (row.name == unique)
                     {
-                        Transform local1 = HelperTool.FindChildTransform(item2.gameObject, "Good_Used");
-                        Vector3 localPosition = local1.localPosition;
+                        Transform usedMark = HelperTool.FindChildTransform(row.gameObject, "Good_Used");
+                        Vector3 localPosition = usedMark.localPosition;
                         // Uses the same -5 for worn as when the row is built; 2000 moves the
                         // marker back for an item taken off.
                         localPosition.z = used ? -5f : ((float) 0x7d0);
-                        local1.localPosition = localPosition;
+                        usedMark.localPosition = localPosition;
                         if (!used)
                         {
                             break;
@@ -503,17 +503,17 @@ public partial class UIHouse : UIBase
     {
         // Only goods with an entry in the goods table are listed, and they are sorted with mode 0.
         ArrayList list = new ArrayList();
-        foreach (PtCntUserGoodsInfo info2 in GameData.instance.RoleInfo.GoodsBag)
+        foreach (PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
         {
-            if (GoodsManager.instance.Good_IsExistDictInfo(info2.GoodsID))
+            if (GoodsManager.instance.Good_IsExistDictInfo(goods.GoodsID))
             {
-                list.Add(info2);
+                list.Add(goods);
             }
         }
         DataAnalysis.ListSort(list, 0);
-        foreach (PtCntUserGoodsInfo info3 in list)
+        foreach (PtCntUserGoodsInfo goods in list)
         {
-            UIListItemContainer container = this.CreateGoodOfGoodsBag(info3);
+            UIListItemContainer container = this.CreateGoodOfGoodsBag(goods);
             if (container != null)
             {
                 this.good_list.AddItem(container);
@@ -530,33 +530,33 @@ public partial class UIHouse : UIBase
             return null;
         }
         string name = "New Prefab/Goods/" + item.Icon.ToLower();
-        GameObject obj3 = (GameObject) UnityEngine.Object.Instantiate(this.Good_BG1);
-        obj3.name = goods.UniqueID;
-        UIListItemContainer container = obj3.GetComponent<UIListItemContainer>();
-        GameObject obj4 = HelperTool.NewGameObject(name);
+        GameObject goodsRow = (GameObject) UnityEngine.Object.Instantiate(this.Good_BG1);
+        goodsRow.name = goods.UniqueID;
+        UIListItemContainer container = goodsRow.GetComponent<UIListItemContainer>();
+        GameObject icon = HelperTool.NewGameObject(name);
         // A missing icon prefab still leaves a row, just without the icon.
-        if (obj4 != null)
+        if (icon != null)
         {
-            UIButton component = obj4.GetComponent<UIButton>();
-            component.transform.parent = obj3.transform;
-            component.transform.localPosition = new Vector3(0f, 20f, -15f);
-            component.transform.gameObject.layer = 8;
+            UIButton iconButton = icon.GetComponent<UIButton>();
+            iconButton.transform.parent = goodsRow.transform;
+            iconButton.transform.localPosition = new Vector3(0f, 20f, -15f);
+            iconButton.transform.gameObject.layer = 8;
         }
-        UIButton button2 = HelperTool.FindChildGameObject(obj3, "Good_Bg").GetComponent<UIButton>();
-        button2.scriptWithMethodToInvoke = this;
-        button2.methodToInvoke = "DailyItemClick";
-        button2.Data = item.GoodsID;
-        UIButton button3 = HelperTool.FindChildGameObject(obj3, "GoodClear_Btn").GetComponent<UIButton>();
-        button3.scriptWithMethodToInvoke = this;
-        button3.methodToInvoke = "DailyItemClick";
-        button3.Data = item.GoodsID;
-        HelperTool.FindChildGameObject(obj3, "GoodCount").GetComponent<SpriteText>().Text = goods.Num.ToString();
-        HelperTool.FindChildGameObject(obj3, "GoodName").GetComponent<SpriteText>().Text = item.Describe;
+        UIButton bgButton = HelperTool.FindChildGameObject(goodsRow, "Good_Bg").GetComponent<UIButton>();
+        bgButton.scriptWithMethodToInvoke = this;
+        bgButton.methodToInvoke = "DailyItemClick";
+        bgButton.Data = item.GoodsID;
+        UIButton clearButton = HelperTool.FindChildGameObject(goodsRow, "GoodClear_Btn").GetComponent<UIButton>();
+        clearButton.scriptWithMethodToInvoke = this;
+        clearButton.methodToInvoke = "DailyItemClick";
+        clearButton.Data = item.GoodsID;
+        HelperTool.FindChildGameObject(goodsRow, "GoodCount").GetComponent<SpriteText>().Text = goods.Num.ToString();
+        HelperTool.FindChildGameObject(goodsRow, "GoodName").GetComponent<SpriteText>().Text = item.Describe;
         // The buffer icon is set for every class except other, toy and chest. Those three get it
         // only when ItemType is "item".
         if (HasBuffer(item))
         {
-            this.BufferSetting(item.Data03, "CareBufferIcon", "GoodBuffer_1", obj3);
+            this.BufferSetting(item.Data03, "CareBufferIcon", "GoodBuffer_1", goodsRow);
         }
         return container;
     }
@@ -572,17 +572,17 @@ public partial class UIHouse : UIBase
                 this.OutOfDateUnique = btn.transform.parent.name;
                 // Selling in recycle mode takes the whole stack. The count is read back from the
                 // label that was set from goods.Num when the row was built.
-                int num2 = Convert.ToInt32(HelperTool.FindChildGameObject(btn.transform.parent.gameObject, "GoodCount").GetComponent<SpriteText>().Text);
-                this.SellMyGoods(true, part_good.SellPrice, num2);
+                int num = Convert.ToInt32(HelperTool.FindChildGameObject(btn.transform.parent.gameObject, "GoodCount").GetComponent<SpriteText>().Text);
+                this.SellMyGoods(true, part_good.SellPrice, num);
             }
             else
             {
                 // The state toggle button flips before dispatch, even when the chosen use is
                 // refused below.
-                UIStateToggleBtn stateToggleBtnByState = this.GetStateToggleBtnByState(cur_showstate);
-                if (stateToggleBtnByState != null)
+                UIStateToggleBtn toggleBtn = this.GetStateToggleBtnByState(cur_showstate);
+                if (toggleBtn != null)
                 {
-                    stateToggleBtnByState.ToggleState();
+                    toggleBtn.ToggleState();
                 }
                 // Order matters: any ItemType containing "dogup" is handled here, before the fixed
                 // good IDs and the ItemType switch are checked.
@@ -632,7 +632,7 @@ public partial class UIHouse : UIBase
                     {
                         return;
                     }
-                    foreach (PtCntUserDogInfo info2 in GameData.instance.RoleInfo.DogList)
+                    foreach (PtCntUserDogInfo dog in GameData.instance.RoleInfo.DogList)
                     {
                         // A missing selectDogManager ends the click silently, but only when the
                         // list has at least one dog.
@@ -640,19 +640,19 @@ public partial class UIHouse : UIBase
                         {
                             return;
                         }
-                        if (info2.UserDogID == newGameMain.instance.selectDogManager.dog_id)
+                        if (dog.UserDogID == newGameMain.instance.selectDogManager.dog_id)
                         {
-                            if (info2.Gender == 1)
+                            if (dog.Gender == 1)
                             {
                                 this.ExceptionWindowShow(CatsGameDefines.Nutrition_Male, true);
                                 return;
                             }
-                            if ((info2.Gender == 2) && (info2.MarryState != 3))
+                            if ((dog.Gender == 2) && (dog.MarryState != 3))
                             {
                                 this.ExceptionWindowShow(CatsGameDefines.Nutrition_FeMale, true);
                                 return;
                             }
-                            if ((info2.Gender == 2) && (info2.FetationHealth >= 100))
+                            if ((dog.Gender == 2) && (dog.FetationHealth >= 100))
                             {
                                 this.ExceptionWindowShow(CatsGameDefines.Nutrition_Full, true);
                                 return;
@@ -756,14 +756,14 @@ public partial class UIHouse : UIBase
 
     private void DogsFood(GoodsManager.GoodItem part_good)
     {
-        protocol.PtCntUserDogInfo cntDogInfoByDogID = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id);
+        protocol.PtCntUserDogInfo dog = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id);
         MouseBehaviourManager.instance.PutOnOffSceneObjCheck(false);
         this.SetChangeStateCareBarStart();
         switch (part_good.ItemType)
         {
             case "food":
                 // Food and water are refused at 100 or more.
-                if (cntDogInfoByDogID.Food >= 100)
+                if (dog.Food >= 100)
                 {
                     this.CanNotUseGoods(CatsGameDefines.HUNGER_FULL_INFO);
                     return;
@@ -775,7 +775,7 @@ public partial class UIHouse : UIBase
                 break;
 
             case "water":
-                if (cntDogInfoByDogID.Water >= 100)
+                if (dog.Water >= 100)
                 {
                     this.CanNotUseGoods(CatsGameDefines.THIRST_FULL_INFO);
                     return;
