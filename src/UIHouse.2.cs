@@ -78,15 +78,15 @@ public partial class UIHouse : UIBase
     }
     private void RoomsBoundGoods(int friendid, int dog_id)
     {
-        string str = MyExceptionManager.instance.GetAppleUni(7001);
+        string unique = MyExceptionManager.instance.GetAppleUni(7001);
         // If the lookup for 7001 returns nothing, a failure note is shown and no gift request is
         // sent.
-        if (str.Length < 1)
+        if (unique.Length < 1)
         {
             MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.Friend_Bouns_Goods_ShowFail_Note);
             return;
         }
-        NetFriend.instance.RoomBounsGoods(friendid, dog_id, 7001, str);
+        NetFriend.instance.RoomBounsGoods(friendid, dog_id, 7001, unique);
     }
     #endregion
 
@@ -673,9 +673,9 @@ public partial class UIHouse : UIBase
         inviteFriendsByKakao.Text = CatsGameDefines.KakaoInviteText;
         LocalizationManager.SetVersionFunctionControl(inviteFriendsByKakao);
 
-        Transform temp = GameObject.Find("AddFriendsDetail Window").transform;
+        Transform detailWindow = GameObject.Find("AddFriendsDetail Window").transform;
         // The invite UI is parented under the detail window and centred inside it.
-        mCurrentInviteUI.transform.parent = temp;
+        mCurrentInviteUI.transform.parent = detailWindow;
         mCurrentInviteUI.transform.localPosition = Vector3.zero;
 
         InviteInputTxt = mCurrentInviteUI.transform.FindChild("InviteInputTxt").GetComponent<UITextField>();
@@ -738,11 +738,11 @@ public partial class UIHouse : UIBase
     }
     public void InviteServerVertifyCall(UIButton button)
     {
-        string str = GameObject.Find("InviteInputTxt").GetComponent<UITextField>().Text;
-        if (!string.IsNullOrEmpty(str))
+        string inviteCode = GameObject.Find("InviteInputTxt").GetComponent<UITextField>().Text;
+        if (!string.IsNullOrEmpty(inviteCode))
         {
             OPCloseConectingWaiting(true, true);
-            NetControl.instance.netbase.SetInviteCode(str);
+            NetControl.instance.netbase.SetInviteCode(inviteCode);
             // The refresh callback is registered only once. Later verifications reuse it to update
             // the shown inviter ID.
             if (NetBehavior.RefreshInviteWindowEvent == null)
@@ -799,11 +799,11 @@ public partial class UIHouse : UIBase
 
         HelperTool.FindChildGameObject(item.gameObject, "FriendAdderMoverNameText").GetComponent<SpriteText>().Text = onlineUser.RoleName;
         HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevelText").GetComponent<SpriteText>().Text = onlineUser.Level.ToString();
-        UIButton invoke = HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
-        invoke.scriptWithMethodToInvoke = this;
-        invoke.methodToInvoke = "ViewRoleInfoClick";
-        invoke.Data = onlineUser.UserID;
-        invoke.name = "AddFriendsDetail Window";
+        UIButton playerButton = HelperTool.FindChildGameObject(item.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
+        playerButton.scriptWithMethodToInvoke = this;
+        playerButton.methodToInvoke = "ViewRoleInfoClick";
+        playerButton.Data = onlineUser.UserID;
+        playerButton.name = "AddFriendsDetail Window";
         SimpleSprite playerIcon = HelperTool.FindChildGameObject(item.gameObject, "FriendDetailMover_PlayerImage").GetComponent<SimpleSprite>();
         List<SimpleSprite> iconList = new List<SimpleSprite>();
         iconList.Add(playerIcon);
@@ -820,10 +820,10 @@ public partial class UIHouse : UIBase
 
         if (searcheduserlist.Count > 0)
         {
-            foreach (PtSearchedUserInfo onlineUser in searcheduserlist)
+            foreach (PtSearchedUserInfo searchedUser in searcheduserlist)
             {
                 UIListItemContainer item = null;
-                item = CreateApplyItem(onlineUser);
+                item = CreateApplyItem(searchedUser);
                 AddFriendsDetailList.AddItem(item);
             }
         }

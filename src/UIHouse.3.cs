@@ -37,14 +37,14 @@ public partial class UIHouse : UIBase
         // The counter goes up before the batch is listed, so the next-page row test below sees
         // this batch as counted.
         addfriend_apply_count++;
-        foreach (PtCntUserGameLogInfo onlineUser in gameloglist)
+        foreach (PtCntUserGameLogInfo applyLog in gameloglist)
         {
             // Only requests not yet audited (FriendAudited 0) are listed; handled ones are
             // skipped.
-            if (onlineUser.FriendAudited != 0)//列表里什么都不显示
+            if (applyLog.FriendAudited != 0)//列表里什么都不显示
                 continue;
 
-            AddFriendsDetailList.AddItem(CreateApplyItem(onlineUser));
+            AddFriendsDetailList.AddItem(CreateApplyItem(applyLog));
 
         }
         // The next-page row appears only after the third batch and only when the server has not
@@ -93,7 +93,7 @@ public partial class UIHouse : UIBase
             NetFriend.instance.AuditFriendApply(userid, 2);
     }
 
-    UIListItemContainer CreateApplyItem(PtCntUserGameLogInfo onlineUser)
+    UIListItemContainer CreateApplyItem(PtCntUserGameLogInfo applyLog)
     {
 
         UIListItemContainer applyitem;
@@ -105,10 +105,10 @@ public partial class UIHouse : UIBase
         // Each created row flips the stripe, so the next row takes the other prefab.
         Addfriend_color = !Addfriend_color;
 
-        applyitem.name = onlineUser.RelatedRoleName;
+        applyitem.name = applyLog.RelatedRoleName;
 
-        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderMoverNameText").GetComponent<SpriteText>().Text = onlineUser.RelatedRoleName;
-        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevelText").GetComponent<SpriteText>().Text = onlineUser.RelatedLevel.ToString();
+        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderMoverNameText").GetComponent<SpriteText>().Text = applyLog.RelatedRoleName;
+        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevelText").GetComponent<SpriteText>().Text = applyLog.RelatedLevel.ToString();
 
         // Accept and refuse buttons are set up only in the apply state; in other states they keep
         // their prefab defaults.
@@ -118,7 +118,7 @@ public partial class UIHouse : UIBase
             YesBtn.transform.localPosition = new Vector3(180, 0, -10);
             YesBtn.scriptWithMethodToInvoke = this;
             YesBtn.methodToInvoke = "FriendDetailDealYesApply";
-            YesBtn.Data = onlineUser.RelatedUserID;
+            YesBtn.Data = applyLog.RelatedUserID;
             YesBtn.Text = CatsGameDefines.Agree_Btn_Show_Text;
 
 
@@ -126,21 +126,21 @@ public partial class UIHouse : UIBase
             NoBtn.transform.localPosition = new Vector3(280, 0, -10);
             NoBtn.scriptWithMethodToInvoke = this;
             NoBtn.methodToInvoke = "FriendDetailDealNoApply";
-            NoBtn.Data = onlineUser.RelatedUserID;
+            NoBtn.Data = applyLog.RelatedUserID;
             NoBtn.Text = CatsGameDefines.RefuseBtn_Show_Text;
         }
 
         UIButton playerbtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
         playerbtn.scriptWithMethodToInvoke = this;
         playerbtn.methodToInvoke = "ViewRoleInfoClick";
-        playerbtn.Data = onlineUser.RelatedUserID;
+        playerbtn.Data = applyLog.RelatedUserID;
         playerbtn.name = "AddFriendsDetail Window";
 
         SimpleSprite friend_photo_sprite = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMover_PlayerImage").GetComponent<SimpleSprite>();
 
         List<SimpleSprite> frd_photo_spr_list = new List<SimpleSprite>();
         frd_photo_spr_list.Add(friend_photo_sprite);
-        LoadPhotoManager.instance.ApplyPhoto(friend_photo_apply_id, onlineUser.RelatedIcon, frd_photo_spr_list, 92, 92,onlineUser.RelatedGender);
+        LoadPhotoManager.instance.ApplyPhoto(friend_photo_apply_id, applyLog.RelatedIcon, frd_photo_spr_list, 92, 92,applyLog.RelatedGender);
 
         return applyitem;
     }
@@ -751,9 +751,9 @@ public partial class UIHouse : UIBase
         HideFriendDogInterUI();
 
         // An interaction costs bones; under 1 the screen closes and the cash path is offered.
-        float currMoney = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id).Bones;
+        float bones = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id).Bones;
 
-        if (currMoney < 1)
+        if (bones < 1)
         {
             HideFriendProgress();
             FurniInterUseCash();

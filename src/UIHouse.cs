@@ -51,15 +51,15 @@ public partial class UIHouse:UIBase {
     private void CpmfirmFriendApply()
     {
 
-        int a = -1;
+        int userid = -1;
         // Returns with nothing sent when no request is waiting, so a second confirm on an empty
         // queue is harmless.
         if (friendappy.Count < 1) return;
         // The id is read before Dequeue, and the entry is removed before the audit request goes
         // out, so a failed request is not retried from this queue.
-        a = (int)friendappy.Peek();
+        userid = (int)friendappy.Peek();
         friendappy.Dequeue();
-        NetFriend.instance.AuditFriendApply(a, 1);
+        NetFriend.instance.AuditFriendApply(userid, 1);
     }
     #endregion
 
