@@ -53,8 +53,7 @@ public partial class UIHouse : UIBase
             online_friend_apply_count = 0;
             online_friend_page.Pop();
             ShowCurPageNumText();
-            int getid = online_friend_page.Peek();
-            NetControl.instance.GetOnlineNonfriendsList(getid, 0);
+            NetControl.instance.GetOnlineNonfriendsList(online_friend_page.Peek(), 0);
         }
         else
         {
@@ -822,9 +821,7 @@ public partial class UIHouse : UIBase
         {
             foreach (PtSearchedUserInfo searchedUser in searcheduserlist)
             {
-                UIListItemContainer item = null;
-                item = CreateApplyItem(searchedUser);
-                AddFriendsDetailList.AddItem(item);
+                AddFriendsDetailList.AddItem(CreateApplyItem(searchedUser));
             }
         }
         else

@@ -165,8 +165,7 @@ public partial class UIHouse : UIBase
         this.Cloth_List = new ArrayList();
         for (int i = 0; i < 6; i++)
         {
-            ArrayList item = new ArrayList();
-            this.clothes_list.Add(item);
+            this.clothes_list.Add(new ArrayList());
             // clothes_isload must hold at least six entries.
             this.clothes_isload[i] = false;
         }
