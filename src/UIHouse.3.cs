@@ -320,7 +320,7 @@ public partial class UIHouse : UIBase
         {
             lv1lnterfifth.transform.localScale = new Vector3(0, 0, 0);
             //配偶求求生孩子
-            if (curMainDogInfo.MarryState == 2)
+            if (curMainDogInfo.MarryState == (byte)EnumMarryState.EMS_HasMarried)
             {
                 tmpInterObj = (HelperTool.NewGameObject("UI/Button/BreedInteractBt"));
                 tmpInterObj.name = "BreedInteractBtName";
@@ -686,7 +686,7 @@ public partial class UIHouse : UIBase
                             {
                                 // The partner gets the opposite gender code (2 becomes 1, anything
                                 // else 2) so the two dogs show matching pregnancy states.
-                                curdog.petModel.GetComponent<AllPetManager>().CreatePregnantState((dog.Gender == 2 ? 1 : 2));
+                                curdog.petModel.GetComponent<AllPetManager>().CreatePregnantState((dog.Gender == (byte)EnumDogSex.EDS_Female ? 1 : 2));
                                 break;
                             }
                         }
@@ -726,7 +726,7 @@ public partial class UIHouse : UIBase
                     ExceptionWindowShow(CatsGameDefines.Nutrition_Full, true);
                 }
                 else
-                if (curSelectDogInfo.Gender == 2)
+                if (curSelectDogInfo.Gender == (byte)EnumDogSex.EDS_Female)
                 {
                     NetControl.instance.netbase.UseDogUpgradeGoods(GameData.instance.VisitUserRoleInfo.UserID, curSelectDogInfo.UserDogID, goodInfo.GoodsID, goodInfo.UniqueID);
                 }

@@ -22,7 +22,7 @@ public partial class UIHouse : UIBase
         {
             // The dog must be female, in marry state 3 and below 70 fetation health. Only the
             // first matching dog triggers the note.
-            if (((info.Gender == 2) && (info.MarryState == 3)) && (info.FetationHealth < 70))
+            if (((info.Gender == (byte)EnumDogSex.EDS_Female) && (info.MarryState == 3)) && (info.FetationHealth < 70))
             {
                 MyExceptionManager.instance.ShowOneMessageToScreenAtSceneStart(CatsGameDefines.FetationHealth_NOTE);
                 return;
@@ -646,12 +646,12 @@ public partial class UIHouse : UIBase
                                 this.ExceptionWindowShow(CatsGameDefines.Nutrition_Male, true);
                                 return;
                             }
-                            if ((dog.Gender == 2) && (dog.MarryState != 3))
+                            if ((dog.Gender == (byte)EnumDogSex.EDS_Female) && (dog.MarryState != 3))
                             {
                                 this.ExceptionWindowShow(CatsGameDefines.Nutrition_FeMale, true);
                                 return;
                             }
-                            if ((dog.Gender == 2) && (dog.FetationHealth >= 100))
+                            if ((dog.Gender == (byte)EnumDogSex.EDS_Female) && (dog.FetationHealth >= 100))
                             {
                                 this.ExceptionWindowShow(CatsGameDefines.Nutrition_Full, true);
                                 return;
