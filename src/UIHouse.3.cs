@@ -20,9 +20,9 @@ public partial class UIHouse : UIBase
         if (addfriend_apply_count == 0 && current_pageno != 1)
         {
             UIListItemContainer addfrdbottom = HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover PrevPage").GetComponent<UIListItemContainer>();
-            ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text")).GetComponent<SpriteText>() as SpriteText).Text = CatsGameDefines.PRE_PAGE_TEXT;
+            HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text").GetComponent<SpriteText>().Text = CatsGameDefines.PRE_PAGE_TEXT;
 
-            UIButton pgbutton = ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG")).GetComponent<UIButton>() as UIButton);
+            UIButton pgbutton = HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG").GetComponent<UIButton>();
             pgbutton.scriptWithMethodToInvoke = this;
             pgbutton.methodToInvoke = "AddFriendPrevNextPage";
             pgbutton.Data = -1;
@@ -37,14 +37,14 @@ public partial class UIHouse : UIBase
         // The counter goes up before the batch is listed, so the next-page row test below sees
         // this batch as counted.
         addfriend_apply_count++;
-        foreach (PtCntUserGameLogInfo onlineUser in gameloglist)
+        foreach (PtCntUserGameLogInfo applyLog in gameloglist)
         {
             // Only requests not yet audited (FriendAudited 0) are listed; handled ones are
             // skipped.
-            if (onlineUser.FriendAudited != 0)//列表里什么都不显示
+            if (applyLog.FriendAudited != 0)//列表里什么都不显示
                 continue;
 
-            AddFriendsDetailList.AddItem(CreateApplyItem(onlineUser));
+            AddFriendsDetailList.AddItem(CreateApplyItem(applyLog));
 
         }
         // The next-page row appears only after the third batch and only when the server has not
@@ -57,16 +57,16 @@ public partial class UIHouse : UIBase
             if (Addfriend_color)
             {
                 addfrdbottom = HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover PrevPage").GetComponent<UIListItemContainer>();
-                ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text")).GetComponent<SpriteText>() as SpriteText).Text = CatsGameDefines.NEXT_PAGE_TEXT;
+                HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text").GetComponent<SpriteText>().Text = CatsGameDefines.NEXT_PAGE_TEXT;
             }
             else
             {
-                addfrdbottom = (HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover NextPage") as GameObject).GetComponent<UIListItemContainer>();
-                ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text")).GetComponent<SpriteText>() as SpriteText).Text = CatsGameDefines.NEXT_PAGE_TEXT;
+                addfrdbottom = HelperTool.NewGameObject("New Prefab/Goods/AddFriendMover NextPage").GetComponent<UIListItemContainer>();
+                HelperTool.FindChildTransform(addfrdbottom.gameObject, "Text").GetComponent<SpriteText>().Text = CatsGameDefines.NEXT_PAGE_TEXT;
 
             }
 
-            UIButton pgbutton = ((HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG")).GetComponent<UIButton>() as UIButton);
+            UIButton pgbutton = HelperTool.FindChildTransform(addfrdbottom.gameObject, "AddFriendMoverBG").GetComponent<UIButton>();
             pgbutton.scriptWithMethodToInvoke = this;
             pgbutton.methodToInvoke = "AddFriendPrevNextPage";
             // Data -1 asks for the previous page and -2 for the next; AddFriendPrevNextPage tells
@@ -93,7 +93,7 @@ public partial class UIHouse : UIBase
             NetFriend.instance.AuditFriendApply(userid, 2);
     }
 
-    UIListItemContainer CreateApplyItem(PtCntUserGameLogInfo onlineUser)
+    UIListItemContainer CreateApplyItem(PtCntUserGameLogInfo applyLog)
     {
 
         UIListItemContainer applyitem;
@@ -105,42 +105,42 @@ public partial class UIHouse : UIBase
         // Each created row flips the stripe, so the next row takes the other prefab.
         Addfriend_color = !Addfriend_color;
 
-        applyitem.name = onlineUser.RelatedRoleName;
+        applyitem.name = applyLog.RelatedRoleName;
 
-        ((HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderMoverNameText")).GetComponent<SpriteText>() as SpriteText).Text = onlineUser.RelatedRoleName;
-        ((HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevelText")).GetComponent<SpriteText>() as SpriteText).Text = onlineUser.RelatedLevel.ToString();
+        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderMoverNameText").GetComponent<SpriteText>().Text = applyLog.RelatedRoleName;
+        HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevelText").GetComponent<SpriteText>().Text = applyLog.RelatedLevel.ToString();
 
         // Accept and refuse buttons are set up only in the apply state; in other states they keep
         // their prefab defaults.
         if (addfriend_state == AddFriend_State.FriendDetail_Apply)
         {
-            UIButton YesBtn = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverYesBtn") as GameObject).GetComponent<UIButton>();
+            UIButton YesBtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverYesBtn").GetComponent<UIButton>();
             YesBtn.transform.localPosition = new Vector3(180, 0, -10);
             YesBtn.scriptWithMethodToInvoke = this;
             YesBtn.methodToInvoke = "FriendDetailDealYesApply";
-            YesBtn.Data = onlineUser.RelatedUserID;
+            YesBtn.Data = applyLog.RelatedUserID;
             YesBtn.Text = CatsGameDefines.Agree_Btn_Show_Text;
 
 
-            UIButton NoBtn = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverNoBtn") as GameObject).GetComponent<UIButton>();
+            UIButton NoBtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMoverNoBtn").GetComponent<UIButton>();
             NoBtn.transform.localPosition = new Vector3(280, 0, -10);
             NoBtn.scriptWithMethodToInvoke = this;
             NoBtn.methodToInvoke = "FriendDetailDealNoApply";
-            NoBtn.Data = onlineUser.RelatedUserID;
+            NoBtn.Data = applyLog.RelatedUserID;
             NoBtn.Text = CatsGameDefines.RefuseBtn_Show_Text;
         }
 
-        UIButton playerbtn = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevel") as GameObject).GetComponent<UIButton>();
+        UIButton playerbtn = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendAdderLevel").GetComponent<UIButton>();
         playerbtn.scriptWithMethodToInvoke = this;
         playerbtn.methodToInvoke = "ViewRoleInfoClick";
-        playerbtn.Data = onlineUser.RelatedUserID;
+        playerbtn.Data = applyLog.RelatedUserID;
         playerbtn.name = "AddFriendsDetail Window";
 
-        SimpleSprite friend_photo_sprite = (HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMover_PlayerImage") as GameObject).GetComponent<SimpleSprite>();
+        SimpleSprite friend_photo_sprite = HelperTool.FindChildGameObject(applyitem.gameObject, "FriendDetailMover_PlayerImage").GetComponent<SimpleSprite>();
 
         List<SimpleSprite> frd_photo_spr_list = new List<SimpleSprite>();
         frd_photo_spr_list.Add(friend_photo_sprite);
-        LoadPhotoManager.instance.ApplyPhoto(friend_photo_apply_id, onlineUser.RelatedIcon, frd_photo_spr_list, 92, 92,onlineUser.RelatedGender);
+        LoadPhotoManager.instance.ApplyPhoto(friend_photo_apply_id, applyLog.RelatedIcon, frd_photo_spr_list, 92, 92,applyLog.RelatedGender);
 
         return applyitem;
     }
@@ -320,7 +320,7 @@ public partial class UIHouse : UIBase
         {
             lv1lnterfifth.transform.localScale = new Vector3(0, 0, 0);
             //配偶求求生孩子
-            if (curMainDogInfo.MarryState == 2)
+            if (curMainDogInfo.MarryState == (byte)EnumMarryState.EMS_HasMarried)
             {
                 tmpInterObj = (HelperTool.NewGameObject("UI/Button/BreedInteractBt"));
                 tmpInterObj.name = "BreedInteractBtName";
@@ -686,7 +686,7 @@ public partial class UIHouse : UIBase
                             {
                                 // The partner gets the opposite gender code (2 becomes 1, anything
                                 // else 2) so the two dogs show matching pregnancy states.
-                                curdog.petModel.GetComponent<AllPetManager>().CreatePregnantState((dog.Gender == 2 ? 1 : 2));
+                                curdog.petModel.GetComponent<AllPetManager>().CreatePregnantState((dog.Gender == (byte)EnumDogSex.EDS_Female ? 1 : 2));
                                 break;
                             }
                         }
@@ -726,7 +726,7 @@ public partial class UIHouse : UIBase
                     ExceptionWindowShow(CatsGameDefines.Nutrition_Full, true);
                 }
                 else
-                if (curSelectDogInfo.Gender == 2)
+                if (curSelectDogInfo.Gender == (byte)EnumDogSex.EDS_Female)
                 {
                     NetControl.instance.netbase.UseDogUpgradeGoods(GameData.instance.VisitUserRoleInfo.UserID, curSelectDogInfo.UserDogID, goodInfo.GoodsID, goodInfo.UniqueID);
                 }
@@ -751,9 +751,9 @@ public partial class UIHouse : UIBase
         HideFriendDogInterUI();
 
         // An interaction costs bones; under 1 the screen closes and the cash path is offered.
-        float currMoney = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id).Bones;
+        float bones = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id).Bones;
 
-        if (currMoney < 1)
+        if (bones < 1)
         {
             HideFriendProgress();
             FurniInterUseCash();
