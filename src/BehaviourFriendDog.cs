@@ -112,13 +112,13 @@ public class BehaviourFriendDog : BehaviourInterface
             // Horizontal drift of the root bone during the turn clip. y is zeroed so height never
             // changes. A drift longer than CatsGameDefines.Pos_Limit is dropped, but the rotation
             // above is kept.
-            Vector3 temp = mRootBoneTransform.position - mRootPosition;
-            temp.y = 0;
-            if (Vector3.Magnitude(temp) > CatsGameDefines.Pos_Limit)
+            Vector3 drift = mRootBoneTransform.position - mRootPosition;
+            drift.y = 0;
+            if (Vector3.Magnitude(drift) > CatsGameDefines.Pos_Limit)
             {
                 return;
             }
-            LaserFrameWork.TransformManager.Instance.SubExterTransfor(mParentTransform, temp);
+            LaserFrameWork.TransformManager.Instance.SubExterTransfor(mParentTransform, drift);
         }
 
         // The counter resets once it passes 5, so every sixth frame pitch and roll are reset to
@@ -503,7 +503,7 @@ public class BehaviourFriendDog : BehaviourInterface
 	            // Each frame IDLE decides: more than 5° off → re-aim. Aligned and farther than 4 →
 	            // move. Within 4 → interact at once, skipping READY_INT.
 	            case INTERACT_STATE_DOG.STATE_IDLE:
-	                float tempenmy = Vector3.Distance(owner.transform.parent.position, mTargetDog.transform.parent.position);
+	                float idleDistance = Vector3.Distance(owner.transform.parent.position, mTargetDog.transform.parent.position);
 	                Vector3 tempDir3 = (mParentTransform.rotation * Vector3.forward).normalized;
 	                Vector3 targetDir3 = (mTargetDog.transform.parent.position - mParentTransform.position).normalized;
 	                if (Vector3.Angle(tempDir3, targetDir3) > 5)
@@ -512,7 +512,7 @@ public class BehaviourFriendDog : BehaviourInterface
 	                }
 	                else
 	                {
-	                    if (tempenmy > 4)
+	                    if (idleDistance > 4)
 	                    {
 	                        ChangeState(INTERACT_STATE_DOG.STATE_MOVE, owner);
 	                    }
@@ -536,10 +536,10 @@ public class BehaviourFriendDog : BehaviourInterface
 	                // otherwise run. A band's first frame only starts its clip. Position advances
 	                // only while that clip plays, by a fixed walkSpeed or runSpeed per frame, not
 	                // scaled by Time.deltaTime.
-	                float tempenmy1 = Vector3.Distance(owner.transform.parent.position, mTargetDog.transform.parent.position);
-	                if (tempenmy1 >= 4)
+	                float moveDistance = Vector3.Distance(owner.transform.parent.position, mTargetDog.transform.parent.position);
+	                if (moveDistance >= 4)
 	                {
-						if(tempenmy1 < GameDefines.distanceToWalk + 4)
+						if(moveDistance < GameDefines.distanceToWalk + 4)
 						{
 							if(!mOwnerAnim.IsPlaying("golden_move_walk"))
 							{
@@ -553,7 +553,7 @@ public class BehaviourFriendDog : BehaviourInterface
 						
 							}
 						}
-						else if(tempenmy1 < GameDefines.walkDistance + 4)
+						else if(moveDistance < GameDefines.walkDistance + 4)
 						{
 							if(!mOwnerAnim.IsPlaying("golden_move_run"))
 							{
@@ -600,9 +600,9 @@ public class BehaviourFriendDog : BehaviourInterface
 				
 	                if (targetManager.mCanFriendInter)
 	                {
-	                    float tempenmy2 = Vector3.Distance(owner.transform.parent.position, mTargetDog.transform.parent.position);
+	                    float readyDistance = Vector3.Distance(owner.transform.parent.position, mTargetDog.transform.parent.position);
 	                    
-						if (tempenmy2 < 3.5f)
+						if (readyDistance < 3.5f)
 	                    {
 	                        ChangeState(INTERACT_STATE_DOG.STATE_BACK, owner);
 	                    }
@@ -645,9 +645,9 @@ public class BehaviourFriendDog : BehaviourInterface
                     {
                         mParentTransform.LookAt(mTargetDog.transform);
                         LaserFrameWork.TransformManager.Instance.UpdatePosition(mParentTransform, owner.transform.parent.position + GameDefines.InteractTurnSpeed * (owner.transform.parent.rotation * Vector3.left));
-                        Vector3 temp = mTargetDog.transform.rotation * Vector3.forward;
-                        Vector3 temp1 = owner.transform.rotation * Vector3.forward;
-                        if (Vector3.Dot(temp.normalized, temp1.normalized) < 0)
+                        Vector3 targetForward = mTargetDog.transform.rotation * Vector3.forward;
+                        Vector3 ownForward = owner.transform.rotation * Vector3.forward;
+                        if (Vector3.Dot(targetForward.normalized, ownForward.normalized) < 0)
                         {
                             ChangeState(INTERACT_STATE_DOG.STATE_IDLE, owner);
                         }
@@ -662,9 +662,9 @@ public class BehaviourFriendDog : BehaviourInterface
                     {
                         mParentTransform.LookAt(mTargetDog.transform);
                         LaserFrameWork.TransformManager.Instance.UpdatePosition(mParentTransform, mParentTransform.position + GameDefines.InteractTurnSpeed * (mParentTransform.rotation * Vector3.right));
-                        Vector3 temp = mTargetDog.transform.parent.rotation * Vector3.forward;
-                        Vector3 temp1 = mParentTransform.rotation * Vector3.forward;
-                        if (Vector3.Dot(temp.normalized, temp1.normalized) < 0)
+                        Vector3 targetForward = mTargetDog.transform.parent.rotation * Vector3.forward;
+                        Vector3 ownForward = mParentTransform.rotation * Vector3.forward;
+                        if (Vector3.Dot(targetForward.normalized, ownForward.normalized) < 0)
                         {
                             ChangeState(INTERACT_STATE_DOG.STATE_IDLE, owner);
                         }

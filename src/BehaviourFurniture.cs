@@ -46,19 +46,19 @@ public class BehaviourFurniture : BehaviourInterface
 	public void LoadAnimList (XmlElement element)
 	{
 		XmlNodeList childNodes = element.ChildNodes;
-		ArrayList arrayList = new ArrayList ();
+		ArrayList animList = new ArrayList ();
 		for (int i = 0; i < childNodes.Count; i++) {
 			XmlElement xmlElement = (XmlElement)childNodes [i];
 			if (xmlElement.Name == "animation") {
 				AnimDes animDes = new AnimDes ();
 				animDes.Name = xmlElement.GetAttribute ("name");
 				animDes.LoopTime = int.Parse (xmlElement.GetAttribute ("looptime"));
-				arrayList.Add (animDes);
+				animList.Add (animDes);
 			}
 		}
 		// Each AnimationList becomes one ArrayList of AnimDes, with document order kept, so
 		// playback follows the XML order.
-		this.mAnimationList.Add (arrayList);
+		this.mAnimationList.Add (animList);
 	}
 	public void Start (GameObject owner)
 	{

@@ -523,10 +523,10 @@ public class BehaviourInteractDog : BehaviourInterface {
 				//宠物1面朝向
 				Vector3 tempFaceDir2 = (mParentTransform.rotation * Vector3.forward).normalized;
 				//宠物2朝向
-				Vector3 tempFaceDir3 = (mTargetDog.transform.parent.position - mParentTransform.position).normalized;
+				Vector3 tempLookDir2 = (mTargetDog.transform.parent.position - mParentTransform.position).normalized;
 
 				//宠物1与宠物2的相对朝向
-				if(Vector3.Angle(tempFaceDir2, tempFaceDir3) > 5f)
+				if(Vector3.Angle(tempFaceDir2, tempLookDir2) > 5f)
 				{
 					// Facing is settled before distance. Any error over 5° goes through DIRECTION
 					// first, and only then are the 4 and 3 unit bounds checked.
@@ -553,14 +553,14 @@ public class BehaviourInteractDog : BehaviourInterface {
 				
 				//界于两者之间
 				Vector3 tempForward = mTargetDog.transform.parent.rotation * Vector3.forward;
-				// tempRight holds the owner's forward. A positive dot means both pets face roughly
+				// tempOwnForward holds the owner's forward. A positive dot means both pets face roughly
 				// the same way, so the owner sidesteps. Only opposed facings start the
 				// interaction.
-				Vector3 tempRight = mParentTransform.rotation * Vector3.forward;
+				Vector3 tempOwnForward = mParentTransform.rotation * Vector3.forward;
 				//两只宠物的朝向相同
-				if(Vector3.Dot(tempForward.normalized, tempRight.normalized) > 0)
+				if(Vector3.Dot(tempForward.normalized, tempOwnForward.normalized) > 0)
 				{
-					if(Vector3.Cross(tempForward, tempRight).normalized.y < 0)
+					if(Vector3.Cross(tempForward, tempOwnForward).normalized.y < 0)
 					{
 						ChangeState(INTERACT_STATE_DOG.STATE_RIGHT, owner);
 					}
@@ -758,14 +758,14 @@ public class BehaviourInteractDog : BehaviourInterface {
 	
 	public BehaviourInterface Create(GameObject owner)
 	{
-		BehaviourInteractDog temp = new BehaviourInteractDog();
+		BehaviourInteractDog behaviour = new BehaviourInteractDog();
 		// The owner needs an AllPetManager, a parent transform that carries all movement, and a
 		// root bone at Null/Bip01 for turn placement.
-		temp.petManager = (AllPetManager)owner.GetComponent("AllPetManager");
-		temp.mOwnerAnim = owner.animation;
-		temp.mOwnerTrans = owner.transform;
-		temp.mParentTransform = owner.transform.parent;
-		temp.mRootBoneTransform = owner.transform.Find("Null/Bip01");
-		return temp;
+		behaviour.petManager = (AllPetManager)owner.GetComponent("AllPetManager");
+		behaviour.mOwnerAnim = owner.animation;
+		behaviour.mOwnerTrans = owner.transform;
+		behaviour.mParentTransform = owner.transform.parent;
+		behaviour.mRootBoneTransform = owner.transform.Find("Null/Bip01");
+		return behaviour;
 	}
 }
