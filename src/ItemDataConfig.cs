@@ -47,8 +47,8 @@ public class ItemDataConfig
         {
             return;
         }
-        XmlElement element1 = (XmlElement)node;
-        XmlNodeList nodeList = element1.ChildNodes;
+        XmlElement root = (XmlElement)node;
+        XmlNodeList nodeList = root.ChildNodes;
 
         for (int i = 0; i < nodeList.Count; ++i)
         {
@@ -56,20 +56,20 @@ public class ItemDataConfig
             {
                 continue;
             }
-            XmlElement element2 = (XmlElement)nodeList[i];
-            ItemData item1 = new ItemData();
-            item1.ID = HelperTool.ParseInt(element2.GetAttribute("ID"), 0);
+            XmlElement element = (XmlElement)nodeList[i];
+            ItemData item = new ItemData();
+            item.ID = HelperTool.ParseInt(element.GetAttribute("ID"), 0);
             // Each attribute keeps only the text before its first comma; missing attributes read
             // as empty strings.
-            string[] data1 = HelperTool.SplitterString(element2.GetAttribute("type"));
-            string[] data2 = HelperTool.SplitterString(element2.GetAttribute("displayName"));
-			string[] data3 = HelperTool.SplitterString(element2.GetAttribute("usetype"));
-			string[] data4 = HelperTool.SplitterString(element2.GetAttribute("texture"));
-            item1.type = data1[0];
-            item1.displayName = data2[0];
-            item1.usetype = data3[0];
-			item1.texture = data4[0];
-			ItemDataList.Add(item1);
+            string[] types = HelperTool.SplitterString(element.GetAttribute("type"));
+            string[] displayNames = HelperTool.SplitterString(element.GetAttribute("displayName"));
+			string[] usetypes = HelperTool.SplitterString(element.GetAttribute("usetype"));
+			string[] textures = HelperTool.SplitterString(element.GetAttribute("texture"));
+            item.type = types[0];
+            item.displayName = displayNames[0];
+            item.usetype = usetypes[0];
+			item.texture = textures[0];
+			ItemDataList.Add(item);
 
         }
 	

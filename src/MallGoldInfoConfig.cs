@@ -36,16 +36,16 @@ public static class MallGoldInfoConfig
         doc.XmlResolver = null;
         doc.LoadXml(textAsset);
         XmlNode root = doc.DocumentElement;
-        foreach (XmlNode node1 in root.ChildNodes)
+        foreach (XmlNode node in root.ChildNodes)
         {
             // Only children named "Data" count; a missing GoldNum or CashPrice attribute throws.
-            if (node1.Name != "Data")
+            if (node.Name != "Data")
                 continue;
             MallGoldInfo item = new MallGoldInfo();
 			
-            item.GoldNum = System.Convert.ToInt32(node1.Attributes.GetNamedItem("GoldNum").Value);
+            item.GoldNum = System.Convert.ToInt32(node.Attributes.GetNamedItem("GoldNum").Value);
 			
-			item.GoldPrice = float.Parse(node1.Attributes.GetNamedItem("CashPrice").Value);
+			item.GoldPrice = float.Parse(node.Attributes.GetNamedItem("CashPrice").Value);
 			
             MallGoldInfoList.Add(item);
         }

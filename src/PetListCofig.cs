@@ -52,8 +52,8 @@ public static class PetListCofig
         {
             return;
         }
-        XmlElement element1 = (XmlElement)node;
-        XmlNodeList nodeList = element1.ChildNodes;
+        XmlElement root = (XmlElement)node;
+        XmlNodeList nodeList = root.ChildNodes;
 
         for (int i = 0; i < nodeList.Count; ++i)
         {
@@ -61,37 +61,37 @@ public static class PetListCofig
             {
                 continue;
             }
-            XmlElement element2 = (XmlElement)nodeList[i];
+            XmlElement element = (XmlElement)nodeList[i];
             PetInfo pet = new PetInfo();
             // An ID that fails to parse becomes -1, so a second such entry collides on Add and
             // throws.
-            pet.ID = HelperTool.ParseInt(element2.GetAttribute("ID"), -1);
-            pet.Name = element2.GetAttribute("name");
-            pet.Mesh = element2.GetAttribute("Mesh");
+            pet.ID = HelperTool.ParseInt(element.GetAttribute("ID"), -1);
+            pet.Name = element.GetAttribute("name");
+            pet.Mesh = element.GetAttribute("Mesh");
 
-            pet.Money = HelperTool.ParseInt(element2.GetAttribute("Money"), -1);
-            pet.InFormation = element2.GetAttribute("InFormation");
+            pet.Money = HelperTool.ParseInt(element.GetAttribute("Money"), -1);
+            pet.InFormation = element.GetAttribute("InFormation");
             // IsInDogHouse defaults to true when it is missing or not a valid bool.
-            pet.IsInDogHouse = HelperTool.ParseBool(element2.GetAttribute("IsInDogHouse"), true);
+            pet.IsInDogHouse = HelperTool.ParseBool(element.GetAttribute("IsInDogHouse"), true);
 
 
-            XmlNodeList nodeList1 = element2.ChildNodes;
-            for (int j = 0; j < nodeList1.Count; ++j)
+            XmlNodeList childList = element.ChildNodes;
+            for (int j = 0; j < childList.Count; ++j)
             {
-                if (nodeList1[j].NodeType == XmlNodeType.Comment)
+                if (childList[j].NodeType == XmlNodeType.Comment)
                 {
                     continue;
                 }
                 // Every other child must be an element; a text child fails this cast.
-                XmlElement element3 = (XmlElement)nodeList1[j];
-                string name = element3.Name;
+                XmlElement child = (XmlElement)childList[j];
+                string name = child.Name;
                 if (name == "Tail")
                 {
-                    pet.mTailAnim = element3.GetAttribute("anim");
+                    pet.mTailAnim = child.GetAttribute("anim");
                 }
                 if (name == "Eye")
                 {
-                    pet.mEyeAnim = element3.GetAttribute("anim");
+                    pet.mEyeAnim = child.GetAttribute("anim");
                 }
             }
 
