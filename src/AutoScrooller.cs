@@ -28,15 +28,15 @@ public class AutoScrooller : MonoBehaviour
 	}
 
     /// <summary>
-    /// pos is the fraction of the list scrolled per second, so 0.1 takes about ten seconds per
+    /// speed is the fraction of the list scrolled per second, so 0.1 takes about ten seconds per
     /// pass; the first reload destroys the old items, later ones keep them.
     /// </summary>
-    public void SetupScroller(List<UIListItemContainer> list, float pos)
+    public void SetupScroller(List<UIListItemContainer> list, float speed)
     {
         ScroList.Clear();
         ScroList = new List<UIListItemContainer>(list);
         wmessagescroll_pos = 1f;
-        delta_pos = pos;
+        delta_pos = speed;
         IsneedDetroy = true;
         AddSCrollList();
         IsScroll = true;   

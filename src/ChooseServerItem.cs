@@ -48,16 +48,16 @@ public class ChooseServerItem
     /// </summary>
     public static void SetGameServerDefaultSelectOptions(string result)
     {
-        string[] temp = result.Split('|');
-        for (int i = 0; i < temp.Length; i++)
+        string[] pairs = result.Split('|');
+        for (int i = 0; i < pairs.Length; i++)
         {
-            string[] ss = temp[i].Split(':');
-            if (ss.Length == 2)
+            string[] pair = pairs[i].Split(':');
+            if (pair.Length == 2)
             {
-                int v = 0;
-                if (int.TryParse(ss[1], out v))
+                int index = 0;
+                if (int.TryParse(pair[1], out index))
                 {
-                    DEFAULT_SERVER_INDEX[ss[0]] = v;
+                    DEFAULT_SERVER_INDEX[pair[0]] = index;
                     continue;
                 }               
             }
@@ -123,19 +123,19 @@ public class ChooseServerItem
         // A non-string argument throws on the cast.
         string data = (string)mood;
         Debuger.Log(" info "+data);
-        string[] ls = data.Split(',');
-        ChooseServerItem temp = new ChooseServerItem();
+        string[] fields = data.Split(',');
+        ChooseServerItem item = new ChooseServerItem();
         // Entries without exactly four fields are dropped by returning null.
-        if (ls.Length == 4)
+        if (fields.Length == 4)
         {
-            temp.Server = ls[0];
+            item.Server = fields[0];
             // Non-numeric ports throw; values above 32767 wrap when cast to short, and NetBase reads
             // the port back unsigned.
-            temp.Port = (short)(int.Parse(ls[1]));
-            temp.Name = ls[2];
-            temp.LanguageSign = ls[3];
-            temp.OrginalData = data;
-            return temp;
+            item.Port = (short)(int.Parse(fields[1]));
+            item.Name = fields[2];
+            item.LanguageSign = fields[3];
+            item.OrginalData = data;
+            return item;
         }
         return null;
     }
@@ -151,9 +151,9 @@ public class ChooseServerItem
             string[]  datas = data.Split('|');
             for (int i = 0; i < datas.Length; i++ )
             {
-                ChooseServerItem temp = ConvertChooseServerItem(datas[i]);
-                if (temp != null)
-                    ServerList.Add(temp);
+                ChooseServerItem item = ConvertChooseServerItem(datas[i]);
+                if (item != null)
+                    ServerList.Add(item);
             }
             return ServerList;
         }

@@ -75,9 +75,9 @@ public class Doraemen : MonoBehaviour
     {
         if (UnityEngine.GUI.Button(new Rect(400, 0, 200, 400), ShowDeBug))
         {
-            string str1 = CatsGameDefines.AccountInfoShowText;
+            string text = CatsGameDefines.AccountInfoShowText;
             AddDebugLog(" %%%%%%%");
-            str1 = str1.Remove(0);
+            text = text.Remove(0);
             AddDebugLog("*********");
         }
     }
@@ -218,12 +218,12 @@ public class MagicPocketHelper//反射辅助器
     /// </summary>
     public static void InvokeMethod(object CurObject, string Method, object[] Params)
     {
-        Type[] Paramss = new Type[Params.Length];
-        for (int i = 0; i < Paramss.Length; i++)
+        Type[] paramTypes = new Type[Params.Length];
+        for (int i = 0; i < paramTypes.Length; i++)
         {
-            Paramss[i] = Params[i].GetType();
+            paramTypes[i] = Params[i].GetType();
         }
-        System.Reflection.MethodInfo mi = CurObject.GetType().GetMethod(Method, Paramss);
+        System.Reflection.MethodInfo mi = CurObject.GetType().GetMethod(Method, paramTypes);
         if (mi != null)
         {
             try
