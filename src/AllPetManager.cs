@@ -1,5 +1,6 @@
 using UnityEngine;
 using LaserFrameWork;
+using protocol;
 
 /// <summary>
 /// 场景中一只宠物的控制：状态、走向食盆水盆、和好友宠物互动、洗澡效果、怀孕标记、换装。
@@ -130,7 +131,7 @@ public class AllPetManager : MonoBehaviour
     public void CreatePregnantState(int gender)
     {
         DestroyPregnantState();
-        mPregnantObj = HelperTool.NewGameObject(gender == 2 ? "New Prefab/Pregnant/pregnant_female" : "New Prefab/Pregnant/pregnant_male");
+        mPregnantObj = HelperTool.NewGameObject(gender == (int)EnumDogSex.EDS_Female ? "New Prefab/Pregnant/pregnant_female" : "New Prefab/Pregnant/pregnant_male");
         if (mPregnantObj != null)
             HelperTool.PutGameObjectToParent(gameObject, mPregnantObj);
     }

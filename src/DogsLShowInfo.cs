@@ -28,7 +28,7 @@ public class DogsLShowInfo
         DogsMatrity = doginfo.Maturity + "/" + doginfo.C_MaxMaturity;
         AttackValue = doginfo.C_Agile.ToString();
 
-        HasMarry = doginfo.MarryState >= 2;
+        HasMarry = doginfo.MarryState >= (byte)EnumMarryState.EMS_HasMarried;
         HasPregDog = doginfo.MarryState == 3;
         PregFetation = HasPregDog ? doginfo.FetationHealth : 0;
 
