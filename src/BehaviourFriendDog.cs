@@ -128,8 +128,7 @@ public class BehaviourFriendDog : BehaviourInterface
         if (mFrameCount > 5)
         {
             mFrameCount = 0;
-            Vector3 angles = new Vector3(0f, mParentTransform.rotation.eulerAngles.y, 0f);
-            mParentTransform.eulerAngles = angles;
+            mParentTransform.eulerAngles = new Vector3(0f, mParentTransform.rotation.eulerAngles.y, 0f);
         }
    }
 
@@ -315,8 +314,7 @@ public class BehaviourFriendDog : BehaviourInterface
                         mMakeDogBlack = GameObject.Instantiate(GameObject.Find("White BG")) as GameObject;
                         mMakeDogBlack.name = "MakeDogBlack";
                         mMakeDogBlackBt = mMakeDogBlack.GetComponent<UIButton>();
-                        Color niColor = CatsGameDefines.XXOO_COLOR;
-                        mMakeDogBlackBt.SetColor(niColor);
+                        mMakeDogBlackBt.SetColor(CatsGameDefines.XXOO_COLOR);
 
                         GameObject tempParticle = HelperTool.NewGameObject("01_Particles/UI/makelove");
                         tempParticle.name = "MakeDogParticle";

@@ -146,8 +146,7 @@ public class BehaviourInteractDog : BehaviourInterface {
 		if(mFrameCount>5)
 		{
 			mFrameCount = 0;
-			Vector3 tempRotate = new Vector3(0f, mParentTransform.rotation.eulerAngles.y, 0f);
-			mParentTransform.eulerAngles = tempRotate;
+			mParentTransform.eulerAngles = new Vector3(0f, mParentTransform.rotation.eulerAngles.y, 0f);
 		}
 	}
 	
