@@ -32,10 +32,10 @@ public class testAvatar : MonoBehaviour
         List<GoodsManager.ClothItem> list = new List<GoodsManager.ClothItem>();
         foreach (int id in GoodsManager.instance.Cloth_StortList)
         {
-            GoodsManager.ClothItem clothTemp = GoodsManager.instance.Cloth_GetDictInfo(id);
-            if (clothTemp.BagClass == "body" || clothTemp.BagClass == "foot")
+            GoodsManager.ClothItem cloth = GoodsManager.instance.Cloth_GetDictInfo(id);
+            if (cloth.BagClass == "body" || cloth.BagClass == "foot")
             {
-                list.Add(clothTemp);
+                list.Add(cloth);
             }
         }
         // list, gameObjects and render share an index, so entry i of each refers to the same goods
@@ -62,22 +62,22 @@ public class testAvatar : MonoBehaviour
         }
         for (int i = 0; i < render.Length; i++)
         {
-            StringBuilder tempX = new StringBuilder();
-            tempX.Append("<Data GoodsID=\"");
-            tempX.Append(list[i].GoodsID);
-            tempX.Append("\" AvatarBonesInfo=\"");
+            StringBuilder line = new StringBuilder();
+            line.Append("<Data GoodsID=\"");
+            line.Append(list[i].GoodsID);
+            line.Append("\" AvatarBonesInfo=\"");
             // Bone names are comma-joined with no trailing comma. Bones a, b and c give
             // AvatarBonesInfo="a,b,c".
             for (int j = 0; j < render[i].bones.Length; j++)
             {
-                tempX.Append(render[i].bones[j].name);
+                line.Append(render[i].bones[j].name);
                 if (j != render[i].bones.Length - 1)
                 {
-                    tempX.Append(',');
+                    line.Append(',');
                 }
             }
-            tempX.Append("\"/>");
-            smWriter.WriteLine(tempX.ToString());
+            line.Append("\"/>");
+            smWriter.WriteLine(line.ToString());
         }
         smWriter.Close();
         smWriter.Dispose();
@@ -87,23 +87,23 @@ public class testAvatar : MonoBehaviour
     {
         // file_path is "Body/" or "Foot/", so the path is 01_Arts/Dress/Body/<source_bone> or
         // 01_Arts/Dress/Foot/<source_bone>.
-        GameObject gameObject = HelperTool.NewGameObject("01_Arts/Dress/" + file_path + source_bone);
-        SkinnedMeshRenderer render = gameObject.GetComponentInChildren<SkinnedMeshRenderer>();
-        string temp = String.Empty;
-        temp += "<Data GoodsID=\"";
-        temp += avatar_id.ToString();
-        temp += "\" AvatarBonesInfo=\"";
+        GameObject model = HelperTool.NewGameObject("01_Arts/Dress/" + file_path + source_bone);
+        SkinnedMeshRenderer render = model.GetComponentInChildren<SkinnedMeshRenderer>();
+        string line = String.Empty;
+        line += "<Data GoodsID=\"";
+        line += avatar_id.ToString();
+        line += "\" AvatarBonesInfo=\"";
         for (int j = 0; j < render.bones.Length; j++)
         {
-            temp += render.bones[j].name;
+            line += render.bones[j].name;
             if (j != render.bones.Length - 1)
             {
-                temp += ',';
+                line += ',';
             }
         }
-        temp += "\"/>";
-        Destroy(gameObject);   // the local copy, not this helper's own object
-        Debuger.Log(temp);
+        line += "\"/>";
+        Destroy(model);   // the local copy, not this helper's own object
+        Debuger.Log(line);
     }
 
     void OnGUI()
