@@ -111,16 +111,16 @@ public class SelectectionBar : MonoBehaviour
 
     void CreatChatSelectFriendList(int state)
     {
-        SortedDictionary<int, protocol.PtCntUserFriendInfo>.ValueCollection dict = GameData.instance.FriendList.Values;
-        foreach (protocol.PtCntUserFriendInfo data in dict)
+        SortedDictionary<int, protocol.PtCntUserFriendInfo>.ValueCollection friends = GameData.instance.FriendList.Values;
+        foreach (protocol.PtCntUserFriendInfo data in friends)
         {
             // State 2 lists only online friends; any other state lists them all.
             if (data.C_IsOnline == 0 && state == 2)
             {
                 continue;
             }
-            GameObject gl = (GameObject)GameObject.Instantiate(selectfriendsendmover);
-            UIListItemContainer uilistitem = gl.GetComponent<UIListItemContainer>();
+            GameObject row = (GameObject)GameObject.Instantiate(selectfriendsendmover);
+            UIListItemContainer uilistitem = row.GetComponent<UIListItemContainer>();
             uilistitem.name = data.RoleName;
             SimpleSprite iconimage = (SimpleSprite)HelperTool.FindChildGameObject(uilistitem.gameObject, "SendMailSelectFriend").GetComponent(typeof(SimpleSprite));
             iconimage.SetTexture(data.Gender == 1 ? Default_Boy_Image : Default_Girl_Iamge);

@@ -41,10 +41,10 @@ public class UIChooseServer :MyL2BaseContent
         List<ChooseServerItem> Items= ChooseServerItem.GetChooseServerList(mood);
         foreach(ChooseServerItem it in Items)
         {
-            UIServerChoiceItem Temp = ItemPrefab.InstantiatePrefab().GetComponent<UIServerChoiceItem>();
-            Temp.Show(it);
-            NoteScroller.AddItem(Temp);
-            serveruilist.Add(Temp);
+            UIServerChoiceItem row = ItemPrefab.InstantiatePrefab().GetComponent<UIServerChoiceItem>();
+            row.Show(it);
+            NoteScroller.AddItem(row);
+            serveruilist.Add(row);
         }
     }
     public override  void Hide(object mood)

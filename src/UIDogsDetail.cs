@@ -73,13 +73,13 @@ public class UIDogsDetail : MyL2BaseContent
 
     public void ChangeDogsDetialRadioFunction(IUIObject obj)
     {
-        UIRadioBtn tempBtn = (UIRadioBtn)obj;
+        UIRadioBtn radioBtn = (UIRadioBtn)obj;
         // Acts only when this button has just become selected.
-        if (!tempBtn.Value)
+        if (!radioBtn.Value)
             return;
 
         // The radio button's Data holds the DogsDetailState value as a boxed int.
-        this.ChangeDogsDetailState((DogsDetailState)(int)tempBtn.Data);
+        this.ChangeDogsDetailState((DogsDetailState)(int)radioBtn.Data);
         Input.imeCompositionMode = IMECompositionMode.Off;//在狗狗页面不可以切换语言
 
         // Substring(6) drops the "Label_" prefix, so "Label_DogsAction" selects the "DogsAction"

@@ -182,12 +182,12 @@ public class newGameMain : MonoBehaviour
         {
             if (curScene != GameScene._GAMEHOUSE)
             {
-                SceneDogs xsceneDog = new SceneDogs();
-                xsceneDog.dogItemID = userdog.DogItemID;
-                xsceneDog.dog_ID = userdog.UserDogID;
-                xsceneDog.user_ID = GameData.instance.RoleInfo.UserID;
-                xsceneDog.isSelected = false;
-                dogList.Add(xsceneDog);
+                SceneDogs sceneDog = new SceneDogs();
+                sceneDog.dogItemID = userdog.DogItemID;
+                sceneDog.dog_ID = userdog.UserDogID;
+                sceneDog.user_ID = GameData.instance.RoleInfo.UserID;
+                sceneDog.isSelected = false;
+                dogList.Add(sceneDog);
             }
             else
             {
