@@ -16,7 +16,7 @@ public class RecommendManager : MonoBehaviour {
 	//the time wait to open close button
 	private static readonly int OpenButtonWaitSeconds=3;
 	//the time wait to force close sence
-	private static readonly int ForceCloseRecommendViewFlag=3;
+	private static readonly int ForceCloseWaitSeconds=3;
 	
 	public static bool IsReceiveData=false;
 	
@@ -70,7 +70,7 @@ public class RecommendManager : MonoBehaviour {
 		ProtectWindow.SetActive(true);
 		
 		//after three seconds ,force close recommend view
-		Invoke("ForceCloseRecommendView",ForceCloseRecommendViewFlag);
+		Invoke("ForceCloseRecommendView",ForceCloseWaitSeconds);
 	}
 
 	void ForceCloseRecommendView()

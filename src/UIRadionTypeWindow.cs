@@ -67,42 +67,42 @@ public class UIRadionTypeWindow : MonoBehaviour
         actucial_rb_num = 0;
         ChangeRBStateDele += del;
         string[] lables_arr = LableNames.Split('|');
-        int cout = 0;
+        int index = 0;
         #region setup show active button
-        for(cout = 0;cout < L2Type_rb.Length;++cout)
+        for(index = 0;index < L2Type_rb.Length;++index)
         {
-            if(cout < lables_arr.Length)
+            if(index < lables_arr.Length)
             {
                 actucial_rb_num ++;
-                L2Type_rb[cout].Hide(false);
+                L2Type_rb[index].Hide(false);
             }
             else
             {
-                L2Type_rb[cout].Hide(true);
+                L2Type_rb[index].Hide(true);
             }
         }
         #endregion
         #region setup Button's Name
-        cout = 0;
+        index = 0;
         foreach(string str in GetTexts(lables_arr))
         {
-            L2Type_rb[cout].name = str;
+            L2Type_rb[index].name = str;
             // Text is blanked here; the three-argument overload fills it in afterwards.
-            L2Type_rb[cout].Text = " ";
-            cout ++;
+            L2Type_rb[index].Text = " ";
+            index ++;
         }
         #endregion
     }
     public void SetUpRadioButton(EZValueChangedDelegate del,string LableNames,string Lable_Text)
     {
         SetUpRadioButton(del,LableNames);
-        int cout = 0;
+        int index = 0;
         string[] txts_lables = Lable_Text.Split('|');
         #region setup Button Text
         foreach(string str in GetTexts(txts_lables))
         {
-            L2Type_rb[cout].Text = str;
-            cout ++;
+            L2Type_rb[index].Text = str;
+            index ++;
         }
         #endregion
     }
