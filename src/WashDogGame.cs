@@ -151,13 +151,12 @@ public	int washdogmaturitynum;
 	
 	//send to server that wash cats now.
 	public void SendGameMessageToServer(){	
-		// The wash time is rounded to the nearest second, so 7.6 s elapsed is sent as 8. The drop
-		// counts are truncated toward zero by the int casts.
+		// The wash time is rounded to the nearest second, so 7.6 s elapsed is sent as 8.
 		GameData.instance.BagUseDogGoods(GameData.instance.RoleInfo.UserID, newGameMain.instance.selectDogManager.dog_id, GameData.instance.UseShampooID, 
 		                                 (int)(Wash_Dog_MaxTime - WashDogTime + 0.5f)//wash time
-		                                  ,(int)((UIBathroom.instance.Drop_Count_Time * CatsGameDefines.DOG_CLEAN_FOR_MATURITY_DROP))//values
+		                                  ,UIBathroom.instance.Drop_Count_Time * CatsGameDefines.DOG_CLEAN_FOR_MATURITY_DROP//values
 		                                  ,0//percent
-		                                  ,(int)((UIBathroom.instance.Drop_Count_Time*CatsGameDefines.DOG_CLEAN_FOR_EXP_DROP)));//getpoints
+		                                  ,UIBathroom.instance.Drop_Count_Time*CatsGameDefines.DOG_CLEAN_FOR_EXP_DROP);//getpoints
 	}
 	//start game again 
 	public void ResetWashDogsGame(){
