@@ -1,11 +1,3 @@
-using UnityEngine;
-
-public struct AdsInfo
-{
-    public string AdsType;
-    public string AdsSize;
-}
-
 /// <summary>
 /// ve的邓控制
 /// 目前已定义了

@@ -1,0 +1,5 @@
+public struct AdsInfo
+{
+    public string AdsType;
+    public string AdsSize;
+}
