@@ -12,7 +12,7 @@ using LaserFrameWork;
 /// The client's link to the game server. A frame on the socket is an int32 payload length, an
 /// int32 session id, then the payload (a message: Int16 number, then its fields). Frames are read
 /// on a background thread into a queue; update() dispatches them on the frame loop.
-/// NetBase.2.cs holds the request wrappers, NetBase.3.cs its own replies.
+/// NetBase.Requests.cs holds the request wrappers, NetBase.Replies.cs its own replies.
 /// </summary>
 public partial class NetBase : protocol.EyeDogProto.ClientRequest.IReceiveRequest
 {

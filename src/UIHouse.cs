@@ -1,1063 +1,1101 @@
 using UnityEngine;
-using System.Collections;
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using protocol;
 
+// 主界面: 字段, 启动, 以及各窗口共用的方法
+public partial class UIHouse : UIBase
+{
+    #region 字段
+    public static UIHouse instance;
+    // 当前打开的窗口
+    public static SHOW_STATE cur_showstate = SHOW_STATE.Empty_State;
 
-public partial class UIHouse:UIBase {
+    // 好友 (UIHouse.Friends.cs, UIHouse.FriendDetailAndInvites.cs, UIHouse.DogInteraction.cs)
+    private int _friendlistindex, friendlist_index, count, FriendSelectId, FriendClanPageNum, TotalPage;
+    private int player_id, playerdog_id, cur_user_dog_id, friend_photo_apply_id, addfriend_photo_apply_id;
+    private int Last_Online_ID, Addfriend_Last_Online_ID, online_friend_apply_count, addfriend_apply_count;
+    private int current_pageno, current_start_page;
+    private bool Frinend_Online_Over, online_friend_has_apply, IsFriendListCreatFin, IsSelectFriendOnline;
+    private bool Addfriend_color, Addfriend_Over, IsThisTypeDateEnd;
+    private string cur_olusername, cur_showname, FriendSelectName, FriendDetailStateFlag;
+    private UIRadioBtn blackList_rb, clan_rb, friends_rb, nearby_rb, rooms_rb;
+    private UIRadioBtn FriendDetailActive_rb, FriendDetailApply_rb, FriendDetailInvite_rb, mate_rb;
+    private SpriteText FriendNumStateText, FriendPageNumText, notice_message, player_text;
+    private SpriteText shareRuleText, todayRewardKeyText, weekRewardKeyText, totalRewardKeyText;
+    private SpriteText todayRewardValueText, weekRewardValueText, totalRewardValueText;
+    private UIButton Friend_Note_ViewBtn, Friend_Note_YesBtn, Friend_Note_RefuseBtn, Friend_Note_InviteBtn, Friend_Note_AppleBtn;
+    private UIButton shareBySMSButton, shareToWechatButton, shareToWeiboButton;
+    private GameObject go, AddFriendMover1, AddFriendMover2, mCurrentInviteUI, shareWindowObj;
+    private Panel DeleteFriendPanel, AddFriendSearchWindow, FrendAddDetailWindow, HasFriendApply_Window;
+    private UIScrollList good_list, AddFriendsDetailList;
+    private MyScrollList AddFriendMoverList;
+    private MyTextField Serch_Text;
+    private UITextField InviteInputTxt;
+    private Stack<int> addfriend_page, online_friend_page;
+    private ArrayList My_Friends_List;
+    private Queue friendappy = new Queue();
+    private Texture2D Default_Boy_Image, Default_Girl_Iamge;
+    private UnityEngine.Object CareFriend_BG;
+    private float unlog_c = 0.5f;
+    private EnumGameLogType logtype;
+    private FRIENDS_COMPARE Friends_Compare;
+    private FRIENDS_STATE friends_state;
+    private AddFriend_State addfriend_state;
+    private GetObjShowItem GetFriendShowItem;
+    private ButtonBar FriendButtonbar;
+    public int mFriendDogRelationship;
 
-    #region 10000 窗口处理
+    // 好友宠物互动 (UIHouse.DogInteraction.cs)
+    private int last_dog_id, mMakeDogTarget, TotalCharm;
+    private byte usedDiamond;
+    private bool isUsedDiamond, mIsCanFriednInteract, mIsShowInterUI;
+    private GameObject mFriendDogInteractUI, mRelationShipDisplay, mSelectedFriendDog;
+    private UIProgressBar mRelationProgress;
+    private AllPetManager mSelectedFriendDogManager;
+    private Panel CameraModeWindow;
+    public int curSelectDogUserID;
+    public PtCntUserDogInfo curMainDogInfo, curSelectDogInfo;
 
+    // 服饰, 日常 (UIHouse.ClothesAndDaily.cs, UIHouse.UseGoods.cs)
+    private int Cloth_Index, OutOfDateGoodID, use_caregoods_id, Max_usecaregoodtime, caredogaddexp, caredogaddmaturity;
+    private int spcard_id, tagetabortdog_id, tagetabortuser_id, UseChestNote_goodclass, UseChestNote_goodid;
+    private bool mRecycleFlag, StartToDogsFood, Toy_flag;
+    private string caredogitemtypeformaturity, dailydog_state_str, OutOfDateUnique, spcard_unique, Toy_Unique, UseChestNote_unique;
+    private float caredogvalueoffset, totalcaredogvalue, usecare_good_changevalue, usecaregoodtime;
+    private UIRadioBtn body_rb, chest_rb, cloth_all, daily_all, eye_rb, food_rb, foot_rb, head_rb, neck_rb, other_rb, toy_rb, treat_rb, wash_rb;
+    private UIProgressBar CarePetFoodBar, CarePetThistyBar, usecaregoodbar;
+    private GameObject DogFoodReturnBtn;
+    private Panel ChangeStateWindow, ClothesWindow, DailyWindow;
+    private UnityEngine.Object Good_BG1, Good_BG2;
+    private ArrayList Cloth_List, clothes_list = new ArrayList();
+    private bool[] clothes_isload = new bool[6];
+    private CLOTHES_STATE clothes_state;
+    private DAILY_STATE daily_state;
+    private DateTime Tool_Limit_Time;
+    private GoodsManager.GoodItem AntiAbortifacient, PlayToyItem;
+    private UIPanel arimage_window;
+    private Camera EZGUI_Camera;
+    private PtIntList tieduserdogidlist = new PtIntList();
+    private newGameMain gameMainScript;
+    public ChangeNameAndGenderHandler ReturnDogsChangeInfoEvnet, ReturnPlayerChangeInfoEvent;
 
-    #region  9999  通知好友申请
-    private void PopOutProposalApply(protocol.PtCntUserGameLogInfo gamelog)
+    // 商店 (UIHouse.Shops.cs, UIHouse.Tattoo.cs)
+    private int gold_num, query_id;
+    private bool IsBuyComFirmShowFlag;
+    private string shopshowname;
+    private SpriteText buy_item_cost, BuyItemDetail, BuyItemName, BuyItemNeedLevel;
+    private GameObject BuyItemBoxBg;
+    private UIButton ShopBuyCrownSign;
+    private UIStateToggleBtn buy_item_pay_way;
+    private UITextField buy_num;
+    private CountDownSpriteText NextBuyCrownText;
+    private UIStateToggleBtn[] ShopPointerBtnS;
+    private UIRadioBtn freeDiamondRadioBtn;
+    private Panel BuyItemComfirmWindow, CareShopWindow, ClothShopWindow, DiamondShopWindow, ShopWindow;
+    private UIPanel SpecialRightWidow;
+    private UIScrollList shopitem_list;
+    private UIListItemContainer shop_mover;
+    private UnityEngine.Object Care_Item, Diamond_Item, empty_item, FreeStrength_Item, Gold_Item;
+    private int[] shopcare_isload = new int[10], shopcare_pageindex = new int[10], shopcare_PageNum = new int[10];
+    private int[] shopcloth_isload = new int[10], shopfurni_isload = new int[10], shopdiamond_isload = new int[10];
+    private List<List<UIListItemContainer>> shopcare_list = new List<List<UIListItemContainer>>(), shopcloth_list = new List<List<UIListItemContainer>>();
+    private List<List<UIListItemContainer>> shopfurni_list = new List<List<UIListItemContainer>>(), shopdiamond_list = new List<List<UIListItemContainer>>();
+    private List<DiamondInfoConfig.DiamondInfo> DiamondInfoList;
+    private ArrayList FreeStrengthInfoList;
+    private BuyItemInfo buyinfo;
+    private SHOP_STATE shop_state;
+    private SHOP_DIAMOND_STATE shopdiamond_state;
+
+    // 纹身 (UIHouse.Tattoo.cs)
+    private int mCurrentPatternID, cur_cpb_color;
+    private bool ColorPaletteInitFlag, cpb_btn_flag = true, PatternItemListFlag, SetPaletteFlag = true;
+    private UIRadioBtn LastCheckIfRb;
+    private UISlider PatternSlider_R, PatternSlider_G, PatternSlider_B, PatternSlider_X, PatternSlider_Y;
+    private UIPanel TaTTooWindow;
+    private GameObject PatternScrollList;
+    private Panel PlayerControlWindow;
+    private UnityEngine.Object PatternItem;
+    private List<UIListItemContainer> PatternItemList;
+    private List<ColorPaletteBorder> cpb_list;
+    private Material mPatternOldMaterial, patternMaterial;
+
+    // 任务, 登录奖励 (UIHouse.TasksAndDailyReward.cs, UIHouse.LoginRewardAndTypes.cs)
+    private int finishtaskid, LastTaskID, task_pre_pristate, task_pre_secstate;
+    private int award_num, continuous_day, finallyrandomid, randon_num;
+    private bool OneTaskWindowInitFlag, TaskRecOnce, IsCollect, ISdailyrewardshow;
+    private string finallygoodsid;
+    private SpriteText OneTaskCondDesc, OneTaskDesc, OneTaskName, OneTaskPreformance, TaskNum;
+    private SpriteText[] OneTaskAward;
+    private GameObject OneTaskAwardContainer, OneTaskDetailWindow, TaskProtectWindow, reward_cash, reward_gem, reward_gold;
+    private UIButton login_reward_check, login_reward_collect, login_reward_itembtn;
+    private UIButton OneTaskGetAwardBtn, OneTaskUseCashBtn, TaskDetailCloseBtn, TaskDetailReturnBtn;
+    private Panel TaskDetailWindow;
+    private UIPanel login_reward_window, login_reward_scrollist_container;
+    private UIScrollList TaskDetailList, login_reward_scrollist;
+    private UIListItemContainer login_reward_listcontainer;
+    private UIStateToggleBtn TaskAlert;
+    private UnityEngine.Object dailyreward_roll, TaskItemBox1, TaskItemBox2;
+    private ArrayList DailyRewardRandomList, DailyRondomInfo;
+    private List<string> randomid;
+    private Dictionary<int, TaskInterInfo> TaskInterInfoList = new Dictionary<int, TaskInterInfo>();
+    private UIPanelTransitionParams taskdetail_bringback, taskdetail_bringforward;
+    private UINoteWindow.UINoteDelegate ComfirmCostDiamondNoteAction;
+    public UI_TASK_STATE task_state;
+
+    // 本文件的界面对象
+    private Panel FriendsWindow, FriendNoteWindow, ProtectWindow, MessageWindow;
+    private Panel[] MainFrameWindows;
+    private UIStateToggleBtn FriendsBtn, ClothesBtn, DailyBtn;
+    private UIButton OpenTheDoorBtn, CommonReturnBtn, BottomFrameLeftBtn, BottomFrameRightBtn;
+    private GameObject BottomFrameObj, ShopPointerObj;
+    private UIPanel TapJoyWindow;
+    private SpriteText ExploreTimesText;
+    private UIActionDelegate CommonReturnDele;
+    // 待显示的通知
+    private Queue<NoticeInfo> NoticeInfoArrey = new Queue<NoticeInfo>();
+    private SHOP_CARE_STATE shopcare_state;
+    private SHOP_CLOTH_STATE shopcloth_state;
+    private SHOP_FURNI_STATE shopfurni_state;
+
+    // 回收模式: 点物品即卖出
+    private bool RecycleFlag
     {
-        UINoteWindow uiwindow = new UINoteWindow();
-        uiwindow.note1 = DataAnalysis.GetMessageText(CatsGameDefines.MESSAGE_Proposal,
-                                                     gamelog.LogParam);
-        uiwindow.UINoteActionComFirmDele=CpmfirmProposalApply;
-        uiwindow.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
-        // Packed as a '|' string because the confirm callback only gets the note window back;
-        // CpmfirmProposalApply splits it again.
-        uiwindow.Data=gamelog.CommentMsg+"|"+gamelog.RelatedUserID;
-        UINoteWindow.instance.AddOneShowToNoteList (uiwindow);
+        get { return mRecycleFlag; }
     }
-    public void CpmfirmProposalApply(UINoteWindow note)
-    {
-        string[] temp= note.Data.ToString().Split('|');
-        // Data was packed as CommentMsg|RelatedUserID, and CommentMsg holds both pet ids as
-        // "mine|theirs" (see NetMarry), so temp[0] is my pet, temp[1] the applicant's pet and
-        // temp[2] the applicant.
-        NetControl.instance.netbase.AuditMakeProposal(int.Parse(temp[0]), int.Parse(temp[2]), int.Parse(temp[1]),1);
-    }
-
     #endregion
 
-
-
-    private void PopOutFriendApply(protocol.PtCntUserGameLogInfo gamelog)
-    {
-
-        // The offline flag goes into GameData so it is kept even when no house screen exists to
-        // show it.
-        GameData.instance.HasOffLineFriendApply=1;
-        // The popup runs only if a house screen instance exists; without one, the flag above is
-        // all that records the request.
-        if(instance!=null)
-        {
-            instance.HasOffLineFriendApplyNote(true);
-        }
-    }
-    private void CpmfirmFriendApply()
-    {
-
-        int userid = -1;
-        // Returns with nothing sent when no request is waiting, so a second confirm on an empty
-        // queue is harmless.
-        if (friendappy.Count < 1) return;
-        // The id is read before Dequeue, and the entry is removed before the audit request goes
-        // out, so a failed request is not retried from this queue.
-        userid = (int)friendappy.Peek();
-        friendappy.Dequeue();
-        NetFriend.instance.AuditFriendApply(userid, 1);
-    }
-    #endregion
-
-
-    #region 9000 通知栏点击
-    private bool SetShowProcess(NoticeInfo thisinfo)
-    {
-        bool re = false;
-
-        if (thisinfo.logcontext == protocol.EnumGameLogContext.EGLC_FriendApply)
-        {
-            // The first five characters of the friend apply message are skipped here; a message
-            // shorter than five characters would throw.
-            notice_message.Text = CatsGameDefines.MESSAGE_FRIEND_APPLY.Substring(5,CatsGameDefines.MESSAGE_FRIEND_APPLY.Length-5);
-            player_text.Text = thisinfo.RoleName;
-            logtype = thisinfo.logtype;
-            player_id = thisinfo.VisitUserID;
-            ShowHideButtons(2);
-            re = true;
-        }
-
-        // These checks are separate ifs, not else-ifs, so when more than one matches, the last one
-        // to match sets the text, ids and buttons.
-        if (thisinfo.otherstate == OTHERSTATE.VISITSTATE)
-        {
-
-            notice_message.Text = CatsGameDefines.Visit_Text;
-
-            player_text.Text = thisinfo.RoleName;
-            logtype = thisinfo.logtype;
-            player_id = thisinfo.VisitUserID;
-            playerdog_id = thisinfo.CurUserDogId;
-            ShowHideButtons(1);
-
-            re = true;
-        }
-
-        if (thisinfo.otherstate == OTHERSTATE.INVITED)
-        {            //是好友邀请
-            notice_message.Text = CatsGameDefines.Friend_Invite_Show_Note;
-            player_text.Text = thisinfo.RoleName;
-            logtype = thisinfo.logtype;
-            player_id = thisinfo.VisitUserID;
-            ShowHideButtons(3);
-            re = true;
-        }
-
-
-        // While any other panel is open, the view button stays hidden even after ShowHideButtons
-        // has shown it.
-        if (cur_showstate != SHOW_STATE.Empty_State)
-        {
-            Friend_Note_ViewBtn.Hide(true);
-        }
-
-        return re;
-    }
-    #region//控件显示
+    #region 启动
     /// <summary>
-    /// sign picks the button set: 1 is a visit (view plus the apple button), 2 is a friend request
-    /// (view plus yes), 3 is an invite (view, refuse, invite). Zero or less hides all of them.
+    /// Finds the screen's objects, loads the tables it shows, sets up each window, then shows the
+    /// login reward and the pregnancy note that are due after logging in.
     /// </summary>
-    public void ShowHideButtons(int sign)
+    public override void Init()
     {
-        Friend_Note_ViewBtn.Hide(sign <= 0);
-        Friend_Note_YesBtn.Hide(sign != 2);
-        Friend_Note_RefuseBtn.Hide(sign != 3);
-        Friend_Note_InviteBtn.Hide(sign != 3);
-        Friend_Note_AppleBtn.Hide(sign != 1);
+        instance = this;
+        base.Init();
+        cur_showstate = SHOW_STATE.Empty_State;
+        gameMainScript = newGameMain.instance;
+
+        DiamondInfoConfig.DiamondInfoTable.LoadConfig("Config/DiamondInfo");
+        FreeStrengthInfoConfig.LoadConfig("Config/FreeStrengthInfo");
+        ContinuousLoginAwardInfoConfig.LoadConfig("Config/ContinuousLoginAwardInfo");
+        PtDogMotionInfoConfig.LoadConfig("Config/DogMotionInfo");
+        FriendDogActionConfig.LoadConfig("Config/FriendDogAction");
+        DogsShowInfo.LoadConfig("Config/DogsShowInfo");
+        DogsActionInfo.LoadConfig("Config/DogsActionInfo");
+        DiamondInfoList = DiamondInfoConfig.DiamondInfoTable.DiamondInfoList;
+        FreeStrengthInfoList = FreeStrengthInfoConfig.FreeStrengthInfoList;
+
+        EZGUI_Camera = GameObject.Find("EZGUI_Camera").camera;
+        good_list = GameObject.Find("GoodList").GetComponent<UIScrollList>();
+        ProtectWindow = FindPanel("Protect Window");
+        MainFrameWindows = new Panel[] { FindPanel("LeftBtn Window"), FindPanel("RightBtn Window") };
+        OpenTheDoorBtn = GameObject.Find("OpenTheDoorBtn").GetComponent<UIButton>();
+        ExploreTimesText = GameObject.Find("ExploreTimesText").GetComponent<SpriteText>();
+
+        FriendsWindow = FindPanel("Friends Window");
+        FrendAddDetailWindow = FindPanel("AddFriendsDetail Window");
+        MessageWindow = FindPanel("Message Window");
+        SetButtonMedthod("DeleteFriends Window", "DeleteFriendsYesBtn", "DeleteFriendComfirm");
+        SetButtonMedthod("DeleteFriends Window", "DeleteFriendsNoBtn", "DeleteFriendCancel");
+        FriendNoteWindow = FindPanel("FriendNote Window");
+        notice_message = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "FriendNoteMessage").GetComponent<SpriteText>();
+        player_text = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "FriendNotePlayer").GetComponent<SpriteText>();
+        Friend_Note_ViewBtn = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "Friend_Note_ViewBtn").GetComponent<UIButton>();
+        Friend_Note_YesBtn = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "Friend_Note_YesBtn").GetComponent<UIButton>();
+        Friend_Note_RefuseBtn = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "Friend_Note_RefuseBtn").GetComponent<UIButton>();
+        Friend_Note_InviteBtn = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "Friend_Note_InviteBtn").GetComponent<UIButton>();
+        Friend_Note_AppleBtn = HelperTool.FindChildGameObject(FriendNoteWindow.gameObject, "Friend_Note_AppleBtn").GetComponent<UIButton>();
+
+        CameraModeWindow = FindPanel("CameraMode Window");
+        ChangeStateWindow = FindPanel("ChangeState Window");
+        CarePetFoodBar = HelperTool.FindChildGameObject(ChangeStateWindow.gameObject, "CarePetFoodBar").GetComponent<UIProgressBar>();
+        CarePetThistyBar = HelperTool.FindChildGameObject(ChangeStateWindow.gameObject, "CarePetThistyBar").GetComponent<UIProgressBar>();
+        DogFoodReturnBtn = HelperTool.FindChildGameObject(ChangeStateWindow.gameObject, "DogFoodReturnBtn");
+        ClothesWindow = FindPanel("Clothes Window");
+        DailyWindow = FindPanel("Daily Window");
+
+        ShopWindow = FindPanel("Shop Window");
+        CareShopWindow = FindPanel("CareShop Window");
+        ClothShopWindow = FindPanel("ClothShop Window");
+        DiamondShopWindow = FindPanel("DiamondShop Window");
+        SpecialRightWidow = GameObject.Find("SpecialRight Window").GetComponent<UIPanel>();
+        TapJoyWindow = GameObject.Find("TapJoy Window").GetComponent<UIPanel>();
+        shopitem_list = GameObject.Find("ShopItemList").GetComponent<UIScrollList>();
+        ShopPointerObj = GameObject.Find("ShopPointer");
+        ShopPointerBtnS = ShopPointerObj.GetComponentsInChildren<UIStateToggleBtn>();
+        freeDiamondRadioBtn = GameObject.Find("FreeDiamondRadioBtn").GetComponent<UIRadioBtn>();
+        // 商店一页的容器
+        GameObject mover = Resources.Load("New Prefab/LittleSquareItem/ShopMover") as GameObject;
+        shop_mover = mover != null ? mover.GetComponent<UIListItemContainer>() : null;
+        Diamond_Item = Resources.Load("New Prefab/LittleSquareItem/Diamond_Item");
+        Gold_Item = Resources.Load("New Prefab/LittleSquareItem/Gold_Item");
+        Care_Item = Resources.Load("New Prefab/LittleSquareItem/Care_Item");
+        FreeStrength_Item = Resources.Load("New Prefab/LittleSquareItem/FreeStrength_Item");
+        empty_item = Resources.Load("New Prefab/LittleSquareItem/Empty_Item");
+        BuyItemComfirmWindow = FindPanel("BuyItemComfirm Window");
+        go = BuyItemComfirmWindow.gameObject;
+        BuyItemName = HelperTool.FindChildGameObject(go, "BuyItemName").GetComponent<SpriteText>();
+        BuyItemDetail = HelperTool.FindChildGameObject(go, "BuyItemDetail").GetComponent<SpriteText>();
+        BuyItemNeedLevel = HelperTool.FindChildGameObject(go, "BuyItemNeedLevel").GetComponent<SpriteText>();
+        buy_item_cost = HelperTool.FindChildGameObject(go, "BuyItemCost").GetComponent<SpriteText>();
+        BuyItemBoxBg = HelperTool.FindChildGameObject(go, "BuyItemBoxBg");
+        ShopBuyCrownSign = HelperTool.FindChildGameObject(go, "ShopBuyCrownSign").GetComponent<UIButton>();
+        buy_item_pay_way = HelperTool.FindChildGameObject(go, "BuyItemPayWay").GetComponent<UIStateToggleBtn>();
+        buy_num = HelperTool.FindChildGameObject(go, "BuyNum").GetComponent<UITextField>();
+        NextBuyCrownText = HelperTool.FindChildGameObject(go, "NextBuyCrownText").GetComponent<CountDownSpriteText>();
+        buyinfo.id = -1;
+        buyinfo.num = 1;
+
+        PlayerControlWindow = FindPanel("PlayerControl Window");
+        CommonReturnBtn = GameObject.Find("CommonReturnBtn").GetComponent<UIButton>();
+        HelperTool.SetButtonMethodInScript(CommonReturnBtn, "CommonReturnClick", this);
+        BottomFrameObj = HelperTool.FindChildGameObject(PlayerControlWindow.gameObject, "BottomFrame");
+        BottomFrameLeftBtn = HelperTool.FindChildGameObject(BottomFrameObj, "BottomFrameLeftBtn").GetComponent<UIButton>();
+        BottomFrameRightBtn = HelperTool.FindChildGameObject(BottomFrameObj, "BottomFrameRightBtn").GetComponent<UIButton>();
+
+        ShowFriendsWindowInit();
+        LoadFriendDetailInit();
+        ShowClothesWindowInit();
+        ShowDailyWindowInit();
+        PatternScrollList = good_list.gameObject;
+        ClearAllShopData();
+        LoadTattooPatternt();
+        FreeDiamondRadioBtnSetting();
+        LoadTaskInit();
+
+        FriendsBtn = SetUpStateToggleBtn("FriendsBtn", SHOW_STATE.Friends_State);
+        ClothesBtn = SetUpStateToggleBtn("ClothesBtn", SHOW_STATE.Clothes_State);
+        DailyBtn = SetUpStateToggleBtn("DailyBtn", SHOW_STATE.Daily_State);
+        UIL2TypeWindow.instance.AddL2RelateUIOpCloseDele(ProtectWindowShow);
+
+        if (newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE && GameData.instance.continuedays > 0)
+        {
+            DailyRewardWindow(GameData.instance.continuedays);
+        }
+        ShowFetationHealthNote();
+    }
+
+    void Update()
+    {
+        SetColorPaletteUpdate();
     }
     #endregion
 
-    #region//响应消息
-    public void ComfirmFriendApply(UIButton btn)
+    #region 窗口状态
+    private void ChangeShowState(SHOW_STATE state)
     {
-        NetFriend.instance.AuditFriendApply(player_id, 1);
+        UITutorial.instance.TutorialTrigger((int)state, 0);
+        cur_showstate = state;
     }
 
-    public void TapToPlayerInfo(UIButton btn)
+    // 主界面上开关一个窗口的按钮; Data 为窗口的状态
+    private UIStateToggleBtn SetUpStateToggleBtn(string name, SHOW_STATE state)
     {
-        // Viewing and visiting from a notice are blocked while another panel is open.
-        if (cur_showstate != SHOW_STATE.Empty_State)
-            return;
-        
-        CheckUIFocus();//处理在房间查看其他玩家
-        RequestRoleInfoFromSever(player_id);
+        UIStateToggleBtn btn = GameObject.Find(name).GetComponent<UIStateToggleBtn>();
+        btn.Data = state;
+        btn.SetValueChangedDelegate(MainWindowToggle);
+        return btn;
     }
 
-    public void NoteTapToVisit(UIButton btn)
+    private UIStateToggleBtn GetStateToggleBtnByState(SHOW_STATE state)
     {
-        if (cur_showstate != SHOW_STATE.Empty_State)
-            return;
-
-        EnterVisitFriendFun(player_id);
-    }
-    public void NoteBoundGoods(UIButton btn)
-    {
-
-        RoomsBoundGoods(player_id, playerdog_id);
-    }
-    //好友宠物邀请拒绝
-    public void NoteRefuseInvite(UIButton btn)
-    {
-        NetFriend.instance.RefuseOneInvite(player_id);
-    }
-    #endregion
-    #endregion
-
-
-
-    #region  3000 好友功能
-
-    private void EnterSendMailWithFunc(int cur_select_id)
-    {
-        if (cur_select_id > 0)//邮件
+        switch (state)
         {
-            CheckUIFocus();//半透明按钮不透明操作
-            if (UIChatBroad.instance != null)
-            {
-                UIChatBroad.instance.EnterSendMail(cur_select_id);
-            }
+            case SHOW_STATE.Friends_State:
+                return FriendsBtn;
+            case SHOW_STATE.Clothes_State:
+                return ClothesBtn;
+            case SHOW_STATE.Daily_State:
+                return DailyBtn;
+            case SHOW_STATE.Task_State:
+                return TaskAlert;
         }
-    }
-    private void EnterChatWithFunc(int cur_select_id)
-    {
-        if (cur_select_id > 0)
-        {
-            // Chat is offered only to entries in the friend list; any other id returns with
-            // nothing shown.
-            if (GameData.instance.FriendList.ContainsKey(cur_select_id) == false)
-                return;
-
-            // An offline friend gets an error message and the mail tab (radio 2) instead of a
-            // private chat.
-            if (GameData.instance.FriendList[cur_select_id].C_IsOnline == 0)//聊天者点击聊天对象已下线
-            {
-                MyExceptionManager.instance.ExceptWindowShow(CatsGameDefines.Cannot_Chat_Off_Liner_User);
-                UIL2TypeWindow.instance.SelectRadioButton(2);
-            }
-            else
-                if (UIChatBroad.instance != null)
-                {
-                    UIChatBroad.instance.EnterPrivateChat(cur_select_id);
-                    UIL2TypeWindow.instance.SelectRadioButton(1);
-                }
-        }
+        return null;
     }
 
-    private void EnterVisitFriendFun(int cur_select_id)
+    /// <summary>
+    /// State 1 opens the button's window on its first tab, after closing the window open before;
+    /// state 0 closes it and empties its list.
+    /// </summary>
+    private void MainWindowToggle(IUIObject obj)
     {
-        string getnowhowexcept = string.Empty;
-        // The dog check applies only in the player's own house or backyard; a visit that starts
-        // from a friend's scene skips it.
-        if (newGameMain.instance.curScene == newGameMain.GameScene._GAMEHOUSE ||
-            newGameMain.instance.curScene == newGameMain.GameScene._GAMEBACKYARD)
-            //　处理狗狗回家只有在自己的房间　为了自己方便添加的。其他地方都不会影响
+        UIStateToggleBtn btn = (UIStateToggleBtn)obj;
+        SHOW_STATE state = (SHOW_STATE)btn.Data;
+        Panel window = state == SHOW_STATE.Friends_State ? FriendsWindow : (state == SHOW_STATE.Clothes_State ? ClothesWindow : DailyWindow);
+        UIRadioBtn firsttab = state == SHOW_STATE.Friends_State ? friends_rb : (state == SHOW_STATE.Clothes_State ? cloth_all : daily_all);
+        if (btn.StateNum == 1)
         {
-            if ( CheckDogCanGoOut(ref getnowhowexcept)==false)
-            {
-                ExceptionWindowShow(getnowhowexcept,true);
-                return;
-            }
-        }
-
-        // Visit_Behaviour is set before VisitUser is sent, so the visit response sees whether the
-        // host is a friend.
-        if(GameData.instance.FriendList.ContainsKey(cur_select_id))
-        {
-            GameData.instance.Visit_Behaviour=VISIT_BEHAVIOUR.Friend_House;
+            CheckUIFocus();
+            ChangeShowState(state);
+            window.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
+            firsttab.Value = false;
+            firsttab.Value = true;
         }
         else
         {
-            GameData.instance.Visit_Behaviour=VISIT_BEHAVIOUR.NotFriend_House;
+            window.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInBack);
+            if (state == SHOW_STATE.Friends_State)
+                FriendSelectClear();
+            else
+                good_list.ClearList(true);
+            firsttab.Value = false;
+            if (cur_showstate == state)
+                ChangeShowState(SHOW_STATE.Empty_State);
         }
-
-        // Drops on the ground are collected before leaving the scene.
-        if(GetDropManager.instance!=null)
-            GetDropManager.instance.CollectAllDrops();
-
-        NetFriend.instance.VisitUser(newGameMain.instance.selectDogManager.dog_id, cur_select_id, 0, 0);
     }
 
-    //状态选择
-    private void ChangeFriendsState(FRIENDS_STATE state)
+    // 关掉主界面上打开着的窗口
+    private void PlayerControlStateToNull()
     {
-        // The tutorial is told about the change before friends_state is overwritten.
-        UITutorial.instance.TutorialTrigger((int)cur_showstate, (int) state);
-        friends_state = state;
+        UIStateToggleBtn btn = GetStateToggleBtnByState(cur_showstate);
+        if (btn != null && btn.StateNum != 0)
+        {
+            btn.SetToggleState(0);
+        }
+    }
+
+    // 别的界面打开前: 关掉打开着的窗口和好友按钮条
+    private void CheckUIFocus()
+    {
+        PlayerControlStateToNull();
         if (FriendButtonbar != null)
         {
-            // The old button bar is hidden and disabled so it does not stay attached to an item of
-            // the list being replaced.
-            FriendButtonbar.IsHideMoodDestroy = true;
-			FriendButtonbar.Dis_Enalbe=true;
+            FriendButtonbar.Dis_Enalbe = true;
         }
     }
 
-
-    private void SetFriendShowItemDel(GetObjShowItem del)
+    // 设置按钮: 打开设置界面
+    public void SettingClick(UIButton btn)
     {
-        if (del != null)
+        CheckUIFocus();
+        ChangeShowState(SHOW_STATE.Setting_State);
+        BaseUIContent.SelectOne("UIGameSupport");
+    }
+
+    private void ShowHideAllWindow(bool isshow)
+    {
+        foreach (Panel window in MainFrameWindows)
         {
-            // A null delegate is ignored and keeps the previous item builder.
-            GetFriendShowItem = null;
-            GetFriendShowItem = del;
+            window.uiPanelBase.StartTransition(isshow ? UIPanelManager.SHOW_MODE.BringInForward : UIPanelManager.SHOW_MODE.BringInBack);
         }
     }
 
-    private void ShowFriendsWindowInit()
+    // 二级窗口打开时挡住后面的界面
+    public void ProtectWindowShow(bool isshow)
     {
-        DeleteFriendPanel = FindPanel("DeleteFriends Window");
-        FriendSelectId = -1;
-        friends_state = FRIENDS_STATE.Empty;
-
-        go = GameObject.Find("Label_Friends");
-        friends_rb = go.GetComponent<UIRadioBtn>();
-        friends_rb.Text = CatsGameDefines.Btn_Label_CareBar_Friend;
-		go = GameObject.Find("Label_Nearby");
-        nearby_rb = go.GetComponent<UIRadioBtn>();
-		nearby_rb.Text = CatsGameDefines.Btn_Label_CareBar_Actively;
-        //好友中添加小队
-		go = GameObject.Find("Label_ClanFriend");
-		clan_rb = go.GetComponent<UIRadioBtn>();
-		clan_rb.Text = CatsGameDefines.ClanWord;
-
-        //好友中添加房间
-        rooms_rb = GameObject.Find("Label_Room").GetComponent<UIRadioBtn>();
-        rooms_rb.Text = CatsGameDefines.Btn_Label_CareBar_Room;
-        
-        //好友中添加黑名单
-        blackList_rb = GameObject.Find("Label_BlackList").GetComponent<UIRadioBtn>();
-        blackList_rb.Text = CatsGameDefines.BlackList;
-
-        SetButtonMethodInCurScript("Label_Invite_Btn","OpInviteFun");
-		SetButtonText("Label_Invite_Btn",CatsGameDefines.Friend_Invite_Show_Text_Note);
-        //邀请添加小队邀请界面
-
-        Default_Boy_Image = (Texture2D) Resources.Load("Image/Player/player_boy");
-        Default_Girl_Iamge = (Texture2D) Resources.Load("Image/Player/player_girl");
-        FriendNumStateText = GameObject.Find("FriendNumStateText").GetComponent<SpriteText>();
-
-        FriendPageNumText = GameObject.Find("FriendPageText").GetComponent<SpriteText>();
-        // Runs while friends_state is still Empty, so FriendCurPageNum falls back to page 1.
-        ShowCurPageNumText();
-        
-        online_friend_page = new Stack<int>();
-
-        My_Friends_List = new ArrayList();
-        Friends_Compare = new FRIENDS_COMPARE();
-
-
-        friends_rb.SetValueChangedDelegate(FriendsRadioButtonSelected);
-        nearby_rb.SetValueChangedDelegate(FriendsRadioButtonSelected);
-        rooms_rb.SetValueChangedDelegate(FriendsRadioButtonSelected);
-		clan_rb.SetValueChangedDelegate(FriendsRadioButtonSelected);
-        blackList_rb.SetValueChangedDelegate(FriendsRadioButtonSelected);
+        ProtectWindow.uiPanelBase.StartTransition(isshow ? UIPanelManager.SHOW_MODE.FLY_IN_LEFT_TO_RIGHT : UIPanelManager.SHOW_MODE.FLY_OUT_RIGHT_TO_LEFT);
     }
 
-    void FriendsRadioButtonSelected(IUIObject obj)
+    /// <summary>
+    /// iswindow: true shows info in a dialog that waits for the player's confirm, false as a
+    /// message that passes by itself.
+    /// </summary>
+    public void ExceptionWindowShow(string info, bool iswindow)
     {
-        UIRadioBtn switchbtn = (UIRadioBtn) obj;
-		// Radio groups also fire for the button being cleared; only the newly set button goes on.
-		if (!switchbtn.Value)
+        if (iswindow)
         {
-            return;
+            UINoteWindow note = new UINoteWindow();
+            note.note1 = info;
+            note.IsDiamondIconShow = false;
+            note.uinote_style = UINoteWindow.UINoteStyle.One_ComFirm;
+            UINoteWindow.instance.AddOneShowToNoteList(note);
         }
-		// Clearing sets the state to Empty and stops the photo loads of the previous tab before
-		// the new state is set.
-		FriendSelectClear();
-
-        cur_showname = switchbtn.name;
-        // The tab state comes from the object name with its first six characters removed, e.g.
-        // "Label_Friends" gives "Friends". Each tab's name after "Label_" must match a
-        // FRIENDS_STATE member exactly, or Enum.Parse throws.
-        cur_showname = cur_showname.Substring(6);
-
-        ChangeFriendsState((FRIENDS_STATE) Enum.Parse(typeof (FRIENDS_STATE), cur_showname));
-
-        if (friends_state == FRIENDS_STATE.Friends || friends_state == FRIENDS_STATE.BlackList)
-            ShowCurPageNumText();
         else
-            ShowHideFriendNumStateText(false);
-
-        // A fresh photo request id per tab lets FriendSelectClear cancel exactly this tab's loads.
-        friend_photo_apply_id = LoadPhotoManager.instance.GetApplyEnumeratorID();
-        switch (friends_state)
         {
-            case FRIENDS_STATE.Friends:
-                CreateFriendsUserList();
-                break;
-            case FRIENDS_STATE.Room:
-                // In a friend's house or backyard the roommates shown are the host's, otherwise
-                // the player's own.
-                if (newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE ||
-                    newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSBACKYARD)
-                {
-                    NetFriend.instance.GetMyRoomieList(GameData.instance.VisitUserRoleInfo.UserID);
-                }
-                else
-                {
-                    NetFriend.instance.GetMyRoomieList(GameData.instance.RoleInfo.UserID);
-                }
-                break;
-            case FRIENDS_STATE.Nearby:
-
-                // online_friend_page holds one entry per page reached, so its count is the page
-                // number shown. Pushing 0 starts at page 1.
-                online_friend_page.Clear();
-                online_friend_page.Push(0);
-                ShowCurPageNumText();
-                online_friend_apply_count = 0;
-				
-                Last_Online_ID = -1;
-                online_friend_has_apply = true;
-                Frinend_Online_Over = false;
-                NetControl.instance.netbase.GetOnlineNonfriendsList(0,0);
-                
-                // If no list arrives within 5 seconds, ResetForApplyFriendTimeOut closes the
-                // waiting screen and shows a network error. StopResetForApplyFriendTimeOut cancels
-                // it.
-                StartCoroutine("ResetForApplyFriendTimeOut");
-                break;
-			case FRIENDS_STATE.ClanFriend:
-				OpClanFriendList();
-				break;
-            case FRIENDS_STATE.BlackList:
-                ShowBlackList();
-                break;
-            default:
-                break;
+            MyExceptionManager.instance.ShowOneMessageToScreen(info);
         }
     }
 
-
-    private void FriendSelectClear()
+    // 房门 (去后院) 能否点
+    private void ChangeOpenTheDoorFlag(bool canopen)
     {
-        FriendSelectId = -1;
-        FriendSelectName = string.Empty;
-
-        _friendlistindex = 0;
-        ShowCurPageNumText();
-        FriendFrameClear();
-        good_list.ClearList(true);
-        ShowHideFriendNumStateText(false);
-        // When the state is already Empty there is no running photo request of this screen to
-        // stop.
-        if(friends_state!=FRIENDS_STATE.Empty)
-        LoadPhotoManager.instance.OverTheEnumerator(friend_photo_apply_id);
-        ChangeFriendsState(FRIENDS_STATE.Empty);
+        OpenTheDoorBtn.controlIsEnabled = canopen;
     }
+    #endregion
 
-    public void FriendFrameClear()
+    #region 好友, 拜访
+    // 狗在吃喝或玩玩具时, 或者生病时, 不能带出门
+    private bool CheckDogCanGoOut(ref string error)
     {
-        FriendSelectId = -1;
-        FriendSelectName = string.Empty;
-        ShowCurPageNumText();
-    }
-
-    public void FriendsItemClick(UIButton btn)
-    {
-        FriendSelectId = (int) btn.Data;
-        // Clicking one's own entry does nothing, but FriendSelectId has already been set to the
-        // player's own id.
-        if (FriendSelectId == GameData.instance.RoleInfo.UserID)
+        if (cur_showstate == SHOW_STATE.EatDrink_State || cur_showstate == SHOW_STATE.DogGame_State
+            || GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id).Illness > 0)
         {
+            error = CatsGameDefines.DogCanNotGoOutNote;
+            return false;
+        }
+        return true;
+    }
+
+    private void RequestRoleInfoFromSever(int userid)
+    {
+        if (userid <= 0)
             return;
-        }
+        OPCloseConectingWaiting(true, true);
+        PtIntList ul = new PtIntList();
+        ul.Add(userid);
+        NetControl.instance.netbase.RequestSomeUserData("ViewRoleInfo", ul);
+    }
 
-        if (friends_state == FRIENDS_STATE.Room)
-        {
-            // In the Room tab the item container's Data holds a dog id, while the button's Data
-            // holds the user id.
-            cur_user_dog_id = (int)btn.transform.parent.GetComponent<UIListItemContainer>().Data;
-        }
+    // 列表里玩家等级按钮: Data 为玩家 id
+    public void ViewRoleInfoClick(UIButton btn)
+    {
+        RequestRoleInfoFromSever((int)btn.Data);
+    }
 
-        if(friends_state==FRIENDS_STATE.Nearby||friends_state==FRIENDS_STATE.ClanFriend)
-        {
-            // Nearby and clan items carry the role name as the container's object name.
-            cur_olusername=btn.transform.parent.name;
-        }
+    public void VisitRoleInfoHouse(int userid)
+    {
+        EnterVisitFriendFun(userid);
+    }
 
-        HelperTool.FindChildTransform(btn.transform.parent.gameObject, "Good_Bg_Inner").GetComponent<UIRadioBtn>().Value = true;
+    // 拜访中房主成为或不再是好友
+    private void ChangeOtherPlayerHouseMode(bool isfriend)
+    {
+        GameData.instance.Visit_Behaviour = isfriend ? VISIT_BEHAVIOUR.Friend_House : VISIT_BEHAVIOUR.NotFriend_House;
+    }
 
-        FriendSelectName = btn.transform.parent.GetComponent<UIListItemContainer>().Text;
-
-        protocol.PtCntUserFriendInfo thisuser = new protocol.PtCntUserFriendInfo();
-
-        if (GameData.instance.FriendList.ContainsKey(FriendSelectId))
-        {
-            thisuser = GameData.instance.FriendList[FriendSelectId];
-            if (friends_state == FRIENDS_STATE.Friends)
-                cur_olusername = thisuser.RoleName;
-            IsSelectFriendOnline = thisuser.C_IsOnline == 1;
-        }
-
-        // A clan member shows friend actions if already a friend, otherwise add-friend actions,
-        // and skips the general bar below.
-        if(friends_state==FRIENDS_STATE.ClanFriend)
-        {
-			if(GameData.instance.FriendList.ContainsKey(FriendSelectId))
-				ShowFriendButtonBar(btn.gameObject, "clanfriend");
-			else ShowFriendButtonBar(btn.gameObject, "clanstranger");
+    private void AddFriendFunction(string name, int userid)
+    {
+        if (userid <= 0 || userid == GameData.instance.RoleInfo.UserID || GameData.instance.FriendList.ContainsKey(userid))
             return;
-        }
-
-        ShowFriendButtonBar(btn.gameObject);
+        NetFriend.instance.ApplyFriend(userid);
     }
 
-    private void ShowFriendButtonBar(GameObject btn, string mesg = "")
+    // 删除好友: 先在确认窗口显示名字
+    private void FriendAddDeleteFunction(string name, int userid)
     {
-        if (FriendButtonbar == null)
-        {
-            FriendButtonbar = HelperTool.NewGameObject("New Prefab/MainHouseUI/ButtonBar").GetComponent<ButtonBar>();
-        }
-        FriendButtonbar.loacl_parent_transfrom = btn.transform.parent;
-        FriendButtonbar.pos = btn.transform.localPosition;
-
-        FriendButtonbar.ResetButton();
-        FriendButtonbar.SetButtonMethod_1(this, "FriendViewInfoClick", CatsGameDefines.Btn_Lable_View_Friend_Text);
-        FriendButtonbar.SetButtonMethod_2(this, "VisitFriendClick", CatsGameDefines.Visit_Btn_Show_Text);
-
-        // Buttons 1 and 2 (view, visit) are always set; the blocks below only change 3 and 4.
-        if (friends_state == FRIENDS_STATE.Nearby || mesg=="clanstranger")
-        {
-            FriendButtonbar.SetButtonMethod_3(this, "CareAddFriendClick", CatsGameDefines.AddFriend_Btn_Show_Text);
-            FriendButtonbar._4_Button.Hide(true);
-        }
-
-        if (friends_state == FRIENDS_STATE.Friends || mesg=="clanfriend")
-        {
-            
-            if (IsSelectFriendOnline)
-            {
-                // With IsPGTalkSet false and the friend online, button 3 keeps whatever
-                // ResetButton left it.
-                if (GameData.instance.IsPGTalkSet)
-                    FriendButtonbar.SetButtonMethod_3(this, "ChatWithClick", CatsGameDefines.Btn_Lable_Chat_Friend_Text);
-            }
-            else
-            {
-                if (GameData.instance.IsPGTalkSet)
-                    FriendButtonbar.SetButtonMethod_3(this, "SendMailToFriend", CatsGameDefines.SendMailWord);
-                else
-                    FriendButtonbar._3_Button.Hide(true);
-
-                FriendButtonbar._4_Button.Hide(true);
-            }
-            //好友的房间和家庭不能邀请
-            if (newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE ||
-                newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSBACKYARD)
-            {
-                FriendButtonbar._4_Button.Hide(true);
-            }
-            else
-            {
-                FriendButtonbar.SetButtonMethod_4(this, "InviteFriend", CatsGameDefines.Friend_Invite_Show_Text_Note);
-            }
-        }
-
-        if (friends_state == FRIENDS_STATE.Room)
-        {
-            if (newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSHOUSE ||
-                newGameMain.instance.curScene == newGameMain.GameScene._FRIENDSBACKYARD)
-            {
-                FriendButtonbar._3_Button.Hide(true);
-            }
-            else
-            {
-                FriendButtonbar.SetButtonMethod_3(this, "RoomBundsGoods", CatsGameDefines.Friend_SendApple_Show_Text_Note);
-            }
-            FriendButtonbar._4_Button.Hide(true);
-
-        }
-
-		if (friends_state == FRIENDS_STATE.BlackList)
-		{
-            FriendButtonbar._2_Button.Hide(true);
-            FriendButtonbar._3_Button.Hide(true);
-            FriendButtonbar._4_Button.Hide(true);
-		}
+        FriendSelectName = name;
+        FriendSelectId = userid;
+        HelperTool.FindChildGameObject(DeleteFriendPanel.gameObject, "DeleteFriendsName").GetComponent<SpriteText>().Text = name;
+        DeleteFriendPanel.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
     }
 
-    //FriendListIndex 不同好友列表重新定义
-    //目前有，MyFriend，网上在线好友
-    private int FriendListIndex
+    public void DeleteFriendComfirm(UIButton btn)
     {
-        // Friends keep their page offset in GameData, so the page survives closing the panel;
-        // other lists use a local field.
-        get
-        {
-            if (friends_state == FRIENDS_STATE.Friends)
-            {
-                return GameData.instance.FriendList_Index;
-            }
-            else
-                return _friendlistindex;
-
-        }
-        set
-        {
-            if (friends_state == FRIENDS_STATE.Friends)
-            {
-                GameData.instance.FriendList_Index = value;
-            }
-            else
-                _friendlistindex = value;
-
-        }
+        DeleteFriendPanel.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInBack);
+        NetFriend.instance.DelFriend(FriendSelectId);
     }
 
-    private void MyFriendLastNextPage(bool isnext)
+    public void DeleteFriendCancel(UIButton btn)
     {
-        if (isnext == false) //上一页
-        {
-            // Going back from the first page wraps to the last page, e.g. 25 entries gives offset
-            // 20, and exactly 20 entries give offset 10.
-            if (FriendListIndex < 10)
-            {
-                FriendListIndex = ((My_Friends_List.Count - 1) / 10) * 10;
-            }
-            else
-            {
-                // An offset inside a page is first snapped down to the page start, e.g. 23 becomes
-                // 20.
-                if (FriendListIndex % 10 > 0)
-                {
-                    FriendListIndex = FriendListIndex - FriendListIndex % 10;
-                }
-                else
-                {
-                    FriendListIndex = FriendListIndex - 10;
-                }
-            }
-        }
-        else //下一页
-        {
-            // Next wraps to 0 from the last page, e.g. 25 entries: offset 20 wraps; with 20
-            // entries offset 10 wraps.
-            if (FriendListIndex + 10 >= My_Friends_List.Count)
-            {
-                FriendListIndex = 0;
-            }
-            else
-            {
-                FriendListIndex = FriendListIndex + 10;
-            }
-        }
-        ShowFriendListPage();
+        DeleteFriendPanel.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInBack);
     }
 
-    public void FriendLastClick(IUIObject obj)
+    // 好友列表一行, 与 CreateFriendItem 相同
+    private UIListItemContainer CreateUserItem(int userid, string rolename, byte level, string icon, byte gender)
     {
-        //up期间不切换页
-        if (IsFriendListCreatFin == false)
-            return;
-        switch (friends_state)
-        {
-            case FRIENDS_STATE.Friends:
-                MyFriendLastNextPage(false);
-                break;
-            case FRIENDS_STATE.Nearby:
-                NextbyLastNextPage(false);
-                break;
-			case FRIENDS_STATE.ClanFriend:
-				ClanbyLastNextPage(false);
-				break;
-            case FRIENDS_STATE.BlackList:
-                MyFriendLastNextPage(false);
-                break;
-        }
-    }
-
-    public void FriendNextClick(IUIObject obj)
-    {
-        //up期间不切换页
-        if (IsFriendListCreatFin == false)
-            return;
-        switch (friends_state)
-        {
-            case FRIENDS_STATE.Friends:
-                MyFriendLastNextPage(true);
-                break;
-            case FRIENDS_STATE.Nearby:
-                NextbyLastNextPage(true);
-                break;
-			case FRIENDS_STATE.ClanFriend:
-				ClanbyLastNextPage(true);
-				break;
-            case FRIENDS_STATE.BlackList:
-                MyFriendLastNextPage(true);
-                break;
-        }
-    }
-
-    private int GetCurFriendPage()
-    {
-        // Offset 0 to 9 is page 1, 10 to 19 is page 2.
-        return (FriendListIndex / 10 + 1);
-    }
-
-    private void ShowCurPageNumText()
-    {
-        // "X" in the page template is replaced by the page number.
-        FriendPageNumText.Text =CatsGameDefines.PageNumShowText.Replace("X",FriendCurPageNum.ToString());
-    }
-
-    private int FriendCurPageNum
-    {
-        get
-        {
-            switch (friends_state)
-            {
-                case FRIENDS_STATE.Friends:
-                    return GetCurFriendPage();
-                case FRIENDS_STATE.Nearby:
-                    return online_friend_page.Count;
-                case FRIENDS_STATE.ClanFriend:
-                    return FriendClanPageNum;
-                case FRIENDS_STATE.BlackList:
-                    return GetCurFriendPage();
-            }
-            // States without paging, such as Room, show page 1.
-            return 1;
-        }
-    }
-
-    private void ShowHideFriendNumStateText(bool istrue)
-    {
-        if (istrue == true)
-            FriendNumStateText.Text = "(" + My_Friends_List.Count + "/" +GameData.instance.RoleSelfInfo.C_FriendLimit + ")";
-        else
-            FriendNumStateText.Text = string.Empty;
-    }
-
-	//好友上下线状态操作
-	public void FrendsLogInOut(int friendid,bool islogin)
-	{
-        if(friends_state==FRIENDS_STATE.Friends&&
-	  	    cur_showstate==SHOW_STATE.Friends_State && good_list.Count>0)
-        {
-            for (int i = 0; i < good_list.Count; i++)
-            {
-                UIListItemContainer c_item = good_list.GetItem(i).gameObject.GetComponent<UIListItemContainer>();
-                if ((int)c_item.Data == friendid)
-                {
-                    SimpleSprite headface =
-                        HelperTool.FindChildGameObject(c_item.gameObject, "CareFriendImage").GetComponent<SimpleSprite>();
-                    // A login sets full white and a logout the grey used for offline friends.
-                    if (islogin)
-                    {
-                        headface.SetColor(Color.white);
-                    }
-                    else
-                        headface.SetColor(new Color(unlog_c, unlog_c, unlog_c, 1));
-                }
-            }
-        }
-	}
-
-    private UIListItemContainer CreateFriendItem(object data)
-    {
-        protocol.PtCntUserFriendInfo thisData = (protocol.PtCntUserFriendInfo) data;
-
-        UIListItemContainer recontain =
-            ((GameObject) Instantiate(CareFriend_BG)).GetComponent<UIListItemContainer>();
-        recontain.Text = thisData.RoleName;
-        recontain.Data = thisData.FriendUserID;
+        UIListItemContainer recontain = ((GameObject)Instantiate(CareFriend_BG)).GetComponent<UIListItemContainer>();
+        recontain.name = rolename;
+        recontain.Text = rolename;
+        recontain.Data = userid;
         UIButton itembg = HelperTool.FindChildGameObject(recontain.gameObject, "FriendItem_Bg").GetComponent<UIButton>();
         itembg.scriptWithMethodToInvoke = this;
         itembg.methodToInvoke = "FriendsItemClick";
-        itembg.Data = thisData.FriendUserID;
-        
-
-        SpriteText careLevel = HelperTool.FindChildGameObject(recontain.gameObject, "CareFriendLevelText").GetComponent<SpriteText>();
-        careLevel.Text = thisData.Level.ToString();
-        SimpleSprite headface = HelperTool.FindChildGameObject(recontain.gameObject, "CareFriendImage").GetComponent<SimpleSprite>();
-
+        itembg.Data = userid;
+        HelperTool.FindChildGameObject(recontain.gameObject, "CareFriendLevelText").GetComponent<SpriteText>().Text = level.ToString();
         List<SimpleSprite> applycomponet = new List<SimpleSprite>();
-
-        applycomponet.Add(headface);
-        // Photos load through the tab's request id, so a tab switch can cancel them. 86 by 86 is
-        // the size requested.
-        LoadPhotoManager.instance.ApplyPhoto(friend_photo_apply_id, thisData.Icon, applycomponet, 86, 86, thisData.Gender);
-
-        if (thisData.C_IsOnline != 1)
-        {
-            headface.Color = new Color(unlog_c, unlog_c, unlog_c, 1);
-        }
-
+        applycomponet.Add(HelperTool.FindChildGameObject(recontain.gameObject, "CareFriendImage").GetComponent<SimpleSprite>());
+        LoadPhotoManager.instance.ApplyPhoto(friend_photo_apply_id, icon, applycomponet, 86, 86, gender);
         return recontain;
     }
 
-    private void AddSomeFriendsItem()
+    // 附近: 服务器一页一页发来的在线玩家
+    private void CreateOnlineUserList(PtOnlineUserList onlineuserlist)
     {
-        // The loop moves FriendListIndex forward to read items, and the start offset is put back
-        // afterwards so the page offset does not change.
-        friendlist_index = FriendListIndex;
-        count = 0;
-        while (FriendListIndex < My_Friends_List.Count)
+        online_friend_apply_count++;
+        foreach (PtOnlineUserInfo user in onlineuserlist)
         {
-            // count passes 10 only when the eleventh item is reached, so at most ten items are
-            // added. Without an item builder nothing is added.
-            if (++count > 10 || GetFriendShowItem == null)
-            {
-                break;
-            }
-
-            UIListItemContainer thisContainer = GetFriendShowItem(My_Friends_List[FriendListIndex]);
-            // The first item of each page becomes the selection.
-            if (count == 1)
-            {
-                GetFirstItemSelect(My_Friends_List[FriendListIndex],thisContainer.gameObject);
-            }
-            good_list.AddItem(thisContainer);
-
-            FriendListIndex++;
+            good_list.AddItem(CreateUserItem(user.UserID, user.RoleName, user.Level, user.Icon, user.Gender));
         }
-        FriendListIndex = friendlist_index;
     }
 
-    private void FriendGetFirstItem(protocol.PtCntUserFriendInfo friend)
+    // 房间里的访客; 行的 Data 为访客带来的狗
+    public void CreatRoomieUserList(PtVisitUserList visituserlist)
     {
-        FriendSelectId =  friend.FriendUserID;
-        FriendSelectName = friend.RoleName;
-    }
-
-    private void GetFirstItemSelect(object friend,GameObject container)
-    {
-        // Only Friends and BlackList items are friend info records that can be cast. Other tabs
-        // just get the radio highlight.
-        if (friends_state == FRIENDS_STATE.Friends ||friends_state==FRIENDS_STATE.BlackList)
-        {
-            FriendGetFirstItem((protocol.PtCntUserFriendInfo)friend);
-        }
-        HelperTool.FindChildTransform(container, "Good_Bg_Inner").GetComponent<UIRadioBtn>().
-             Value = true;
-    }
-
-    public void CreateFriendsUserList()
-    {
+        if (friends_state != FRIENDS_STATE.Room)
+            return;
         My_Friends_List.Clear();
-
-        SortedDictionary<int, protocol.PtCntUserFriendInfo>.Enumerator itertorfriendlist =
-            GameData.instance.FriendList.GetEnumerator();
-
-        while (itertorfriendlist.MoveNext ())
-        {
-            My_Friends_List.Add(itertorfriendlist.Current.Value);
-        }
-        // GameData keeps friends sorted by id; the shown order comes from Friends_Compare.
-        My_Friends_List.Sort(Friends_Compare);
-
-        ShowHideFriendNumStateText(true);
-
-        SetFriendShowItemDel (CreateFriendItem);
-        ShowFriendListPage ();
-    }
-
-
-
-    private void ShowFriendListPage()
-    {
-        // The flag blocks page clicks during the rebuild; the rebuild is synchronous.
-        IsFriendListCreatFin = false;
-        if (good_list.Count > 0)
-            good_list.ClearList(true);
-        ShowCurPageNumText ();
-        AddSomeFriendsItem ();
-        IsFriendListCreatFin = true;
-    }
-
-    public void FriendAddDeleteClick(UIButton btn)
-    {
-        if (friends_state == FRIENDS_STATE.Friends ||
-            friends_state==FRIENDS_STATE.BlackList)
-        {
-            string addfriend_name = string.Empty;
-            // With no selection (-1), nothing happens.
-            if (FriendSelectId > 0)
-            {
-                for (int i = 0; i < good_list.Count; i++)
-                {
-                    IUIListObject selectbutton = good_list.GetItem(i);
-                    if ((int) selectbutton.Data == FriendSelectId)
-                    {
-                        addfriend_name = selectbutton.Text;
-                    }
-                }
-                if (friends_state == FRIENDS_STATE.Friends)
-                {
-                    FriendAddDeleteFunction(addfriend_name, FriendSelectId);
-                }else
-                {
-                    //移除黑名单
-                    HelperTool.ShowDialog(CatsGameDefines.REMOVE_FROM_BLACKLIST.Replace("XX",addfriend_name), ()=>
-                                          {
-                        // The lambda reads FriendSelectId when the dialog is confirmed, not when
-                        // it opens, so a selection change in between changes the target.
-                        NetFriend.instance.RemoveFromBlackList(FriendSelectId);
-                    },UINoteWindow.UINoteStyle.Two_Button);
-                	
-                }
-	
-            }
-        }
-    }
-    
-    public void DeleFriendSucess(int id)
-    {
-        if (friends_state == FRIENDS_STATE.Friends)
-        {
-            for (int i = 0; i < My_Friends_List.Count; i++)
-            {
-                protocol.PtCntUserFriendInfo player_info_del = (protocol.PtCntUserFriendInfo) My_Friends_List[i];
-                if (player_info_del.FriendUserID == id)
-                {
-                    My_Friends_List.RemoveAt(i);
-                    break;
-                }
-            }
-            ShowHideFriendNumStateText(true);
-
-            for (int i = 0; i < good_list.Count; i++)
-            {
-                IUIListObject del_lt = good_list.GetItem(i);
-                if ((int) del_lt.Data == id)
-                {
-                    good_list.RemoveItem(i, true);
-                    break;
-                }
-            }
-        }
-		// If the friend removed is the host of the house being visited, the house switches back to
-		// the non-friend mode.
-		if(newGameMain.instance.curScene==newGameMain.GameScene._FRIENDSHOUSE && 
-            GameData.instance.VisitUserRoleInfo.UserID==id)
-		{
-			ChangeOtherPlayerHouseMode(false);
-			CheckUIFocus();
-		}
-	
-    }
-
-    public void AddFriendSucess(protocol.PtCntUserFriendInfo fi)
-    {
-        if(newGameMain.instance.curScene==newGameMain.GameScene._FRIENDSHOUSE && 
-           GameData.instance.VisitUserRoleInfo.UserID==fi.FriendUserID)
-		{
-			ChangeOtherPlayerHouseMode(true);
-		}
-			
-        if (friends_state == FRIENDS_STATE.Friends)
-        {
-            // The new friend is drawn at once only when the current page is the last one and has
-            // a free slot; otherwise it shows after the next page change.
-            if (FriendListIndex + 10 > My_Friends_List.Count && GetFriendShowItem != null)
-                good_list.AddItem(GetFriendShowItem(fi));
-            My_Friends_List.Add(fi);
-            ShowHideFriendNumStateText(true);
-
-
-        }
-    }
-    //end Friend
-
-
-    #region Hide2
-
-    public void ShowBlackList()
-    {
-        My_Friends_List.Clear();
-
-        List<protocol.PtCntUserFriendInfo> bll = GameData.instance.BlackList;
-        if (bll != null)
-        {
-            My_Friends_List.AddRange(bll);
-        }
-        My_Friends_List.Sort(Friends_Compare);
-        ShowHideFriendNumStateText(false);
-        SetFriendShowItemDel(CreateFriendItem);
+        My_Friends_List.AddRange(visituserlist);
+        SetFriendShowItemDel(CreateRoomieItem);
         ShowFriendListPage();
     }
 
+    private UIListItemContainer CreateRoomieItem(object data)
+    {
+        PtVisitUserInfo user = (PtVisitUserInfo)data;
+        UIListItemContainer item = CreateUserItem(user.UserID, user.RoleName, user.Level, user.Icon, user.Gender);
+        item.Data = user.UserDogID;
+        return item;
+    }
 
-	public void OnAddToBlackListButtonClick(IUIObject obj)
-	{
-		// The button bar is disabled first, so it is closed even when the mate check below returns
-		// early.
-		FriendButtonbar.Dis_Enalbe = true;
-		int selectUserId = -1;
-		// In the friends panel the target is the selected entry; otherwise it comes from the
-		// button's Data when that is an int.
-		if (cur_showstate == SHOW_STATE.Friends_State)
-		{
-			selectUserId = FriendSelectId;
-		}
-		else if(obj.Data is int)
-		{
-			selectUserId = (int)obj.Data;
-		}
-		
-		
-        foreach (protocol.PtCntUserDogInfo d in GameData.instance.RoleInfo.DogList)
+    // 加好友窗口 "在线" 页: 上一页行, 这一批玩家, 取满三批后的下一页行
+    private void GetNewOnlineList(PtOnlineUserList onlineuserlist)
+    {
+        if (addfriend_apply_count == 0 && addfriend_page.Count > 1)
         {
-            // A player who is the mate of one of the player's dogs cannot be blacklisted.
-            if (d.MateUserID == selectUserId)
+            AddFriendsDetailList.AddItem(CreateAddFriendPageItem("New Prefab/Goods/AddFriendMover PrevPage", CatsGameDefines.PRE_PAGE_TEXT, -1));
+        }
+        addfriend_apply_count++;
+        foreach (PtOnlineUserInfo user in onlineuserlist)
+        {
+            PtSearchedUserInfo info = new PtSearchedUserInfo();
+            info.UserID = user.UserID;
+            info.RoleName = user.RoleName;
+            info.Level = user.Level;
+            info.Icon = user.Icon;
+            info.Gender = user.Gender;
+            AddFriendsDetailList.AddItem(CreateApplyItem(info));
+        }
+        if (addfriend_apply_count >= 3 && !Addfriend_Over)
+        {
+            AddFriendsDetailList.AddItem(CreateAddFriendPageItem("New Prefab/Goods/AddFriendMover NextPage", CatsGameDefines.NEXT_PAGE_TEXT, -2));
+        }
+    }
+
+    private UIListItemContainer CreateAddFriendPageItem(string prefab, string text, int data)
+    {
+        UIListItemContainer item = HelperTool.NewGameObject(prefab).GetComponent<UIListItemContainer>();
+        HelperTool.FindChildTransform(item.gameObject, "Text").GetComponent<SpriteText>().Text = text;
+        UIButton pgbutton = HelperTool.FindChildTransform(item.gameObject, "AddFriendMoverBG").GetComponent<UIButton>();
+        pgbutton.scriptWithMethodToInvoke = this;
+        pgbutton.methodToInvoke = "AddFriendPrevNextPage";
+        pgbutton.Data = data;
+        Addfriend_color = !Addfriend_color;
+        return item;
+    }
+
+    // 加好友窗口换页签时, 翻页记录回到第一页
+    private void RequestPageInFoClear()
+    {
+        current_pageno = 1;
+        current_start_page = 1;
+        addfriend_apply_count = 0;
+        Addfriend_Over = false;
+    }
+
+    // 好友申请列表的页号 (总页数由 isend 体现)
+    public void SetRequestPageDate(byte pageno, byte totalpage)
+    {
+        current_pageno = pageno;
+    }
+    #endregion
+
+    #region 通知栏
+    /// <summary>
+    /// A new game log: a marriage proposal asks at once; a friend request is also marked as waiting;
+    /// the rest goes to the notice bar.
+    /// </summary>
+    public void ReceiveNoticeInfoToArrey(PtCntUserGameLogInfo gamelog)
+    {
+        if (gamelog.LogContext == EnumGameLogContext.EGLC_MakeProposal)
+        {
+            PopOutProposalApply(gamelog);
+            return;
+        }
+        if (gamelog.LogContext == EnumGameLogContext.EGLC_FriendApply)
+        {
+            PopOutFriendApply(gamelog);
+        }
+        NoticeInfo info = new NoticeInfo();
+        info.logtype = gamelog.LogType;
+        info.logcontext = gamelog.LogContext;
+        info.VisitUserID = gamelog.RelatedUserID;
+        info.RoleName = gamelog.RelatedRoleName;
+        info.otherstate = OTHERSTATE.UNKNOWN;
+        AddNoticeInfo(info);
+    }
+
+    public void ReceiveNoticeInfoToArrey(int userid, string rolename, OTHERSTATE state)
+    {
+        NoticeInfo info = new NoticeInfo();
+        info.VisitUserID = userid;
+        info.RoleName = rolename;
+        info.otherstate = state;
+        AddNoticeInfo(info);
+    }
+
+    private void AddNoticeInfo(NoticeInfo info)
+    {
+        NoticeInfoArrey.Enqueue(info);
+        if (NoticeInfoArrey.Count == 1)
+        {
+            StartCoroutine(ShowNoticeInfo());
+        }
+    }
+
+    // 通知一条一条显示, 每条 5 秒; 不需显示的跳过
+    private IEnumerator ShowNoticeInfo()
+    {
+        while (NoticeInfoArrey.Count > 0)
+        {
+            if (SetShowProcess(NoticeInfoArrey.Peek()))
             {
-                MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.
-						CANNOT_ADD_TO_BLACKLIST_BECAUSE_MATE);
+                FriendNoteWindow.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
+                yield return new WaitForSeconds(5f);
+                FriendNoteWindow.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInBack);
+            }
+            NoticeInfoArrey.Dequeue();
+        }
+    }
+    #endregion
+
+    #region 好友宠物互动: 付钻石
+    // 今天的免费次数用完: 确认后用钻石繁殖
+    private void CompulationUseCash()
+    {
+        UINoteWindow note = new UINoteWindow();
+        note.note1 = CatsGameDefines.CompulationUseCashNote;
+        note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        note.UINoteWindowComFirmDele = delegate
+        {
+            isUsedDiamond = true;
+            RunMakeDogState();
+        };
+        note.UINoteWindowCancelDele = NormalHideFriendProgress;
+        UINoteWindow.instance.AddOneShowToNoteList(note);
+    }
+
+    // 骨头不够: 确认后用钻石买骨头
+    private void FurniInterUseCash()
+    {
+        UINoteWindow note = new UINoteWindow();
+        note.note1 = CatsGameDefines.INTERACT_NOT_Encough;
+        note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        note.UINoteWindowComFirmDele = delegate
+        {
+            NetControl.instance.netbase.BuyDogBones(newGameMain.instance.selectDogManager.dog_id);
+        };
+        UINoteWindow.instance.AddOneShowToNoteList(note);
+    }
+    #endregion
+
+    #region 物品
+    /// <summary>
+    /// Shows the buff of prop (Data03 of the goods table) beside the control text: an icon named
+    /// icon + control in the state of the property, and the text. Goods without a buff show none.
+    /// </summary>
+    private void BufferSetting(string prop, string icon, string control, GameObject parent)
+    {
+        if (string.IsNullOrEmpty(prop))
+            return;
+        Transform text = HelperTool.FindChildTransform(parent, control);
+        GameObject iconobj = HelperTool.NewGameObject("New Prefab/LittleSquareItem/" + icon);
+        iconobj.name = icon + control;
+        iconobj.transform.parent = text.parent;
+        iconobj.transform.localPosition = text.localPosition + new Vector3(-30, 0, 0);
+        iconobj.GetComponent<UIStateToggleBtn>().SetState((int)DataAnalysis.DataAnalysis_1(prop).dog_prop);
+        SetItemProp_1(prop, control, parent);
+    }
+
+    // other, toy and chest goods carry no buff in Data03 (a toy's is its bones cost) unless their ItemType is "item"
+    private static bool HasBuffer(GoodsManager.GoodItem item)
+    {
+        return ((item.BagClass != "other") && (item.BagClass != "toy") && (item.BagClass != "chest")) || (item.ItemType == "item");
+    }
+
+    // 秒数 to - from, 过了为负
+    private int GetDiffSecOfTwoDate(DateTime from, DateTime to)
+    {
+        return (int)(to - from).TotalSeconds;
+    }
+
+    // 过期的服饰: 提示修理价格 (XX) 和卖出价格 (YY), 确认修理
+    private void PromptGoodsOutOfDate(string info, int fixprice, bool isgold, int sellprice)
+    {
+        int goodid = OutOfDateGoodID;
+        string unique = OutOfDateUnique;
+        UINoteWindow note = new UINoteWindow();
+        note.note1 = info.Replace("XX", fixprice.ToString()).Replace("YY", sellprice.ToString());
+        note.IsDiamondIconShow = !isgold;
+        note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        note.UINoteWindowComFirmDele = delegate
+        {
+            NetControl.instance.netbase.RepaireGoods(goodid, unique);
+        };
+        UINoteWindow.instance.AddOneShowToNoteList(note);
+    }
+
+    // 回收: 卖掉 num 个 OutOfDateGoodID; isprompt 时先确认
+    private void SellMyGoods(bool isprompt, int sellprice, int num)
+    {
+        int goodid = OutOfDateGoodID;
+        string unique = OutOfDateUnique;
+        if (!isprompt)
+        {
+            NetControl.instance.netbase.RecoveryGoods(goodid, unique, num);
+            return;
+        }
+        UINoteWindow note = new UINoteWindow();
+        note.note1 = CatsGameDefines.SellGoodsNote.Replace("XX", (sellprice * num).ToString());
+        note.IsDiamondIconShow = false;
+        note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        note.UINoteWindowComFirmDele = delegate
+        {
+            NetControl.instance.netbase.RecoveryGoods(goodid, unique, num);
+        };
+        UINoteWindow.instance.AddOneShowToNoteList(note);
+    }
+
+    // 吃喝的进度条从狗现在的饱和度开始
+    private void SetChangeStateCareBarStart()
+    {
+        PtCntUserDogInfo dog = GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id);
+        CarePetFoodBar.Value = dog.Food / 100f;
+        CarePetThistyBar.Value = dog.Water / 100f;
+    }
+
+    // 不能用: 恢复场景点击, 显示原因
+    private void CanNotUseGoods(string info)
+    {
+        MouseBehaviourManager.instance.PutOnOffSceneObjCheck(true);
+        ExceptionWindowShow(info, true);
+    }
+
+    private void ShowHideChangeStateBtn(bool isshow, GameObject obj)
+    {
+        if (isshow)
+        {
+            ChangeStateWindow.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.BringInForward);
+        }
+        obj.SetActive(isshow);
+    }
+
+    // 收钱卡 99023: 确认后用背包里的第一张
+    public void UseCollectMoneyCardFun()
+    {
+        foreach (PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
+        {
+            if (goods.GoodsID == 99023)
+            {
+                string unique = goods.UniqueID;
+                UINoteWindow note = new UINoteWindow();
+                note.note1 = CatsGameDefines.USE_GOODS_PROMPT.Replace("XX", GoodsManager.instance.Good_GetDictInfo(99023).Describe);
+                note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+                note.UINoteWindowComFirmDele = delegate
+                {
+                    NetControl.instance.netbase.UseRoleBuffGoods(99023, unique);
+                };
+                UINoteWindow.instance.AddOneShowToNoteList(note);
                 return;
             }
         }
-
-        HelperTool.ShowDialog(CatsGameDefines.ADD_TO_BLACK_LIST.Replace("XX", cur_olusername), () =>
-        {
-            NetFriend.instance.AddToBlackList(selectUserId);
-        },UINoteWindow.UINoteStyle.Two_Button);
     }
 
-	public void RemoveFromBlackListSuccess(int targetUserId)
-	{
-		if (friends_state == FRIENDS_STATE.BlackList)
+    // 收钱卡数量变了: 日常窗口开着就重建列表
+    public void ReFreshCollectMoneyCard()
+    {
+        if (cur_showstate == SHOW_STATE.Daily_State)
         {
-            for (int i = 0; i < My_Friends_List.Count; i++)
-            {
-                protocol.PtCntUserFriendInfo player_info_del = (protocol.PtCntUserFriendInfo) My_Friends_List[i];
-                if (player_info_del.FriendUserID == targetUserId)
-                {
-                    My_Friends_List.RemoveAt(i);
-                    break;
-                }
-            }
-
-            for (int i = 0; i < good_list.Count; i++)
-            {
-                IUIListObject del_lt = good_list.GetItem(i);
-                if ((int) del_lt.Data == targetUserId)
-                {
-                    good_list.RemoveItem(i, true);
-                    break;
-                }
-            }
-        }
-	}
-
-    #endregion
-    #endregion
-
-    #region 好友列表，小队
-	private void OpClanFriendList()
-	{
-		FriendClanPageNum = 1;
-		TotalPage = 1;
-		ShowCurPageNumText();
-        // Without a clan (id 0 or less) no request is sent, and the list stays empty.
-        if(GameData.instance.RoleInfo.InGuildID>0)
-        {
-		    ApplyClanMember(1,GameData.instance.RoleInfo.InGuildID);
-        }
-	}
-
-	private void ApplyClanMember(int pagenum,int clanid)
-	{
-		// The server is asked for 30 members per page, while the local lists use pages of ten.
-		NetControl.instance.netbase.IGetGuildMemberList(clanid,pagenum,30);
-	}
-	private void ClanbyLastNextPage(bool isnext)
-	{
-		// Next on the last page and previous on the first page do nothing.
-		if(isnext&&FriendClanPageNum<TotalPage)
-		{
-            IsFriendListCreatFin = false;
-			good_list.ClearList(true);
-			FriendClanPageNum+=1;
-			ShowCurPageNumText();
-			ApplyClanMember(FriendClanPageNum,GameData.instance.RoleInfo.InGuildID);
-		}else
-		if(!isnext&&FriendClanPageNum>1)
-		{
-            IsFriendListCreatFin = false;
             good_list.ClearList(true);
-			FriendClanPageNum-=1;
-			ShowCurPageNumText();
-			ApplyClanMember(FriendClanPageNum,GameData.instance.RoleInfo.InGuildID);
-		}
-	}
-	#endregion
-
-    public void StopResetForApplyFriendTimeOut()
-    {
-        StopCoroutine("ResetForApplyFriendTimeOut");
+            CreateDailyItem();
+        }
     }
 
-    private IEnumerator ResetForApplyFriendTimeOut()
+    private void UseChestComfirmNote(int goodclass, int goodid, string unique, string describe)
     {
-        yield return new WaitForSeconds(5f);
-        instance.OPCloseConectingWaiting(false, false);
-        ExceptionWindowShow(CatsGameDefines.GetNoOnlineUserWithNetFault, true);
+        UseChestNote_goodclass = goodclass;
+        UseChestNote_goodid = goodid;
+        UseChestNote_unique = unique;
+        UINoteWindow note = new UINoteWindow();
+        note.note1 = CatsGameDefines.USE_GOODS_PROMPT.Replace("XX", describe);
+        note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        note.UINoteWindowComFirmDele = delegate
+        {
+            NetControl.instance.netbase.OpenChest(UseChestNote_goodid, UseChestNote_unique);
+        };
+        UINoteWindow.instance.AddOneShowToNoteList(note);
     }
 
+    // 后院小游戏结束: 收起玩具, 相机和界面复原
+    private void BackyardAwardCancel()
+    {
+        if (HeadBallManager.instance != null)
+            HeadBallManager.instance.OverTheGame();
+        if (RopeSkipManager.instance != null)
+            RopeSkipManager.instance.OverTheGame();
+        if (GuessCupManager.instance != null)
+            GuessCupManager.instance.OverTheGame();
+        DogsCameraContorl.instance.CameraPutOn();
+        DogsCameraContorl.instance.CameraInfoReset();
+        MouseBehaviourManager.instance.PutOnOffMouseBehaviour(true);
+        DogFoodReturnFunction();
+    }
+
+    // 技能列表一行: Data 为技能 id
+    public void PIListClick(UIButton btn)
+    {
+        MyExceptionManager.instance.ShowOneMessageToScreen(PtDogMotionInfoConfig.GetMotionDescribe((int)btn.Data));
+    }
+
+    // 公园抓到了小动物
+    public void ShowCatchAnimInfoWindow(int regionid, int gatheritemid)
+    {
+        ExceptionWindowShow(CatsGameDefines.GAME_WORD_YOUGET + GoodsManager.instance.Collect_GetDictInfo(gatheritemid).GoodsName, true);
+    }
+
+    // 探索: 各地址已探索次数, 显示在名为 "ExploreItem" + 地址的行上
+    public void ResetExploreTimeList(PtIntKeyValueList explorelist)
+    {
+        foreach (PtIntKeyValueInfo pair in explorelist)
+        {
+            GameObject row = GameObject.Find("ExploreItem" + pair.Key);
+            if (row != null)
+            {
+                HelperTool.FindChildGameObject(row, "ExploreTimes").GetComponent<SpriteText>().Text = pair.Value.ToString();
+            }
+        }
+    }
+
+    public void SetExploreTimes(byte times)
+    {
+        ExploreTimesText.Text = times.ToString();
+    }
+    #endregion
+
+    #region 消息
+    // 消息二级窗口, 页签: 消费, 事件, 留言, 记录, 配偶
+    private void MessageSetUpL2()
+    {
+        UIL2TypeWindow.instance.Cur_Show_Name = CatsGameDefines.MessageDetailTitile;
+        UIL2TypeWindow.instance.CurShowWindow = MessageWindow.uiPanelBase;
+        UIL2TypeWindow.instance.SetUpRadioButton(ChangeMessageRadioFunction, "MessageLabel_Consume|MessageLabel_Event|MessageLabel_Message|MessageLabel_Record|MessageLabel_Mate", CatsGameDefines.MessageLabelText);
+        mate_rb = UIL2TypeWindow.instance.L2Type_rb[4];
+        UIL2TypeWindow.instance.ColseButtonActionDele += CloseMessageClick;
+        UIL2TypeWindow.instance.L2WindowShow();
+    }
+
+    // 选中的页签向服务器要第一页消息
+    public void ChangeMessageRadioFunction(IUIObject obj)
+    {
+        UIRadioBtn rb = (UIRadioBtn)obj;
+        if (!rb.Value)
+            return;
+        cur_showname = rb.name;
+        EnumGameLogType type = EnumGameLogType.EGLT_RelationShip;
+        switch (rb.name)
+        {
+            case "MessageLabel_Consume":
+                type = EnumGameLogType.EGLT_Expense;
+                break;
+            case "MessageLabel_Event":
+                type = EnumGameLogType.EGLT_Event;
+                break;
+            case "MessageLabel_Message":
+                type = EnumGameLogType.EGLT_CommentMe;
+                break;
+            case "MessageLabel_Record":
+                type = EnumGameLogType.EGLT_SelfRec;
+                break;
+        }
+        NetControl.instance.netbase.GetMyGameLogList(type, 1);
+    }
+
+    public void CloseMessageClick(IUIObject obj)
+    {
+        cur_showname = string.Empty;
+        ChangeShowState(SHOW_STATE.Empty_State);
+    }
+    #endregion
+
+    #region 商店
+    private void ChangeShopCareState(SHOP_CARE_STATE state)
+    {
+        UITutorial.instance.TutorialTrigger((int)cur_showstate, (int)state);
+        shopcare_state = state;
+    }
+
+    private void ChangeShopClothState(SHOP_CLOTH_STATE state)
+    {
+        UITutorial.instance.TutorialTrigger((int)cur_showstate, (int)state);
+        shopcloth_state = state;
+    }
+
+    private void ChangeShopFurniState(SHOP_FURNI_STATE state)
+    {
+        UITutorial.instance.TutorialTrigger((int)cur_showstate, (int)state);
+        shopfurni_state = state;
+    }
+
+    /// <summary>
+    /// Leaves the diamond shop's tab shown before and builds the new one: diamond packs, gold
+    /// packs, the free-strength ads or the special rights window.
+    /// </summary>
+    private void ChangeShopDiamondState(SHOP_DIAMOND_STATE state)
+    {
+        UITutorial.instance.TutorialTrigger((int)cur_showstate, (int)state);
+        shopitem_list.ClearList(false);
+        if (shopdiamond_state == SHOP_DIAMOND_STATE.ShopDiamondRight_State)
+            OpenCloseSpecialRightWidow(false);
+        if (shopdiamond_state == SHOP_DIAMOND_STATE.ShopDiamondFreeDiamond_State)
+            OpCloseFreeDiamondShop(false);
+        shopdiamond_state = state;
+        switch (state)
+        {
+            case SHOP_DIAMOND_STATE.ShopDiamondDiamond_State:
+                CreateDiamondItem();
+                break;
+            case SHOP_DIAMOND_STATE.ShopDiamondGold_State:
+                CreateGoldItem();
+                break;
+            case SHOP_DIAMOND_STATE.ShopDiamondFreeDiamond_State:
+                CreateFreeStrengthItem();
+                break;
+            case SHOP_DIAMOND_STATE.ShopDiamondRight_State:
+                OpenCloseSpecialRightWidow(true);
+                break;
+        }
+    }
+
+    // 页码点: 第一页亮
+    private void SetPointPageSlider(UIStateToggleBtn[] pointers)
+    {
+        for (int i = 0; i < pointers.Length; i++)
+        {
+            pointers[i].SetState(i == 0 ? 1 : 0);
+        }
+    }
+
+    // 只显示前 num 个页码点
+    private void SetPagesShowNum(int num)
+    {
+        for (int i = 0; i < ShopPointerBtnS.Length; i++)
+        {
+            ShopPointerBtnS[i].Hide(i >= num);
+        }
+    }
+
+    private void ShowHideShopItemList(bool isshow)
+    {
+        shopitem_list.gameObject.SetActive(isshow);
+    }
+
+    private void ShowHideShopSlider(bool isshow)
+    {
+        ShopPointerObj.SetActive(isshow);
+    }
+
+    // 关闭免费钻石页时取消它的页签
+    private void OpCloseFreeDiamondShop(bool isshow)
+    {
+        if (!isshow && freeDiamondRadioBtn.Value)
+        {
+            freeDiamondRadioBtn.Value = false;
+        }
+    }
+
+    // 社区应用渠道的说明窗口
+    public void ShowTapJoyWindow(IUIObject obj)
+    {
+        TapJoyWindow.StartTransition(UIPanelManager.SHOW_MODE.SHOW_TOP);
+    }
+
+    private void UNLockShopItemComfirm(int goodsid)
+    {
+        UINoteWindow note = new UINoteWindow();
+        note.note1 = CatsGameDefines.UnLockGoodsNote.Replace("XX", GoodsManager.instance.Good_GetDictInfo(goodsid).Describe);
+        note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        note.UINoteWindowComFirmDele = delegate
+        {
+            NetControl.instance.netbase.UnLockGoods(goodsid);
+        };
+        UINoteWindow.instance.AddOneShowToNoteList(note);
+    }
+
+    private void ClothAndFuriShopUnLockSucess()
+    {
+        ExceptionWindowShow(CatsGameDefines.UnLockGoodsSuccess, false);
+    }
+    #endregion
+
+    #region 纹身: 通用返回按钮, 底部按钮条
+    // 只看一只狗: 狗站着不动, 场景点击和召唤关掉, 相机对着它
+    private void OpCloseOneDogFocusMood(bool isopen)
+    {
+        MouseBehaviourManager.instance.PutOnOffMouseBehaviour(!isopen);
+        PracticeManager.instance.Call_Dog_State = isopen ? CallDogState.UnStart : CallDogState.Start;
+        newGameMain.instance.selectDogManager.ChangePetState(isopen ? AllPetManager._PET_STATE.PET_STAND : AllPetManager._PET_STATE.PET_AI);
+        if (isopen)
+            DogsCameraContorl.instance.ChangeCameraMoveState(DogsCameraContorl.CAMERA_MOVE_STATE.OneDogFocus_State);
+        else
+            DogsCameraContorl.instance.CameraInfoReset();
+    }
+
+    // 返回按钮点下时调用 del
+    private void CommonReturnBtnShow(UIActionDelegate del)
+    {
+        CommonReturnDele = del;
+        ShowHideCommonReturn(true);
+    }
+
+    public void CommonReturnClick(UIButton btn)
+    {
+        UIActionDelegate del = CommonReturnDele;
+        Clear_CommonReturn();
+        if (del != null)
+            del();
+    }
+
+    private void ShowHideCommonReturn(bool isshow)
+    {
+        CommonReturnBtn.Hide(!isshow);
+    }
+
+    private void Clear_CommonReturn()
+    {
+        CommonReturnDele = null;
+        ShowHideCommonReturn(false);
+    }
+
+    // 离开纹身: 返回按钮没有事做了 (它所在的窗口已关)
+    private void Reset_CommonReturn()
+    {
+        CommonReturnDele = null;
+    }
+
+    private void ShowHideBottomFrameObj(bool isshow)
+    {
+        BottomFrameObj.SetActive(isshow);
+    }
+
+    // 底部两侧的按钮: 打开时显示, 关闭时隐藏并去掉方法
+    private void ResetBottomFrameSideObj(bool isopen)
+    {
+        BottomFrameLeftBtn.Hide(!isopen);
+        BottomFrameRightBtn.Hide(!isopen);
+        if (!isopen)
+        {
+            SetBottomFrameSideMethod(string.Empty, string.Empty);
+        }
+    }
+
+    private void SetBottomFrameSideMethod(string leftmethod, string rightmethod)
+    {
+        HelperTool.SetButtonMethodInScript(BottomFrameLeftBtn, leftmethod, this);
+        HelperTool.SetButtonMethodInScript(BottomFrameRightBtn, rightmethod, this);
+    }
+
+    private void SetBottomFrameShowText(string lefttext, string righttext)
+    {
+        BottomFrameLeftBtn.Text = lefttext;
+        BottomFrameRightBtn.Text = righttext;
+    }
+
+    /// <summary>
+    /// Selects the radio beside button; true when it was already the selection. A button with no
+    /// radio beside it (the cancel button) clears the selection.
+    /// </summary>
+    private bool CheckIfSelect(UIButton button)
+    {
+        UIRadioBtn rb = button.transform.parent.GetComponentInChildren<UIRadioBtn>();
+        bool isselect = rb != null && rb == LastCheckIfRb && rb.Value;
+        if (LastCheckIfRb != null && LastCheckIfRb != rb)
+            LastCheckIfRb.Value = false;
+        if (rb != null)
+            rb.Value = true;
+        LastCheckIfRb = rb;
+        return isselect;
+    }
+    #endregion
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace protocol
 {
 	/// <summary>
-	/// The fields the client uses, in the wire order of its codec in METHODS.5.cs.
+	/// The fields the client uses, in the wire order of its codec in METHODS.InfoCodecs.cs.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack=1)]
 	public struct PtCntUserDogPatternInfo

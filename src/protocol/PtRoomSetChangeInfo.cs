@@ -4,7 +4,7 @@ namespace protocol
 {
 	/// <summary>
 	/// No field of this record is read anywhere in the tree, so it has none and its
-	/// codec in METHODS.5.cs reads and writes nothing.
+	/// codec in METHODS.InfoCodecs.cs reads and writes nothing.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack=1)]
 	public struct PtRoomSetChangeInfo

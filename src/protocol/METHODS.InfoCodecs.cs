@@ -131,7 +131,7 @@ namespace protocol
 		}
 		
 		/// <summary>
-		/// Inverse of PtGmUserDogInfo_Read in METHODS.2.cs, field for field.
+		/// Inverse of PtGmUserDogInfo_Read in METHODS.GmGuildAndMallCodecs.cs, field for field.
 		/// </summary>
 		public static void PtGmUserDogInfo_Write(InStream ins, PtGmUserDogInfo v)
 		{

@@ -4,7 +4,7 @@ using protocol;
 /// <summary>
 /// NetBase's request wrappers. Where a service's handler receives the reply, the request is built
 /// by that service's SendCallback; the others are NetBase's own messages (numbers 4000-4099, the
-/// replies 4100-4199 in NetBase.3.cs), written in the same pattern: Int16 number, then the fields.
+/// replies 4100-4199 in NetBase.Replies.cs), written in the same pattern: Int16 number, then the fields.
 /// All go out on the game-server session m_asSid.
 /// </summary>
 public partial class NetBase
