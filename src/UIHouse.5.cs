@@ -49,8 +49,7 @@ public partial class UIHouse : UIBase
 
     int CalRepeatingTime(string data)
     {
-        AddDogsProp temp = DataAnalysis.DataAnalysis_1(data);
-        return temp.value;
+        return DataAnalysis.DataAnalysis_1(data).value;
     }
 
 
@@ -777,12 +776,12 @@ public partial class UIHouse : UIBase
 
         // GameToy_ID is the toy that the last Play_* call stored. The replay checks run against
         // that toy and not against any item chosen since.
-        GoodsManager.GoodItem id = GoodsManager.instance.Good_GetDictInfo(GameData.instance.GameToy_ID);
+        GoodsManager.GoodItem toy = GoodsManager.instance.Good_GetDictInfo(GameData.instance.GameToy_ID);
 
         // A replay costs the same bones as the first play, with the cost read from Data03 of the
         // toy.
         if (GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id).Bones
-            < int.Parse(id.Data03))
+            < int.Parse(toy.Data03))
         {
             UINoteWindow donot = new UINoteWindow();
             donot.note1 = CatsGameDefines.INTERACT_NOT_Encough;
@@ -796,7 +795,7 @@ public partial class UIHouse : UIBase
         {
             // The search stops at the first bag entry with this ID. If that entry has Num 0, the
             // replay is refused even when a later entry might hold more.
-            if (good.GoodsID == id.GoodsID)
+            if (good.GoodsID == toy.GoodsID)
             {
                 if (good.Num > 0)
                 {
@@ -810,7 +809,7 @@ public partial class UIHouse : UIBase
         {
             // Only these four toy types have a replay branch. For any other type the confirm just
             // closes the dialog.
-            switch (id.ItemType)
+            switch (toy.ItemType)
             {
                 //扔零食
                 case "toycookie":
