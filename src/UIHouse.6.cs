@@ -24,13 +24,13 @@ public partial class UIHouse : UIBase {
         int index = 0;
         // Counts full pages built in this call. Loading stops at SHOP_REFLASH_PAGE pages, and
         // AddOneDiamondItem continues from shopdiamond_isload.
-        int belowzero_index = 0;
+        int full_pages = 0;
         Vector3 pos = new Vector3(0, 0, 0);
         UIListItemContainer[] listitem = new UIListItemContainer[SHOP_ROWS];
         // A count above zero means this tab was already built for the current state, so the else
         // branch re-adds the cached pages.
         if (shopdiamond_isload[(int)shopdiamond_state] <= 0) {
-            while (index < DiamondInfoList.Count && belowzero_index < CatsGameDefines.SHOP_REFLASH_PAGE) {
+            while (index < DiamondInfoList.Count && full_pages < CatsGameDefines.SHOP_REFLASH_PAGE) {
                 DiamondInfoConfig.DiamondInfo item = DiamondInfoList[index];
                 GameObject iconItem = HelperTool.NewGameObject("New Prefab/diamond" + "/" + item.ItemName);
                 if (iconItem == null) {
@@ -88,7 +88,7 @@ public partial class UIHouse : UIBase {
                 // A page goes into the scroll list only once its eighth slot is filled. Partial
                 // pages are handled after the loop.
                 if (index % 8 == 7) {
-                    belowzero_index++;
+                    full_pages++;
                     shopitem_list.AddItem(listitem[index / 8]);
                     shopdiamond_list[(int)shopdiamond_state].Add(listitem[index / 8]);
                 }
@@ -99,7 +99,7 @@ public partial class UIHouse : UIBase {
             shopdiamond_isload[(int)shopdiamond_state] = index;
             // The loop ended before reaching the page limit, so the list ran out and the last page
             // may be partial.
-            if (belowzero_index < CatsGameDefines.SHOP_REFLASH_PAGE) {
+            if (full_pages < CatsGameDefines.SHOP_REFLASH_PAGE) {
                 if (index % 8 != 0 && index % 4 != 0) {
                     GameObject emptyItem = (GameObject)Instantiate(empty_item);
                     emptyItem.transform.parent = listitem[index / 8].transform;
@@ -115,8 +115,8 @@ public partial class UIHouse : UIBase {
             }
         }
         else {
-            foreach (UIListItemContainer listitem1 in shopdiamond_list[(int)shopdiamond_state]) {
-                shopitem_list.AddItem(listitem1);
+            foreach (UIListItemContainer cached in shopdiamond_list[(int)shopdiamond_state]) {
+                shopitem_list.AddItem(cached);
             }
         }
 
@@ -287,8 +287,8 @@ public partial class UIHouse : UIBase {
 
         }
         else {
-            foreach (UIListItemContainer listitem1 in shopdiamond_list[(int)shopdiamond_state]) {
-                shopitem_list.AddItem(listitem1);
+            foreach (UIListItemContainer cached in shopdiamond_list[(int)shopdiamond_state]) {
+                shopitem_list.AddItem(cached);
             }
         }
 
@@ -315,7 +315,7 @@ public partial class UIHouse : UIBase {
             while (index < FreeStrengthInfoList.Count && index % 8 < 8) {
                 FreeStrengthInfoConfig.ChannelInfo channel = (FreeStrengthInfoConfig.ChannelInfo)FreeStrengthInfoConfig.FreeStrengthInfoList[index];
                 GameObject strengthItem = (GameObject)Instantiate(FreeStrength_Item);
-                GameObject iconItem1 = null;
+                GameObject iconItem = null;
                 string channeltype = channel.ChannelType.ToString();
                 EChannelType _channelType = channel.ChannelType;
                 // Each channel's tile is registered under its channel type. The button's name and
@@ -323,21 +323,21 @@ public partial class UIHouse : UIBase {
                 AdsManager.Instance.FreeStrengthCollection.Add(_channelType, strengthItem);
                 AdsManager.Instance.GetWatchADCount(channeltype);
                 // Only Unity, Tapjoy and CommunityApp get an icon. Other channel types leave
-                // iconItem1 null, and the tile is shown without an icon.
+                // iconItem null, and the tile is shown without an icon.
                 switch (_channelType) {
                     case EChannelType.Unity:
-                        iconItem1 = HelperTool.NewGameObject("New Prefab/diamond" + "/" + "Strength");
+                        iconItem = HelperTool.NewGameObject("New Prefab/diamond" + "/" + "Strength");
                         break;
                     case EChannelType.Tapjoy:
                     case EChannelType.CommunityApp:
-                        iconItem1 = HelperTool.NewGameObject("New Prefab/diamond" + "/" + "Diamond_1");
+                        iconItem = HelperTool.NewGameObject("New Prefab/diamond" + "/" + "Diamond_1");
                         break;
                 }
                 HelperTool.FindChildTransform(strengthItem, "Desc").GetComponent<SpriteText>().text = channel.ChannelDesc;
-                if (iconItem1 != null) {
-                    iconItem1.transform.parent = strengthItem.transform;
-                    iconItem1.transform.localPosition = new Vector3(0, 20, -5);
-                    iconItem1.layer = 8;
+                if (iconItem != null) {
+                    iconItem.transform.parent = strengthItem.transform;
+                    iconItem.transform.localPosition = new Vector3(0, 20, -5);
+                    iconItem.layer = 8;
                 }
 
                 GameObject diamondClickBtn = HelperTool.FindChildGameObject(strengthItem, "WatchAdsBtn");
@@ -371,8 +371,8 @@ public partial class UIHouse : UIBase {
 
         }
         else {
-            foreach (UIListItemContainer listitem1 in shopdiamond_list[(int)shopdiamond_state]) {
-                shopitem_list.AddItem(listitem1);
+            foreach (UIListItemContainer cached in shopdiamond_list[(int)shopdiamond_state]) {
+                shopitem_list.AddItem(cached);
             }
         }
         // Runs on every open, including reuse of cached pages, so the ad limits and times shown
