@@ -236,10 +236,10 @@ public partial class UIHouse : UIBase
             int height = Screen.height;
             cpb_list = new List<ColorPaletteBorder>();
 
-            Vector3 tempTrans = EZGUI_Camera.WorldToScreenPoint(PatternSlider_R.transform.position);
-            center = (int)tempTrans.x;
-            top = (int)(tempTrans.y + PatternSlider_R.height / 2 * (float)height / 768f);
-            down = (int)(tempTrans.y - PatternSlider_R.height / 2 * (float)height / 768f - 35);
+            Vector3 screenPos = EZGUI_Camera.WorldToScreenPoint(PatternSlider_R.transform.position);
+            center = (int)screenPos.x;
+            top = (int)(screenPos.y + PatternSlider_R.height / 2 * (float)height / 768f);
+            down = (int)(screenPos.y - PatternSlider_R.height / 2 * (float)height / 768f - 35);
             // Slider sizes are in a 768-pixel-high layout and are scaled by the real screen
             // height. The half width is truncated to int before scaling. For example, width 201 on
             // a 1536-high screen gives 100 * 1536 / 768 = 200.
@@ -252,34 +252,34 @@ public partial class UIHouse : UIBase
 
             // G and B reuse R's top and down, so they are assumed to lie on the same screen row as
             // R.
-            tempTrans = EZGUI_Camera.WorldToScreenPoint(PatternSlider_G.transform.position);
-            center = (int)tempTrans.x;
+            screenPos = EZGUI_Camera.WorldToScreenPoint(PatternSlider_G.transform.position);
+            center = (int)screenPos.x;
             left = (int)(PatternSlider_G.width / 2) * height / 768;
             right = (int)(PatternSlider_G.width / 2 - PatternSlider_G.stopKnobFromEdge) * height / 768;
             tempColorPaletteBorder = new ColorPaletteBorder(center - left, center + left, center - right, center + right, top, down, true, PatternSlider_G);
             cpb_list.Add(tempColorPaletteBorder);
 
-            tempTrans = EZGUI_Camera.WorldToScreenPoint(PatternSlider_B.transform.position);
-            center = (int)tempTrans.x;
+            screenPos = EZGUI_Camera.WorldToScreenPoint(PatternSlider_B.transform.position);
+            center = (int)screenPos.x;
             left = (int)(PatternSlider_B.width / 2) * height / 768;
             right = (int)(PatternSlider_B.width / 2 - PatternSlider_B.stopKnobFromEdge) * height / 768;
             tempColorPaletteBorder = new ColorPaletteBorder(center - left, center + left, center - right, center + right, top, down, true, PatternSlider_B);
             cpb_list.Add(tempColorPaletteBorder);
 
-            tempTrans = EZGUI_Camera.WorldToScreenPoint(PatternSlider_X.transform.position);
-            center = (int)tempTrans.x;
-            top = (int)(tempTrans.y + PatternSlider_X.height / 2 * (float)height / 768f + 10);
-            down = (int)(tempTrans.y - PatternSlider_X.height / 2 * (float)height / 768f - 40);
+            screenPos = EZGUI_Camera.WorldToScreenPoint(PatternSlider_X.transform.position);
+            center = (int)screenPos.x;
+            top = (int)(screenPos.y + PatternSlider_X.height / 2 * (float)height / 768f + 10);
+            down = (int)(screenPos.y - PatternSlider_X.height / 2 * (float)height / 768f - 40);
             left = (int)(PatternSlider_X.width / 2) * height / 768;
             tempColorPaletteBorder = new ColorPaletteBorder(center - left, center + left, center - left, center + left, top, down, true, PatternSlider_X);
             cpb_list.Add(tempColorPaletteBorder);
 
-            tempTrans = EZGUI_Camera.WorldToScreenPoint(PatternSlider_Y.transform.position);
+            screenPos = EZGUI_Camera.WorldToScreenPoint(PatternSlider_Y.transform.position);
             // For the vertical slider the axes swap: center comes from screen y and top/down from
             // screen x, and direct is false, so hit tests and dragging read the other coordinate.
-            center = (int)tempTrans.y;
-            top = (int)(tempTrans.x + PatternSlider_Y.height / 2 * (float)height / 768f + 40);
-            down = (int)(tempTrans.x - PatternSlider_Y.height / 2 * (float)height / 768f) - 10;
+            center = (int)screenPos.y;
+            top = (int)(screenPos.x + PatternSlider_Y.height / 2 * (float)height / 768f + 40);
+            down = (int)(screenPos.x - PatternSlider_Y.height / 2 * (float)height / 768f) - 10;
             left = (int)(PatternSlider_Y.width / 2) * height / 768;
             tempColorPaletteBorder = new ColorPaletteBorder(center - left, center + left, center - left, center + left, top, down, false, PatternSlider_Y);
             cpb_list.Add(tempColorPaletteBorder);
@@ -416,8 +416,7 @@ public partial class UIHouse : UIBase
         {
             // pattern_0 previews "no tattoo": a plain unlit material carrying each body renderer's
             // own texture, with no decal and no sliders.
-            Shader tempShader = Shader.Find("Unlit/Texture");
-            patternMaterial = new Material(tempShader);
+            patternMaterial = new Material(Shader.Find("Unlit/Texture"));
             SkinnedMeshRenderer[] mSkinnedMeshRenderers = newGameMain.instance.selectPetModel.GetComponentsInChildren<SkinnedMeshRenderer>();
             for (int i = 0; i < mSkinnedMeshRenderers.Length; i++)
             {
@@ -465,8 +464,7 @@ public partial class UIHouse : UIBase
         {
             CreatePatternSlider();
 
-            Shader tempShader = Shader.Find("NewDecal");
-            patternMaterial = new Material(tempShader);
+            patternMaterial = new Material(Shader.Find("NewDecal"));
 
             Texture tempTexture = HelperTool.CreateTexture2DRes("01_Arts/pattern/" + button.data);
             SkinnedMeshRenderer[] mSkinnedMeshRenderers = newGameMain.instance.selectPetModel.GetComponentsInChildren<SkinnedMeshRenderer>();
