@@ -562,16 +562,16 @@ public partial class UIHouse : UIBase
 		IsCollect = false;
 		finallyrandomid = -1;
 		GameObject.Find("Login Reward Title").GetComponent<SpriteText>().Text = CatsGameDefines.UIDailyWishTitile;
-		login_reward_window = (UIPanel)GameObject.Find("Login Reward Window").GetComponent<UIPanel>() as UIPanel;
-		login_reward_collect = (UIButton)GameObject.Find("Login Reward Collect").GetComponent<UIButton>() as UIButton;
+		login_reward_window = GameObject.Find("Login Reward Window").GetComponent<UIPanel>();
+		login_reward_collect = GameObject.Find("Login Reward Collect").GetComponent<UIButton>();
 		login_reward_collect.scriptWithMethodToInvoke = this;
 		login_reward_collect.methodToInvoke = "CollectLoginReward";
-		login_reward_scrollist_container = (UIPanel)GameObject.Find("Login Reward ScrollList Container").GetComponent<UIPanel>() as UIPanel;
-		login_reward_scrollist = (UIScrollList)GameObject.Find("Login Reward ScrollList").GetComponent<UIScrollList>() as UIScrollList;
+		login_reward_scrollist_container = GameObject.Find("Login Reward ScrollList Container").GetComponent<UIPanel>();
+		login_reward_scrollist = GameObject.Find("Login Reward ScrollList").GetComponent<UIScrollList>();
 		login_reward_scrollist.touchScroll =false;
-		login_reward_listcontainer = (UIListItemContainer)GameObject.Find("Login Reward ListContainer").GetComponent<UIListItemContainer>() as UIListItemContainer;
-		login_reward_check = (UIButton)GameObject.Find("Login Reward Check").GetComponent<UIButton>() as UIButton;
-		login_reward_itembtn = (UIButton)GameObject.Find("Login Reward Itembtn").GetComponent<UIButton>() as UIButton;
+		login_reward_listcontainer = GameObject.Find("Login Reward ListContainer").GetComponent<UIListItemContainer>();
+		login_reward_check = GameObject.Find("Login Reward Check").GetComponent<UIButton>();
+		login_reward_itembtn = GameObject.Find("Login Reward Itembtn").GetComponent<UIButton>();
 		reward_gem = GameObject.Find ("Login Reward Gem");
 		reward_gold = GameObject.Find ("Login Reward Gold");
 		reward_cash = GameObject.Find ("Login Reward Cash");
@@ -652,7 +652,7 @@ public partial class UIHouse : UIBase
 			{
 				days_display = (award_info.ContinuousDay - 1).ToString()+ CatsGameDefines.Attribute_Days_SHOW_Text+ CatsGameDefines.MoreThan_show_text;
 			}
-			HelperTool.FindChildGameObject(new_login_list.gameObject,"Days Label").GetComponent<SpriteText>().Text = days_display.ToString();
+			HelperTool.FindChildGameObject(new_login_list.gameObject,"Days Label").GetComponent<SpriteText>().Text = days_display;
 			HelperTool.FindChildGameObject(new_login_list.gameObject,"Num Label").GetComponent<SpriteText>().Text = "+" +award_num.ToString();
 
 			UIButton award_item_button = award_item_gobj.GetComponent<UIButton>();
