@@ -445,19 +445,18 @@ public partial class UIHouse : UIBase
 				return HelperTool.NewGameObject("New Prefab/property Task/heartexp");
 				default:
 				Debuger.Log(goodid + "商品不属于任何类型！");
-				GameObject go2 = new GameObject();
-				return go2;
+				return new GameObject();
 			}
 		}
 
-		string ss;
+		string path;
 		if (GoodsManager.instance.Good_IsExistDictInfo(goodid) == true)
 		{
 			if (TextureManager.instance != null)
 			{
 				TextureManager.instance.LoadTexture("Icon_Goods Material");
 			}
-			ss = "New Prefab/Goods/" + GoodsManager.instance.Good_GetDictInfo(goodid).Icon;
+			path = "New Prefab/Goods/" + GoodsManager.instance.Good_GetDictInfo(goodid).Icon;
 		}
 		else if (GoodsManager.instance.Furni_IsExistDictInfo(goodid) == true)
 		{
@@ -465,7 +464,7 @@ public partial class UIHouse : UIBase
 			{
 				TextureManager.instance.LoadTexture("Icon_Furniture Material");
 			}
-			ss = "New Prefab/furniture/"
+			path = "New Prefab/furniture/"
 								+ GoodsManager.instance.Furni_GetDictInfo(goodid).Icon;
 		}
 		else if (GoodsManager.instance.Cloth_IsExistDictInfo(goodid) == true)
@@ -474,14 +473,14 @@ public partial class UIHouse : UIBase
 			{
 				TextureManager.instance.LoadTexture("Icon_Clothes Material");
 			}
-			ss = "New Prefab/clothes/" + GoodsManager.instance.Cloth_GetDictInfo(goodid).Icon;
+			path = "New Prefab/clothes/" + GoodsManager.instance.Cloth_GetDictInfo(goodid).Icon;
 		}
 		else
 		{
-			ss = "New Prefab/Collect/"
+			path = "New Prefab/Collect/"
 								+ GoodsManager.instance.Collect_GetDictInfo(goodid).Icon;
 		}
-		GameObject go = HelperTool.NewGameObject(ss);
+		GameObject go = HelperTool.NewGameObject(path);
 		if(go != null)
 			go.transform.localScale = new Vector3 (0.6f, 0.6f);
 		return go;
@@ -686,8 +685,7 @@ public partial class UIHouse : UIBase
 		{
 			int goodid = Convert.ToInt32(award_info.AwardGoodsID);
 			GoodsManager.GoodItem good = GoodsManager.instance.Good_GetDictInfo(goodid);
-			string ss = "New Prefab/Goods/" + good.Icon.ToLower();
-			new_login_award = HelperTool.NewGameObject(ss);
+			new_login_award = HelperTool.NewGameObject("New Prefab/Goods/" + good.Icon.ToLower());
 			award_num = 1;
 		}
 		return new_login_award;
