@@ -10,7 +10,7 @@ public partial class UIHouse : UIBase
 	
 	private void CreatRandonDailyAward()
 	{
-		string time = string.Empty;
+		string daystext = string.Empty;
 		for(int id=0;id<this.randomid.Count;id++)
 		{
 			var info = new ContinuousLoginAwardInfoConfig.ContinuousLoginAwardInfo();
@@ -22,32 +22,32 @@ public partial class UIHouse : UIBase
 			{
 				info.AwardGoodsID = this.randomid[id];
 			}
-			var itembtn = (UIListItemContainer)GameObject.Instantiate(this.login_reward_listcontainer);
-			itembtn.Data = id;
-			itembtn.name = this.randomid[id] + "__" + (id+3);
-			var star = (UIStateToggleBtn)itembtn.GetComponentInChildren(typeof(UIStateToggleBtn));
-			var com = (UIButton)itembtn.GetComponentInChildren(typeof(UIButton));
+			var listitem = (UIListItemContainer)GameObject.Instantiate(this.login_reward_listcontainer);
+			listitem.Data = id;
+			listitem.name = this.randomid[id] + "__" + (id+3);
+			var star = (UIStateToggleBtn)listitem.GetComponentInChildren(typeof(UIStateToggleBtn));
+			var awardbtn = (UIButton)listitem.GetComponentInChildren(typeof(UIButton));
 			star.controlIsEnabled = false;
 			star.SetState(0);
 			if(this.continuous_day <= 4)
-				com.transform.localPosition = new Vector3(0 ,0 ,1000);
+				awardbtn.transform.localPosition = new Vector3(0 ,0 ,1000);
 			if(this.continuous_day > 4)
 			{
 				var roll = (GameObject)GameObject.Instantiate(this.dailyreward_roll);
-				roll.transform.parent = com.transform.parent; 
+				roll.transform.parent = awardbtn.transform.parent; 
 				roll.transform.gameObject.layer = 8;
 				roll.transform.localPosition = new Vector3(-3 ,0 ,-3);
 			}
 			
-			var obj = CreateContinuousLoginAwardItem(info);
-			time = (4).ToString() + CatsGameDefines.Attribute_Days_SHOW_Text + CatsGameDefines.MoreThan_show_text;
-			((SpriteText)HelperTool.FindChildGameObject(itembtn.gameObject,"Days Label").GetComponent("SpriteText")).Text = time.ToString();
-			((SpriteText)HelperTool.FindChildGameObject(itembtn.gameObject,"Num Label").GetComponent("SpriteText")).Text = "+" +this.award_num.ToString();
-			var obtn = (UIButton)obj.GetComponent("UIButton");
-			obtn.transform.parent = itembtn.transform;
-			obtn.transform.localPosition = new Vector3(5 ,0 ,-10);
-			obtn.transform.gameObject.layer = 8;
-			this.DailyRewardRandomList.Add(itembtn);
+			var awarditem = CreateContinuousLoginAwardItem(info);
+			daystext = (4).ToString() + CatsGameDefines.Attribute_Days_SHOW_Text + CatsGameDefines.MoreThan_show_text;
+			((SpriteText)HelperTool.FindChildGameObject(listitem.gameObject,"Days Label").GetComponent("SpriteText")).Text = daystext;
+			((SpriteText)HelperTool.FindChildGameObject(listitem.gameObject,"Num Label").GetComponent("SpriteText")).Text = "+" +this.award_num.ToString();
+			var awarditembtn = (UIButton)awarditem.GetComponent("UIButton");
+			awarditembtn.transform.parent = listitem.transform;
+			awarditembtn.transform.localPosition = new Vector3(5 ,0 ,-10);
+			awarditembtn.transform.gameObject.layer = 8;
+			this.DailyRewardRandomList.Add(listitem);
 		}
 		this.InvokeRepeating("RandonGetDailyAward",0.0f,0.2f);
 	}
@@ -62,14 +62,13 @@ public partial class UIHouse : UIBase
 			this.randon_num = 3;
 		}
 		this.login_reward_scrollist.ClearList(false);
-		var numid = -1;
+		var index = -1;
 		foreach(var li in this.DailyRewardRandomList)
 		{
-			numid++;
-			if(numid > 3 && numid != this.randon_num + 1)
+			index++;
+			if(index > 3 && index != this.randon_num + 1)
 				continue;
-			var l = (UIListItemContainer)li;
-			this.login_reward_scrollist.AddItem(l);
+			this.login_reward_scrollist.AddItem((UIListItemContainer)li);
 		}
 		if(this.IsCollect && this.randon_num == (this.finallyrandomid + 3))
 		{
