@@ -360,16 +360,16 @@ public partial class UIHouse : UIBase
 		public bool direct;
 		public UISlider colorpalette;
 		
-		public ColorPaletteBorder(int x,int y,int mi,int ma,int t,int dow, bool d,UISlider cp)
+		public ColorPaletteBorder(int left,int right,int min,int max,int top,int down, bool direct,UISlider colorpalette)
 		{
-			this.left = x;
-			this.right = y;
-			this.min = mi;
-			this.max = ma;
-			this.top = t;
-			this.down = dow;
-			this.direct = d;
-			this.colorpalette = cp;
+			this.left = left;
+			this.right = right;
+			this.min = min;
+			this.max = max;
+			this.top = top;
+			this.down = down;
+			this.direct = direct;
+			this.colorpalette = colorpalette;
 			this.len = this.max - this.min;
 		}
 	}
