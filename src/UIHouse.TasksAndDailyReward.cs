@@ -445,19 +445,18 @@ public partial class UIHouse : UIBase
 				return HelperTool.NewGameObject("New Prefab/property Task/heartexp");
 				default:
 				Debuger.Log(goodid + "商品不属于任何类型！");
-				GameObject go2 = new GameObject();
-				return go2;
+				return new GameObject();
 			}
 		}
 
-		string ss;
+		string path;
 		if (GoodsManager.instance.Good_IsExistDictInfo(goodid) == true)
 		{
 			if (TextureManager.instance != null)
 			{
 				TextureManager.instance.LoadTexture("Icon_Goods Material");
 			}
-			ss = "New Prefab/Goods/" + GoodsManager.instance.Good_GetDictInfo(goodid).Icon;
+			path = "New Prefab/Goods/" + GoodsManager.instance.Good_GetDictInfo(goodid).Icon;
 		}
 		else if (GoodsManager.instance.Furni_IsExistDictInfo(goodid) == true)
 		{
@@ -465,7 +464,7 @@ public partial class UIHouse : UIBase
 			{
 				TextureManager.instance.LoadTexture("Icon_Furniture Material");
 			}
-			ss = "New Prefab/furniture/"
+			path = "New Prefab/furniture/"
 								+ GoodsManager.instance.Furni_GetDictInfo(goodid).Icon;
 		}
 		else if (GoodsManager.instance.Cloth_IsExistDictInfo(goodid) == true)
@@ -474,14 +473,14 @@ public partial class UIHouse : UIBase
 			{
 				TextureManager.instance.LoadTexture("Icon_Clothes Material");
 			}
-			ss = "New Prefab/clothes/" + GoodsManager.instance.Cloth_GetDictInfo(goodid).Icon;
+			path = "New Prefab/clothes/" + GoodsManager.instance.Cloth_GetDictInfo(goodid).Icon;
 		}
 		else
 		{
-			ss = "New Prefab/Collect/"
+			path = "New Prefab/Collect/"
 								+ GoodsManager.instance.Collect_GetDictInfo(goodid).Icon;
 		}
-		GameObject go = HelperTool.NewGameObject(ss);
+		GameObject go = HelperTool.NewGameObject(path);
 		if(go != null)
 			go.transform.localScale = new Vector3 (0.6f, 0.6f);
 		return go;
@@ -562,16 +561,16 @@ public partial class UIHouse : UIBase
 		IsCollect = false;
 		finallyrandomid = -1;
 		GameObject.Find("Login Reward Title").GetComponent<SpriteText>().Text = CatsGameDefines.UIDailyWishTitile;
-		login_reward_window = (UIPanel)GameObject.Find("Login Reward Window").GetComponent<UIPanel>() as UIPanel;
-		login_reward_collect = (UIButton)GameObject.Find("Login Reward Collect").GetComponent<UIButton>() as UIButton;
+		login_reward_window = GameObject.Find("Login Reward Window").GetComponent<UIPanel>();
+		login_reward_collect = GameObject.Find("Login Reward Collect").GetComponent<UIButton>();
 		login_reward_collect.scriptWithMethodToInvoke = this;
 		login_reward_collect.methodToInvoke = "CollectLoginReward";
-		login_reward_scrollist_container = (UIPanel)GameObject.Find("Login Reward ScrollList Container").GetComponent<UIPanel>() as UIPanel;
-		login_reward_scrollist = (UIScrollList)GameObject.Find("Login Reward ScrollList").GetComponent<UIScrollList>() as UIScrollList;
+		login_reward_scrollist_container = GameObject.Find("Login Reward ScrollList Container").GetComponent<UIPanel>();
+		login_reward_scrollist = GameObject.Find("Login Reward ScrollList").GetComponent<UIScrollList>();
 		login_reward_scrollist.touchScroll =false;
-		login_reward_listcontainer = (UIListItemContainer)GameObject.Find("Login Reward ListContainer").GetComponent<UIListItemContainer>() as UIListItemContainer;
-		login_reward_check = (UIButton)GameObject.Find("Login Reward Check").GetComponent<UIButton>() as UIButton;
-		login_reward_itembtn = (UIButton)GameObject.Find("Login Reward Itembtn").GetComponent<UIButton>() as UIButton;
+		login_reward_listcontainer = GameObject.Find("Login Reward ListContainer").GetComponent<UIListItemContainer>();
+		login_reward_check = GameObject.Find("Login Reward Check").GetComponent<UIButton>();
+		login_reward_itembtn = GameObject.Find("Login Reward Itembtn").GetComponent<UIButton>();
 		reward_gem = GameObject.Find ("Login Reward Gem");
 		reward_gold = GameObject.Find ("Login Reward Gold");
 		reward_cash = GameObject.Find ("Login Reward Cash");
@@ -652,7 +651,7 @@ public partial class UIHouse : UIBase
 			{
 				days_display = (award_info.ContinuousDay - 1).ToString()+ CatsGameDefines.Attribute_Days_SHOW_Text+ CatsGameDefines.MoreThan_show_text;
 			}
-			HelperTool.FindChildGameObject(new_login_list.gameObject,"Days Label").GetComponent<SpriteText>().Text = days_display.ToString();
+			HelperTool.FindChildGameObject(new_login_list.gameObject,"Days Label").GetComponent<SpriteText>().Text = days_display;
 			HelperTool.FindChildGameObject(new_login_list.gameObject,"Num Label").GetComponent<SpriteText>().Text = "+" +award_num.ToString();
 
 			UIButton award_item_button = award_item_gobj.GetComponent<UIButton>();
@@ -686,8 +685,7 @@ public partial class UIHouse : UIBase
 		{
 			int goodid = Convert.ToInt32(award_info.AwardGoodsID);
 			GoodsManager.GoodItem good = GoodsManager.instance.Good_GetDictInfo(goodid);
-			string ss = "New Prefab/Goods/" + good.Icon.ToLower();
-			new_login_award = HelperTool.NewGameObject(ss);
+			new_login_award = HelperTool.NewGameObject("New Prefab/Goods/" + good.Icon.ToLower());
 			award_num = 1;
 		}
 		return new_login_award;
