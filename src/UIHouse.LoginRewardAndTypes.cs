@@ -1,4 +1,3 @@
-// File UIHouse.cs
 using System;
 using System.IO;
 using UnityEngine;
