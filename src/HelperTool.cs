@@ -43,10 +43,8 @@ public static class HelperTool
 
         if (bd != null)
         {
-			Dictionary<string, string> dict = new Dictionary<string, string>();
             ByteReader reader = new ByteReader(bd);
-            dict = reader.ReadDictionary();
-            return dict;
+            return reader.ReadDictionary();
         }
 		return null;
     }
@@ -422,8 +420,7 @@ public static class HelperTool
     //去掉路径中的指定字符串
     public static string DeletePartString(string fromstr, string deletstr)
     {
-        string tmp_string = fromstr.Replace(deletstr, string.Empty);
-        return tmp_string;
+        return fromstr.Replace(deletstr, string.Empty);
     }
 
     /// <summary>
