@@ -744,13 +744,13 @@ public static class HelperTool
     {
         return new List<string>(StringSplit(s , p));
     }
-    public static Dictionary<string , string> StringSplitReturnDic(string s , char p1 , char p2)
+    public static Dictionary<string , string> StringSplitReturnDic(string s , char pairSeparator , char keyValueSeparator)
     {
         Dictionary<string, string> result = new Dictionary<string, string>();
-        foreach(string single in StringSplit(s , p1))
+        foreach(string single in StringSplit(s , pairSeparator))
         {
             // Each pair needs both a key and a value; a missing value or a repeated key throws.
-            string [] keyValue = StringSplit(single , p2 );
+            string [] keyValue = StringSplit(single , keyValueSeparator );
             result.Add(keyValue[0] , keyValue[1]);
         }
 
@@ -880,24 +880,24 @@ public static class HelperTool
     }
 
     //set text框
-    public static void SetButtonText(string btn, string tx)
+    public static void SetButtonText(string btn, string text)
     {
-        GameObject upg_name_btn_go = GameObject.Find(btn);
-        if (upg_name_btn_go != null)
+        GameObject btn_go = GameObject.Find(btn);
+        if (btn_go != null)
         {
-            UIButton upg_name_btn = upg_name_btn_go.GetComponent<UIButton>();
+            UIButton plain_btn = btn_go.GetComponent<UIButton>();
             // Falls back to a toggle button when the object has no plain UIButton.
-            if (upg_name_btn != null)
+            if (plain_btn != null)
 			{
-				upg_name_btn.Text = tx;
+				plain_btn.Text = text;
 			}
 			else
 			{
-	            UIStateToggleBtn upg_name_btn1 = upg_name_btn_go.GetComponent<UIStateToggleBtn>();
+	            UIStateToggleBtn toggle_btn = btn_go.GetComponent<UIStateToggleBtn>();
 	
-	            if (upg_name_btn1 != null)
+	            if (toggle_btn != null)
 	            {
-	                upg_name_btn1.Text = tx;
+	                toggle_btn.Text = text;
 	            }
 			}
         }
