@@ -180,17 +180,17 @@ using UnityEngine;
            MyExceptionManager.instance.ShowOneMessageToScreen(CatsGameDefines.TieLessMacCode_AccountText);
             return;
         }
-        UnityEngine.GameObject bindaccountwidget = HelperTool.NewGameObject("New Prefab/MainHouseUI/ChangePWPal");
+        UnityEngine.GameObject changepwwidget = HelperTool.NewGameObject("New Prefab/MainHouseUI/ChangePWPal");
         // The name is fixed because the confirm and cancel handlers find the panel by this name.
-        bindaccountwidget.name = "ChangePWPal";
-        MyTextField PWTxtF = bindaccountwidget.transform.FindChild("ChangePWTxf").GetComponent<MyTextField>();
+        changepwwidget.name = "ChangePWPal";
+        MyTextField PWTxtF = changepwwidget.transform.FindChild("ChangePWTxf").GetComponent<MyTextField>();
 
         UINoteWindow changepwpal = new UINoteWindow();
 
         changepwpal.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
         changepwpal.UINoteWindowComFirmDele = ComFirmChangePW;
         changepwpal.UINoteWindowCancelDele = CancelChangePW;
-        changepwpal.Add_Panel_Name = bindaccountwidget.name;
+        changepwpal.Add_Panel_Name = changepwwidget.name;
 
         UINoteWindow.instance.AddOneShowToNoteList(changepwpal);
 
@@ -679,12 +679,12 @@ using UnityEngine;
     void ChangeONOFFInChina(UIStateToggleBtn btn)
     {
 
-        SpriteText tx1 = btn.transform.parent.FindChild("SettingSliderOn").GetComponent<SpriteText>();
-        SpriteText tx2 = btn.transform.parent.FindChild("SettingSliderOff").GetComponent<SpriteText>();
-        if(tx1 == null || tx2 == null)
+        SpriteText onlabel = btn.transform.parent.FindChild("SettingSliderOn").GetComponent<SpriteText>();
+        SpriteText offlabel = btn.transform.parent.FindChild("SettingSliderOff").GetComponent<SpriteText>();
+        if(onlabel == null || offlabel == null)
             Debug.LogError("there is no SettingSliderOn or SettingSliderOff");
-        tx1.Text = CatsGameDefines.ONWord;
-        tx2.Text = CatsGameDefines.OFFWord;
+        onlabel.Text = CatsGameDefines.ONWord;
+        offlabel.Text = CatsGameDefines.OFFWord;
 
     }
 }
