@@ -91,17 +91,17 @@ public class UINursery : UIBase
         
         SpriteText takeInBtnTxt = GameObject.Find("TakeInButtonTxt").GetComponent<SpriteText>();
         takeInBtnTxt.Text = CatsGameDefines.AdoptDogShowText;
-        GameObject exbtn = GameObject.Find("ExchangeDogBt");
-        SpriteText exbtnTxt = exbtn.GetComponentInChildren<SpriteText>();
+        GameObject exchangeObj = GameObject.Find("ExchangeDogBt");
+        SpriteText exbtnTxt = exchangeObj.GetComponentInChildren<SpriteText>();
         exbtnTxt.Text = CatsGameDefines.EXCHANGEDOG;
-        UIButton exBtn = exbtn.GetComponent<UIButton>();
+        UIButton exBtn = exchangeObj.GetComponent<UIButton>();
         exBtn.scriptWithMethodToInvoke = this;
         exBtn.methodToInvoke = "ShowExChangeWindow";
 
-        SpriteText exbtntxt = GameObject.Find("ExchangeDogConfigBtnTxt").GetComponent<SpriteText>();
-        exbtntxt.Text = CatsGameDefines.EXCHANGEDOG;
-        SpriteText exbtntextname = GameObject.Find("ExChangeTxtContex").GetComponent<SpriteText>();
-        exbtntextname.Text = CatsGameDefines.EXCHANGEDOGCODE;
+        SpriteText exConfigBtnTxt = GameObject.Find("ExchangeDogConfigBtnTxt").GetComponent<SpriteText>();
+        exConfigBtnTxt.Text = CatsGameDefines.EXCHANGEDOG;
+        SpriteText exCodeTxt = GameObject.Find("ExChangeTxtContex").GetComponent<SpriteText>();
+        exCodeTxt.Text = CatsGameDefines.EXCHANGEDOGCODE;
 
         GameObject giveBtn = GameObject.Find("GiveDogButton");
         UIButton giveDogBtn = giveBtn.GetComponent<UIButton>();
@@ -238,15 +238,15 @@ public class UINursery : UIBase
         // HoldDays 3 counts down to noon on day 4.
         DateTime birthDate = DateTime.Parse(doginfo.BirthTime);
         birthDate = birthDate.AddDays(doginfo.HoldDays);
-        GameObject bt = GameObject.Find("TimeBabyDog");
-        FetationTimeCount fetationTime = bt.GetComponent<FetationTimeCount>();
+        GameObject countdownObj = GameObject.Find("TimeBabyDog");
+        FetationTimeCount fetationTime = countdownObj.GetComponent<FetationTimeCount>();
         // Any earlier countdown component is replaced, so switching babies never leaves two timers
         // on one object.
         if (fetationTime)
         {
             Destroy(fetationTime);
         }
-        fetationTime = bt.AddComponent<FetationTimeCount>();
+        fetationTime = countdownObj.AddComponent<FetationTimeCount>();
         fetationTime.CountTime(birthDate.ToString());
 
     }
