@@ -304,8 +304,7 @@ private UIStateToggleBtn _GameStartTitle;
         {
             return;
         }
-        string content = param_content;
-        BaseUIContent.SelectOne("UIL2Broad", content);
+        BaseUIContent.SelectOne("UIL2Broad", param_content);
     }
 
     void CalculateDeltaLength(string param_content)
