@@ -604,7 +604,7 @@ public class GameData
             patterninfo.PatternPos = parttern_posi;
             patterninfo.C_PatternName = PtPatternInfoConfig.GetPatternInfoByID(parttern_id).PatternName;
             patterninfo.BornPattern = 0;
-            patterninfo.C_PatternType = (byte)PtPatternInfoConfig.GetPatternInfoByID(parttern_id).PatternType;
+            patterninfo.C_PatternType = PtPatternInfoConfig.GetPatternInfoByID(parttern_id).PatternType;
             patterninfo.DrawTime = DataAnalysis.GetGameTime().ToString();
             // Expiry is the current game time plus the pattern's OwnSeconds from config, both
             // stored as strings.
@@ -2154,7 +2154,7 @@ public class GameData
     {
         // Music runs on the AudioSource attached to MusicManager. Only the play state changes,
         // never the volume.
-        AudioSource all = ((MonoBehaviour)MusicManager.instance).GetComponent<AudioSource>();
+        AudioSource all = MusicManager.instance.GetComponent<AudioSource>();
         if (isplay)
         {
             if (!all.isPlaying)
