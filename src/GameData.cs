@@ -2154,17 +2154,17 @@ public class GameData
     {
         // Music runs on the AudioSource attached to MusicManager. Only the play state changes,
         // never the volume.
-        AudioSource all = MusicManager.instance.GetComponent<AudioSource>();
+        AudioSource music = MusicManager.instance.GetComponent<AudioSource>();
         if (isplay)
         {
-            if (!all.isPlaying)
+            if (!music.isPlaying)
             {
-                all.Play();
+                music.Play();
             }
         }
-        else if (all.isPlaying)
+        else if (music.isPlaying)
         {
-            all.Stop();
+            music.Stop();
         }
         
     }
