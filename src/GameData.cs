@@ -731,7 +731,7 @@ public class GameData
         {
             // In the park, this goods ID updates the on-screen tool counter before the bag itself
             // is changed.
-            if (usergoods.GoodsID == 59001)
+            if (usergoods.GoodsID == ParkRayCast.CATCH_TOOL_ID)
             {
                 ParkRayCast.instance.toolNum.Text = usergoods.Num.ToString();
             }
