@@ -604,7 +604,7 @@ public class GameData
             patterninfo.PatternPos = parttern_posi;
             patterninfo.C_PatternName = PtPatternInfoConfig.GetPatternInfoByID(parttern_id).PatternName;
             patterninfo.BornPattern = 0;
-            patterninfo.C_PatternType = (byte)PtPatternInfoConfig.GetPatternInfoByID(parttern_id).PatternType;
+            patterninfo.C_PatternType = PtPatternInfoConfig.GetPatternInfoByID(parttern_id).PatternType;
             patterninfo.DrawTime = DataAnalysis.GetGameTime().ToString();
             // Expiry is the current game time plus the pattern's OwnSeconds from config, both
             // stored as strings.
@@ -731,7 +731,7 @@ public class GameData
         {
             // In the park, this goods ID updates the on-screen tool counter before the bag itself
             // is changed.
-            if (usergoods.GoodsID == 59001)
+            if (usergoods.GoodsID == ParkRayCast.CATCH_TOOL_ID)
             {
                 ParkRayCast.instance.toolNum.Text = usergoods.Num.ToString();
             }
@@ -2154,17 +2154,17 @@ public class GameData
     {
         // Music runs on the AudioSource attached to MusicManager. Only the play state changes,
         // never the volume.
-        AudioSource all = ((MonoBehaviour)MusicManager.instance).GetComponent<AudioSource>();
+        AudioSource music = MusicManager.instance.GetComponent<AudioSource>();
         if (isplay)
         {
-            if (!all.isPlaying)
+            if (!music.isPlaying)
             {
-                all.Play();
+                music.Play();
             }
         }
-        else if (all.isPlaying)
+        else if (music.isPlaying)
         {
-            all.Stop();
+            music.Stop();
         }
         
     }
