@@ -228,7 +228,7 @@ using UnityEngine;
 	/// <summary>
 	/// Runs only on confirm: hides banner ads, then restarts the game for logout.
 	/// </summary>
-	private void CostDiamondToEnergyAction_LogOutFunctionComfirm()
+	private void LogOutAfterComfirm()
 	{
 		PluginAgent.Instance.HideBannerAds();
 		 newGameMain.instance.GameReStartForLOG_OUT();
@@ -238,7 +238,7 @@ using UnityEngine;
 	{
 		UINoteWindow notelogoutwdiget = new UINoteWindow();
         notelogoutwdiget.note1 = CatsGameDefines.LOG_OUT_COMFIRM_NOTE;
-        notelogoutwdiget.UINoteWindowComFirmDele = CostDiamondToEnergyAction_LogOutFunctionComfirm;
+        notelogoutwdiget.UINoteWindowComFirmDele = LogOutAfterComfirm;
         notelogoutwdiget.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
         UINoteWindow.instance.AddOneShowToNoteList(notelogoutwdiget);
 	}
