@@ -294,7 +294,7 @@ public class BaseMagicPocketTool
     }
 }
 
-public class TTTTTTTTTTTTttesr : MonoBehaviour
+public class DebugTest : MonoBehaviour
 {
     public static IEnumerable Power()
     {
